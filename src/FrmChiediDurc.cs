@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using GecoWebScraping.Classi;
 using GecoWebScraping.Classi.Dati;
-using GecoWebScraping.Classi.Eventi;
-using GecoWebScraping.Classi.Profili;
 using JR.Utils.GUI.Forms;
 using TestScrapingLauncher.Classi;
 using TestScrapingLauncher.Classi.Interfacce;

@@ -438,7 +438,7 @@ namespace TestScrapingLauncher
 				CGestioneDurc gestioneDurc = new CGestioneDurc();
 				// Fetches the full list with no filter once for each selected row, then takes the
 				// first entry whose CodiceFiscalePiva matches.
-				CDurcFornitori durcElement = (await gestioneDurc.getTuttiInfoDurcAPI()).Item2.FirstOrDefault(x => x.CodiceFiscalePiva == codice_durc);
+				CDurcFornitori durcElement = (await gestioneDurc.getTuttiInfoDurcAPI(new CRichiestaListaDurcAPI { cod_cliente = _profilo.codice_licenza, password = _profilo.password_licenza })).Item2.FirstOrDefault(x => x.CodiceFiscalePiva == codice_durc);
 
 				// Rows that have no IdRichiesta are skipped without any message. A row that is
 				// missing or has no NomeFile shows a tray error instead.

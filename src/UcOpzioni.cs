@@ -215,7 +215,7 @@ namespace TestScrapingLauncher
 
                 // The free text of the combo is used, so an address typed by hand is also
                 // accepted.
-                Session.GestoreComunicazioni.urlBaseCrmBelteDex = this.cmbWebService.Text;
+                Session.GestoreComunicazioni.urlBaseCrmTMaxLab = this.cmbWebService.Text;
 
                 CComuniStatiche.AggiornaTitoloVersioneCaronte(formRef.getForm());
             }

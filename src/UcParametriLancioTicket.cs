@@ -1,20 +1,15 @@
+using GecoWebScraping.Classi;
 using TestScrapingLauncher.Controlli;
-using ObridexWebScraping.Classi.Debug;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using ObridexWebScraping.BaseWinForms;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
-using Telerik.WinControls.Themes;
 using Telerik.WinControls.Primitives;
 using TestScrapingLauncher.Forms.Controlli;
-using Telerik.WinControls.UI.GridView;
-using ObridexWebScraping.Classi;
 using TestScrapingLauncher.Classi;
-using ObridexWebScraping.Classi.Messaggi;
 using static TestScrapingLauncher.Forms.Controlli.CValidatoreControlli;
 using Telerik.WinForms.Documents.Model;
 using Telerik.WinControls.RichTextEditor.UI;
@@ -181,15 +176,15 @@ namespace TestScrapingLauncher
             if (operazione == OperazioniDisponibiliEnum.inviaRichiestaAttivazioneServizi)
             {
                 var enumData2 = formRef.GetIconaNomeOperazione(OperazioniDisponibiliEnum.attivazioneSoggettiFiscali);
-                picIconaOperazione.SvgImage = enumData2.icona;
+                picIconaOperazione.SvgImage = enumData2.IconaOperazione;
                 lblTitoloOperazione.Text = "Richiesta attivazione servizi";
             }
             else
             {
                 var enumData = formRef.GetIconaNomeOperazione(operazione);
 
-                RadSvgImage imgOperazione = enumData.icona;
-                string nomeOperazione = enumData.descrizione;
+                RadSvgImage imgOperazione = enumData.IconaOperazione;
+                string nomeOperazione = enumData.NomeOperazione;
                 picIconaOperazione.SvgImage = imgOperazione;
                 lblTitoloOperazione.Text = nomeOperazione;
             }

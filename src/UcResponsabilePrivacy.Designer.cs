@@ -2,6 +2,7 @@ namespace TestScrapingLauncher
 {
     partial class UcResponsabilePrivacy
     {
+            private void InitializeComponent() => throw new System.NotImplementedException(); // placeholder until issue 6
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)

@@ -1,4 +1,3 @@
-using CommandLine;
 using GecoWebScraping.Classi;
 using System;
 using System.IO;

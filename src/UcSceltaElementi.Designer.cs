@@ -2,6 +2,7 @@ namespace TestScrapingLauncher
 {
     partial class UcSceltaElementi<T>
     {
+            private void InitializeComponent() => throw new System.NotImplementedException(); // placeholder until issue 6
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip;
         private System.Windows.Forms.ToolStripMenuItem dimensioniColonneToolStripMenuItem;

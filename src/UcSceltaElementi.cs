@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using TestScrapingLauncher.Classi;
 using TestScrapingLauncher.Classi.Interfacce;
 using TestScrapingLauncher.Controlli;
-using TestScrapingLauncher.ElementiProcesso;
 using static Telerik.WinControls.UI.ToolStripStatusElement;
 
 namespace TestScrapingLauncher

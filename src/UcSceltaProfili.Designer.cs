@@ -2,6 +2,7 @@ namespace TestScrapingLauncher
 {
     partial class UcSceltaProfili
     {
+            private void InitializeComponent() => throw new System.NotImplementedException(); // placeholder until issue 6
         private System.ComponentModel.IContainer components = null;
         private Telerik.WinControls.UI.RadLabel lblTitolo;
         private Telerik.WinControls.UI.RadPanel radPanel1;

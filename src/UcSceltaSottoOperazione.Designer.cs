@@ -2,6 +2,7 @@ namespace TestScrapingLauncher
 {
     partial class UcSceltaSottoOperazione
     {
+            private void InitializeComponent() => throw new System.NotImplementedException(); // placeholder until issue 6
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label lblSummary;

@@ -1,7 +1,6 @@
 using AutoMapper;
 using AutoUpdaterDotNET;
 using CodicePerDLL.Classi.Dati;
-using Core;
 using GecoWebScraping.Classi;
 using Newtonsoft.Json;
 using System;
@@ -12,7 +11,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Web.Configuration;
 using System.Windows.Forms;
-using TestScrapingLauncher.Classi.Extensions;
 using TestScrapingLauncher.Classi.Interfacce;
 using static GecoWebScraping.Classi.CLicenzaCaronte;
 
@@ -24,6 +22,17 @@ namespace TestScrapingLauncher.Classi
     /// </summary>
     public static class CComuniStatiche
     {
+        public static List<T> getControlliRicorsiva<T>(Control.ControlCollection pControlli) where T : Control
+        {
+            var lista = new List<T>();
+            foreach (Control controllo in pControlli)
+            {
+                if (controllo is T trovato) lista.Add(trovato);
+                lista.AddRange(getControlliRicorsiva<T>(controllo.Controls));
+            }
+            return lista;
+        }
+
         /// <summary>
         /// Aggiorna il titolo application di Caronte mettendo in suffisso la versione dell'application se sarà mai necessario modificare il nome dell'eseguibile
         /// basta agire su questa funzione e Caronte si aggiorna in automatico

@@ -137,7 +137,7 @@ namespace TestScrapingLauncher.Classi
             }
         }
 
-        public async Task<CEsitoOperazione<string>> InviaSoggettiFiscali(string pCodiceLicenza, string pPasswordLicenza, string pPercorsoFile, bool pAggiorna)
+        public async Task<CEsitoOperazione<string>> InviaSoggettiFiscali(string pCodiceLicenza, string pPasswordLicenza, string pPercorsoFile, bool pAggiorna = true)
         {
             try
             {
@@ -538,7 +538,7 @@ namespace TestScrapingLauncher.Classi
             }
         }
 
-        public async Task<CEsitoOperazione<List<CRispostaJsonApiGetAnagraficaDaCrm>>>GetListaClientiGartevia(string pCodiceLicenza, string pPasswordLicenza)
+        public async Task<CEsitoOperazione<List<CRispostaJsonApiGetAnagraficaDaCrm>>>GetListaClientiGartevia(string pCodiceLicenza = "", string pPasswordLicenza = "")
         {
             //questo metodo viene usato solo dal Launcher Gartevia Server. Non richiamarlo per altri scopi
             try

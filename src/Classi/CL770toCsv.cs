@@ -1,4 +1,3 @@
-using CodicePerDLL.Classi.Varie;
 using GecoWebScraping;
 using GecoWebScraping.Classi;
 using Newtonsoft.Json;

@@ -1,4 +1,3 @@
-using CodicePerDLL.Classi.Varie;
 using GecoWebScraping.Classi;
 using Newtonsoft.Json;
 using System;

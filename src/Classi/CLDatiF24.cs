@@ -5,8 +5,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using GecoWebScraping;
 using GecoWebScraping.Classi;
-using GecoWebScraping.Gestori;
-using GecoWebScraping.WinForms;
 using TestScrapingLauncher.Classi;
 
 namespace TestScrapingLauncher.Classi

@@ -6,8 +6,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using GecoWebScraping;
 using GecoWebScraping.Classi;
-using GecoWebScraping.Gestori;
-using GecoWebScraping.WinForms;
 using TestScrapingLauncher.Classi;
 using System.Windows.Forms;
 using TestScrapingLauncher.Classi.API;

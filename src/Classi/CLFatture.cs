@@ -1,11 +1,7 @@
-using AppCaronte;
-using AppCaronte.Session;
-using AppCaronte.StandardObjects;
 using AutoMapper;
 using GecoWebScraping;
 using GecoWebScraping.Classi;
 using GecoWebScraping.Classi.Dati;
-using NPOI.HSSF.UserModel;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,5 +1,3 @@
-using AppCaronte;
-using AppCaronte.Classi;
 using System.Collections.Generic;
 using GecoWebScraping.Classi;
 using GecoWebScraping.Classi.Dati;

@@ -1,4 +1,3 @@
-using AppCaronte;
 using GecoWebScraping.Classi;
 using System.Linq;
 using System.Threading;

@@ -1,7 +1,4 @@
-using AppCaronte;
-using AppCaronte.Classi;
 using GecoWebScraping.Classi;
-using GecoWebScraping.Interfacce.Licenze;
 
 namespace TestScrapingLauncher.Classi
 {

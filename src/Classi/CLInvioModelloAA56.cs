@@ -1,5 +1,3 @@
-using AppCaronte;
-using AppCaronte.Classi;
 using GecoWebScraping.Classi;
 using System.Linq;
 using System.Threading;

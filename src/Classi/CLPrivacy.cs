@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Forms;
 using TestScrapingLauncher.Forms;
 using TestScrapingLauncher.Forms.Controlli;
-using TestScrapingLauncher.Utility;
 using static GecoWebScraping.Classi.OperazioniDisponibiliEnum;
 
 namespace TestScrapingLauncher.Classi

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using TestScrapingLauncher.Forms;
 using TestScrapingLauncher.Forms.Controlli;
-using TestScrapingLauncher.Utility;
 using static GecoWebScraping.Classi.OperazioniDisponibiliEnum;
 
 namespace TestScrapingLauncher.Classi

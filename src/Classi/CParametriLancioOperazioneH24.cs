@@ -1,5 +1,3 @@
-using AppCaronte;
-using AppCaronte.Classi;
 using GecoWebScraping.Classi;
 
 namespace TestScrapingLauncher.Classi

@@ -1,5 +1,4 @@
-using AppCaronte;
-using AppCaronte.Classi;
+using GecoWebScraping.Classi;
 
 namespace TestScrapingLauncher.Classi
 {

@@ -2,6 +2,7 @@ namespace TestScrapingLauncher.Forms
 {
     partial class FrmIniziale
     {
+            private void InitializeComponent() => throw new System.NotImplementedException(); // placeholder until issue 6
         private System.ComponentModel.IContainer components;
         private Telerik.WinControls.UI.RadPanel pnlAlto;
         private TestScrapingLauncher.Controlli.TMaxRadButton cmdAbout;

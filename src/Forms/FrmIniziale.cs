@@ -1,6 +1,5 @@
 using GecoWebScraping;
 using GecoWebScraping.Classi;
-using GecoWebScraping.Classi.Api;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Win32;
 using System;
@@ -17,7 +16,6 @@ using Telerik.WinControls;
 using Telerik.WinControls.Localization;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.RichTextEditor.UI;
-using Telerik.WinControls.RichTextEditor.UI.Export;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Localization;
 using TestScrapingLauncher.Classi;
@@ -1947,5 +1945,11 @@ namespace TestScrapingLauncher.Forms
         {
             base.ResumeLayout();
         }
+
+        public bool ControllaLoginBackendEffettuato() => throw new NotImplementedException();
+
+        public void StartThread(OperazioniDisponibiliEnum pOperazione, object pDato, CConfigurazioneProfiloCaronte pProfilo) => throw new NotImplementedException();
+
+        public CDatiConnessioneCaronte DatiConnessioneCaronte => throw new NotImplementedException();
     }
 }

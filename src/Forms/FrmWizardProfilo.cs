@@ -8,7 +8,6 @@ using GecoWebScraping.Classi;
 using System.Threading.Tasks;
 using Telerik.WinControls.UI;
 using TestScrapingLauncher.Classi.Interfacce;
-using TestScrapingLauncher.Classi.Enumerazioni;
 
 namespace TestScrapingLauncher.Forms
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using TestScrapingLauncher.Forms;
-using TestScrapingLauncher.Utility;
 using static GecoWebScraping.Classi.OperazioniDisponibiliEnum;
 
 namespace TestScrapingLauncher.Classi.Operazioni

@@ -1,15 +1,11 @@
-using GecoWebScraping.BlackBox.Operazioni;
 using GecoWebScraping.Classi;
 using System;
 using TestScrapingLauncher.Classi.Interfacce;
 using TestScrapingLauncher.Controlli;
 using TestScrapingLauncher.Forms.Controlli;
-using TMaxLabCommon.Common;
 using Telerik.WinControls.Enumerations;
-using TMaxLabCommon.Logging;
 using System.Windows.Forms;
 using System.Runtime.InteropServices.ComTypes;
-using GecoWebScraping.Classi.DatiTrasmissione;
 
 namespace TestScrapingLauncher.Forms.Controlli
 {

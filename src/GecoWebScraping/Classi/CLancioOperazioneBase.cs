@@ -7,13 +7,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Linq.TMaxCaronteExtensions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
 using TestScrapingLauncher;
 using TestScrapingLauncher.Classi;
-using TestScrapingLauncher.Classi.Configurazione;
 
 namespace GecoWebScraping.Classi
 {

@@ -1,0 +1,48 @@
+// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Drawing;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.UI;
+using GecoWebScraping;
+using GecoWebScraping.Classi;
+using GecoWebScraping.Classi.Dati;
+using CodicePerDLL.Classi.Dati;
+using MessaggiTrayGeco.ClassiDati;
+using TMaxNamedPipes;
+using TestScrapingLauncher;
+using TestScrapingLauncher.Classi;
+using TestScrapingLauncher.Classi.API;
+using TestScrapingLauncher.Classi.Interfacce;
+using TestScrapingLauncher.Classi.Operazioni;
+using TestScrapingLauncher.Controlli;
+using TestScrapingLauncher.Forms;
+using TestScrapingLauncher.Forms.Controlli;
+using Microsoft.Web.WebView2.WinForms;
+
+namespace TestScrapingLauncher.Classi.API
+{
+    public partial class CCondominiDaCrm
+    {
+        public int idcondominio { get; set; }
+        public string cf { get; set; }
+        public string nome { get; set; }
+        public int attivo { get; set; }
+        public int archiviato { get; set; }
+        public string indirizzo { get; set; }
+        public string civico { get; set; }
+        public string localita { get; set; }
+        public string comune { get; set; }
+        public string provincia { get; set; }
+        public string cap { get; set; }
+        public string lat { get; set; }
+        public string lng { get; set; }
+        public string presso { get; set; }
+        public bool modificabile { get; set; }
+    }
+}

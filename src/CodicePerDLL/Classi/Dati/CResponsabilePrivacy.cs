@@ -1,0 +1,56 @@
+// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Drawing;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.UI;
+using GecoWebScraping;
+using GecoWebScraping.Classi;
+using GecoWebScraping.Classi.Dati;
+using CodicePerDLL.Classi.Dati;
+using MessaggiTrayGeco.ClassiDati;
+using TMaxNamedPipes;
+using TestScrapingLauncher;
+using TestScrapingLauncher.Classi;
+using TestScrapingLauncher.Classi.API;
+using TestScrapingLauncher.Classi.Interfacce;
+using TestScrapingLauncher.Classi.Operazioni;
+using TestScrapingLauncher.Controlli;
+using TestScrapingLauncher.Forms;
+using TestScrapingLauncher.Forms.Controlli;
+using Microsoft.Web.WebView2.WinForms;
+
+namespace CodicePerDLL.Classi.Dati
+{
+    public partial class CResponsabilePrivacy
+    {
+        public TipoResponsabilePrivacy_Enum TipoResponsabile { get; set; }
+        public int Ordine { get; set; }
+        public string RagioneSociale { get; set; }
+        public string CodiceFiscale { get; set; }
+        public string PartitaIVA { get; set; }
+        public string Presso { get; set; }
+        public string Indirizzo { get; set; }
+        public string Civico { get; set; }
+        public string CAP { get; set; }
+        public string CodiceCatastaleComune { get; set; }
+        public string DescrizioneComune { get; set; }
+        public string Localita { get; set; }
+        public string Provincia { get; set; }
+        public string Nazione { get; set; }
+        public string Email { get; set; }
+        public string Telefono { get; set; }
+        public string Cellulare { get; set; }
+        public string CampoNoteAltroResponsabile { get; set; }
+        public string Titolo { get; set; }
+        public string indirizzo_con_civico { get; set; }
+        public string ChiaveLogica { get; set; }
+        public string TitoloERagioneSociale { get; set; }
+        public string IndirizzoCompleto { get; set; }
+    }
+}

@@ -1,0 +1,44 @@
+// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Drawing;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.UI;
+using GecoWebScraping;
+using GecoWebScraping.Classi;
+using GecoWebScraping.Classi.Dati;
+using CodicePerDLL.Classi.Dati;
+using MessaggiTrayGeco.ClassiDati;
+using TMaxNamedPipes;
+using TestScrapingLauncher;
+using TestScrapingLauncher.Classi;
+using TestScrapingLauncher.Classi.API;
+using TestScrapingLauncher.Classi.Interfacce;
+using TestScrapingLauncher.Classi.Operazioni;
+using TestScrapingLauncher.Controlli;
+using TestScrapingLauncher.Forms;
+using TestScrapingLauncher.Forms.Controlli;
+using Microsoft.Web.WebView2.WinForms;
+
+namespace GecoWebScraping.Classi
+{
+    public partial class CCredenzialiCorrenti
+    {
+        public CCredenzialiCorrenti(CConfigurazioneProfiloCaronte pProfilo) { }
+        public string pUserName { get; set; }
+        public string pPassword { get; set; }
+        public string pCodPin { get; set; }
+        public string pCodiceFiscale { get; set; }
+        public string pCodiceSegreto { get; set; }
+        public TipoLoginEnum tipoLogin { get; set; }
+        public bool Valide { get; set; }
+        public CEsitoOperazione Esito { get; set; }
+        public List<CSoggettoFiscale> listaSoggettiFiscali { get; set; } = new List<CSoggettoFiscale>();
+        public List<string> listaCFPivaSoggettiFiscali { get; set; } = new List<string>();
+    }
+}

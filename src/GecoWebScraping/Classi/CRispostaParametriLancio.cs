@@ -1,0 +1,54 @@
+// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Drawing;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.UI;
+using GecoWebScraping;
+using GecoWebScraping.Classi;
+using GecoWebScraping.Classi.Dati;
+using CodicePerDLL.Classi.Dati;
+using MessaggiTrayGeco.ClassiDati;
+using TMaxNamedPipes;
+using TestScrapingLauncher;
+using TestScrapingLauncher.Classi;
+using TestScrapingLauncher.Classi.API;
+using TestScrapingLauncher.Classi.Interfacce;
+using TestScrapingLauncher.Classi.Operazioni;
+using TestScrapingLauncher.Controlli;
+using TestScrapingLauncher.Forms;
+using TestScrapingLauncher.Forms.Controlli;
+using Microsoft.Web.WebView2.WinForms;
+
+namespace GecoWebScraping.Classi
+{
+    public partial class CRispostaParametriLancio
+    {
+        public int Anno { get; set; }
+        public bool DownloadFile { get; set; }
+        public string Cartella { get; set; }
+        public DateTime dallaData { get; set; }
+        public DateTime allaData { get; set; }
+        public TipoFileF24Enum tipoFileF24 { get; set; }
+        public bool AdesioneAutomatica { get; set; }
+        public bool EscludiSDITmax { get; set; }
+        public bool CreaCartellaPerSoggetto { get; set; }
+        public bool VerificaDurc { get; set; }
+        public bool SuddividiPerSDI { get; set; }
+        public bool SalvaPDF { get; set; }
+        public bool FattureEmesse { get; set; }
+        public bool Convertip7mInXml { get; set; }
+        public string FileTelematico { get; set; }
+        public TipoFileFiscaleEnum tipoFileFiscale { get; set; }
+        public TipoFatturazioneEnum tipoFatturazione { get; set; }
+        public string OggettoTicket { get; set; }
+        public string MessaggioTicket { get; set; }
+        public List<string> AllegatiTicket { get; set; } = new List<string>();
+        public List<CRichiestaDelega> listaRichiesteDelega { get; set; } = new List<CRichiestaDelega>();
+    }
+}

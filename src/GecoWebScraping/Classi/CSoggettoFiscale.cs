@@ -1,0 +1,74 @@
+// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Drawing;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.UI;
+using GecoWebScraping;
+using GecoWebScraping.Classi;
+using GecoWebScraping.Classi.Dati;
+using CodicePerDLL.Classi.Dati;
+using MessaggiTrayGeco.ClassiDati;
+using TMaxNamedPipes;
+using TestScrapingLauncher;
+using TestScrapingLauncher.Classi;
+using TestScrapingLauncher.Classi.API;
+using TestScrapingLauncher.Classi.Interfacce;
+using TestScrapingLauncher.Classi.Operazioni;
+using TestScrapingLauncher.Controlli;
+using TestScrapingLauncher.Forms;
+using TestScrapingLauncher.Forms.Controlli;
+using Microsoft.Web.WebView2.WinForms;
+
+namespace GecoWebScraping.Classi
+{
+    public partial class CSoggettoFiscale
+    {
+        public CSoggettoFiscale() { }
+        public CSoggettoFiscale(string pNome, string pCfPiva) { }
+        public string Id { get; set; }
+        public string nome { get; set; }
+        public string cf_piva { get; set; }
+        public string nomeProfilo { get; set; }
+        public string tipo { get; set; }
+        public string tipoCondominio { get; set; }
+        public string codice_fiscale_rappresentante { get; set; }
+        public string presso { get; set; }
+        public string indirizzo { get; set; }
+        public string civico { get; set; }
+        public string indirizzo_con_civico { get; set; }
+        public string cap { get; set; }
+        public string localita { get; set; }
+        public string comune { get; set; }
+        public string codice_catastale_comune { get; set; }
+        public string provincia { get; set; }
+        public string nazione { get; set; }
+        public string email { get; set; }
+        public string telefono { get; set; }
+        public string cellulare { get; set; }
+        public string fax { get; set; }
+        public bool attivo { get; set; }
+        public bool eliminato_logicamente { get; set; }
+        public bool modificabile { get; set; }
+        public bool nuovo_soggetto { get; set; }
+        public DateTime? dataora_ultima_modifica { get; set; }
+        public DateTime? dataora_ultimo_invio_crm { get; set; }
+        public CEsitoOperazione esito_verifiche { get; set; }
+        public List<CResponsabilePrivacy> responsabili_privacy { get; set; } = new List<CResponsabilePrivacy>();
+        public string getPivaCFInBaseATipo() => throw new NotImplementedException();
+        public string getChiaveUnivoca() => throw new NotImplementedException();
+        public string GetNomeCompletoDiIndirizzo() => throw new NotImplementedException();
+        public void setTipoAccessoDaTipoProfilo(CConfigurazioneProfiloCaronte pProfilo) => throw new NotImplementedException();
+        public bool associato { get; set; }
+        public bool fattura_al_soggetto { get; set; }
+        public bool rid { get; set; }
+        public string iban { get; set; }
+        public AccediCome_Enum accedi_comeEnum { get; set; }
+        public string getNomeParlante { get; set; }
+    }
+}

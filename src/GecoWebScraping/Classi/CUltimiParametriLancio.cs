@@ -1,0 +1,49 @@
+// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Drawing;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.UI;
+using GecoWebScraping;
+using GecoWebScraping.Classi;
+using GecoWebScraping.Classi.Dati;
+using CodicePerDLL.Classi.Dati;
+using MessaggiTrayGeco.ClassiDati;
+using TMaxNamedPipes;
+using TestScrapingLauncher;
+using TestScrapingLauncher.Classi;
+using TestScrapingLauncher.Classi.API;
+using TestScrapingLauncher.Classi.Interfacce;
+using TestScrapingLauncher.Classi.Operazioni;
+using TestScrapingLauncher.Controlli;
+using TestScrapingLauncher.Forms;
+using TestScrapingLauncher.Forms.Controlli;
+using Microsoft.Web.WebView2.WinForms;
+
+namespace GecoWebScraping.Classi
+{
+    public partial class CUltimiParametriLancio
+    {
+        public List<string> listaNomiProfili { get; set; } = new List<string>();
+        public List<string> listaCfSoggetti { get; set; } = new List<string>();
+        public int Anno { get; set; }
+        public bool DownloadFile { get; set; }
+        public string Cartella { get; set; }
+        public DateTime dataDa { get; set; }
+        public DateTime dataA { get; set; }
+        public TipoFileF24Enum tipoFileF24 { get; set; }
+        public bool AdesioneAutomatica { get; set; }
+        public bool EscludiSDITmax { get; set; }
+        public bool CreaCartellaPerSoggetto { get; set; }
+        public bool VerificaDurc { get; set; }
+        public bool SuddividiPerSDI { get; set; }
+        public bool SalvaPDF { get; set; }
+        public bool FattureEmesse { get; set; }
+        public bool Convertip7mInXml { get; set; }
+    }
+}

@@ -1,0 +1,44 @@
+// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Drawing;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.UI;
+using GecoWebScraping;
+using GecoWebScraping.Classi;
+using GecoWebScraping.Classi.Dati;
+using CodicePerDLL.Classi.Dati;
+using MessaggiTrayGeco.ClassiDati;
+using TMaxNamedPipes;
+using TestScrapingLauncher;
+using TestScrapingLauncher.Classi;
+using TestScrapingLauncher.Classi.API;
+using TestScrapingLauncher.Classi.Interfacce;
+using TestScrapingLauncher.Classi.Operazioni;
+using TestScrapingLauncher.Controlli;
+using TestScrapingLauncher.Forms;
+using TestScrapingLauncher.Forms.Controlli;
+using Microsoft.Web.WebView2.WinForms;
+
+namespace GecoWebScraping.Classi.Dati
+{
+    public partial class CDurcFornitori
+    {
+        public string CodiceFiscalePiva { get; set; }
+        public string Descrizione { get; set; }
+        public DateTime DataUltimaRichiesta { get; set; }
+        public DateTime DataScadenza { get; set; }
+        public CStatoDurcFornitoreEnum Stato { get; set; }
+        public string PecMittente { get; set; }
+        public string SoggettoRichiedente { get; set; }
+        public string NomeFile { get; set; }
+        public string IdRichiesta { get; set; }
+        public string RiepilogoTestuale() => throw new NotImplementedException();
+        public static CDurcFornitori CDurcFornitori_CreaVuoto(string pCodiceFiscalePiva) => throw new NotImplementedException();
+    }
+}
