@@ -1213,7 +1213,7 @@ namespace TestScrapingLauncher
                     profiloUtenteCorrente.codice_istat_comune_fatturazione = comuneFatt.codiceCatastale;
                 }
                 profiloUtenteCorrente.provincia_fatturazione = this.txtProvinciaFatturazione.Text;
-                profiloUtenteCorrente.email_fatturazione = this.txtEmailUtente.Text;
+                profiloUtenteCorrente.email_fatturazione = this.txtEmailFatturazione.Text;
                 profiloUtenteCorrente.pec_fatturazione = this.txtPecFatturazione.Text;
                 profiloUtenteCorrente.telefono_fatturazione = this.txtTelefonoFatturazione.Text;
                 profiloUtenteCorrente.sdi_fatturazione = this.txtSdiFatturazione.Text;

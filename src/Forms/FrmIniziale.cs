@@ -393,10 +393,10 @@ namespace TestScrapingLauncher.Forms
                     CUtility.CaronteMessageBox("La versione installata non è compatibile con il db di configurazione precedente. Verrà fatta una copia di backup del db di configurazione in: " + Environment.NewLine + Environment.NewLine + nomeFileBackup + Environment.NewLine + Environment.NewLine + "I profili utente dovranno essere ricreati.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     // The database is deleted and settings reset only when the file exists.
                     // Otherwise settings keep whatever the failed load left.
-                    if (File.Exists(AppSettings<CConfigurazione>.PercorsoFileConfigurazione))
+                    if (File.Exists(CLiteDB.GetConnectionString()))
                     {
                         File.Copy(CLiteDB.GetConnectionString(), nomeFileBackup, true);
-                        File.Delete(AppSettings<CConfigurazione>.PercorsoFileConfigurazione);
+                        File.Delete(CLiteDB.GetConnectionString());
                         settings = new CConfigurazione();
                     }
                 }
