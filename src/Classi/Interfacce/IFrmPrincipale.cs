@@ -1,4 +1,3 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
 using System;
 using System.Drawing;
 using System.Threading;
@@ -9,12 +8,16 @@ using Telerik.WinControls.UI;
 using GecoWebScraping;
 using GecoWebScraping.Classi;
 using TestScrapingLauncher.Classi;
-using TestScrapingLauncher.Classi.Interfacce;
+using TestScrapingLauncher.Forms.Controlli;
 
 namespace TestScrapingLauncher.Classi.Interfacce
 {
+    /// <summary>
+    /// The main window as the operations and the screens see it; implemented by FrmIniziale.
+    /// </summary>
     public interface IFrmPrincipale
     {
+        CGestoreUserControl GestoreUserControl { get; }
         FrmEdge FinestraBrowser { get; set; }
         RadPanel RenderingZone { get; }
         string UltimoNomeProfiloScelto { get; set; }

@@ -8,5 +8,7 @@ namespace GecoWebScraping.Classi
     {
         public string nome { get; set; }
         public string codiceCatastale { get; set; }
+        public string provincia { get; set; }
+        public string cap { get; set; }
     }
 }

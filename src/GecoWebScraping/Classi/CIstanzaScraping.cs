@@ -1,5 +1,6 @@
 // Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using GecoWebScraping.Classi;
@@ -17,6 +18,7 @@ namespace GecoWebScraping.Classi
         public static string nomeProdotto { get; set; }
         public static Color colorePrincipaleInterfacciaUI { get; set; }
         public static Color coloreNonLicenziati { get; set; }
+        public static List<CComune_Italia> ComuniItalia { get; set; } = new List<CComune_Italia>();
         public static void Inizializzazioni() => throw new NotImplementedException();
         public static bool EsecuzioneInRelease() => throw new NotImplementedException();
         public static bool IsCafDalrinix(CConfigurazioneProfiloCaronte pProfilo) => throw new NotImplementedException();

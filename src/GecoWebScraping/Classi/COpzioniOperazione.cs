@@ -1,17 +1,25 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using GecoWebScraping.Classi;
 using TestScrapingLauncher.Controlli;
 
 namespace GecoWebScraping.Classi
 {
-    public partial class COpzioniOperazione
+    /// <summary>
+    /// Un'operazione lanciabile dalla finestra principale con il suo bottone.
+    /// </summary>
+    public class COpzioniOperazione
     {
-        public COpzioniOperazione(string pNomeOperazione, TMaxRadButton pBottone, OperazioniDisponibiliEnum pOperazione) { }
+        public COpzioniOperazione(string pNomeOperazione, TMaxRadButton pBottone, OperazioniDisponibiliEnum pOperazione)
+        {
+            nomeOperazione = pNomeOperazione;
+            bottoneRiferimento = pBottone;
+            operazione = pOperazione;
+        }
         public string nomeOperazione { get; set; }
         public TMaxRadButton bottoneRiferimento { get; set; }
         public OperazioniDisponibiliEnum operazione { get; set; }
         public string testoHelp { get; set; }
+        /// <summary>
+        /// Ticked in the purchase screen.
+        /// </summary>
         public bool selezionata { get; set; }
         public bool operazioneLicenziata { get; set; }
     }
