@@ -113,21 +113,22 @@ namespace TestScrapingLauncher.Controlli
             listViewSoggetti.MultiSelect = !SceltaUnicoElemento;
             cmdSelTutti.Visible = AttivaSelezione && !SceltaUnicoElemento;
             // Inserimento ed eliminazione solo su un profilo alla volta
-            cmdNuovo.Visible = ConsentiModificaSoggettiFiscali && !MostraSoloUltimiAggiunti && listaProfili.Count == 1;
-            cmdElimina.Visible = cmdNuovo.Visible;
+            bool modificabile = ConsentiModificaSoggettiFiscali && !MostraSoloUltimiAggiunti && listaProfili.Count == 1;
+            cmdNuovo.Visible = modificabile;
+            cmdElimina.Visible = modificabile;
             cmdIncollaDaExcel.Visible = AbilitaIncollaDaExcel;
 
             CaricaSoggetti();
             EffettuaDataBinding(listaCFSoggettiDaPreSelezionare);
 
-            if (AutoInserimentoSeVuoti && cmdNuovo.Visible && listaProfili[0].GetListaSoggettiFiscali(false).Count == 0)
+            if (AutoInserimentoSeVuoti && modificabile && listaProfili[0].GetListaSoggettiFiscali(false).Count == 0)
             {
                 await NuovoSoggetto();
             }
         }
 
         /// <summary>
-        /// The ticked subjects, each with nomeProfilo set to its profile.
+        /// The ticked subjects (nomeProfilo tells their profile).
         /// </summary>
         public List<CSoggettoFiscale> GetSoggettiSelezionati()
         {
@@ -143,7 +144,6 @@ namespace TestScrapingLauncher.Controlli
                 foreach (var soggetto in profilo.GetListaSoggettiFiscali(false).Where(x => !x.eliminato_logicamente))
                 {
                     if (MostraSoloUltimiAggiunti && !soggetto.nuovo_soggetto) continue;
-                    soggetto.nomeProfilo = profilo.nome;
                     VerificaServizi(profilo, soggetto);
                     _listaSoggetti.Add(soggetto);
                 }
@@ -265,7 +265,7 @@ namespace TestScrapingLauncher.Controlli
         private async Task NuovoSoggetto()
         {
             var profilo = listaProfili[0];
-            var nuovo = new CSoggettoFiscale() { attivo = true, modificabile = true, nomeProfilo = profilo.nome };
+            var nuovo = new CSoggettoFiscale() { attivo = true, nomeProfilo = profilo.nome };
             nuovo.setTipoAccessoDaTipoProfilo(profilo);
             if (await new UcSoggettoFiscale(formRef, _operazione, _padre).MostraForm(nuovo, profilo, true, true))
             {
