@@ -1,23 +1,49 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
+// Stand-in for Telerik UI for WinForms (namespace Telerik.WinControls.Data): the filter and the
+// grouping descriptors of a RadListView.
 using System;
 using System.ComponentModel;
-using Telerik.WinControls.Data;
-using BorderStyle = Telerik.WinControls.Enumerations.BorderStyle;
 
 namespace Telerik.WinControls.Data
 {
-    public partial class GroupDescriptor
+    public class SortDescriptor
     {
-        public GroupDescriptor(SortDescriptor[] groupNames) { }
+        public SortDescriptor(string propertyName, ListSortDirection direction)
+        {
+            PropertyName = propertyName;
+            Direction = direction;
+        }
+
+        public string PropertyName { get; }
+        public ListSortDirection Direction { get; }
     }
 
-    public partial class RadCollectionView<T>
+    public class GroupDescriptor
     {
-        public Predicate<T> Filter { get; set; }
+        public GroupDescriptor(SortDescriptor[] groupNames)
+        {
+            GroupNames = groupNames;
+        }
+
+        public SortDescriptor[] GroupNames { get; }
     }
 
-    public partial class SortDescriptor
+    /// <summary>
+    /// View over a list's items; setting Filter shows only the items it keeps.
+    /// </summary>
+    public class RadCollectionView<T>
     {
-        public SortDescriptor(string propertyName, ListSortDirection direction) { }
+        private Predicate<T> _filter;
+        private readonly Action _aggiorna;
+
+        internal RadCollectionView(Action pAggiorna)
+        {
+            _aggiorna = pAggiorna;
+        }
+
+        public Predicate<T> Filter
+        {
+            get { return _filter; }
+            set { _filter = value; _aggiorna(); }
+        }
     }
 }

@@ -1,19 +1,15 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using System.Windows.Forms;
-using Telerik.WinControls.Enumerations;
-using BorderStyle = Telerik.WinControls.Enumerations.BorderStyle;
-
+// Stand-in for Telerik UI for WinForms (namespace Telerik.WinControls.Enumerations).
 namespace Telerik.WinControls.Enumerations
 {
     public enum BorderStyle
     {
+        Default,
         Custom
     }
 
     public enum ToggleState
     {
         Off,
-    On
+        On
     }
 }

@@ -1,14 +1,11 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
+// Stand-in for Telerik UI for WinForms (namespace Telerik.WinControls.Layouts): the image-and-text part
+// of a button's element tree.
 using System.Drawing;
-using Telerik.WinControls;
-using BorderStyle = Telerik.WinControls.Enumerations.BorderStyle;
-using Telerik.WinControls.Layouts;
 
 namespace Telerik.WinControls.Layouts
 {
-    public partial class ImageAndTextLayoutPanel : RadElement
+    public class ImageAndTextLayoutPanel : RadElement
     {
-        public ContentAlignment Alignment { get; set; }
+        public ContentAlignment Alignment { get; set; } = ContentAlignment.MiddleCenter;
     }
 }

@@ -1,12 +1,15 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using BorderStyle = Telerik.WinControls.Enumerations.BorderStyle;
-using Telerik.WinControls.Localization;
-
+// Stand-in for Telerik UI for WinForms (namespace Telerik.WinControls.Localization): the provider
+// that the controls ask for their texts.
 namespace Telerik.WinControls.Localization
 {
-    public partial class LocalizationProvider<T>
+    public class LocalizationProvider<T> where T : class, new()
     {
-        public static T CurrentProvider { get; set; }
+        private static T _currentProvider;
+
+        public static T CurrentProvider
+        {
+            get { return _currentProvider ?? (_currentProvider = new T()); }
+            set { _currentProvider = value; }
+        }
     }
 }

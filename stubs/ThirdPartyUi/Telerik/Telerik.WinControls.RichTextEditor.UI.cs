@@ -1,12 +1,14 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using System.Drawing;
-using BorderStyle = Telerik.WinControls.Enumerations.BorderStyle;
-
+// Stand-in for Telerik UI for WinForms (namespace Telerik.WinControls.RichTextEditor.UI): the font
+// family that RadDocumentEditor applies.
 namespace Telerik.WinControls.RichTextEditor.UI
 {
-    public partial class FontFamily
+    public class FontFamily
     {
-        public FontFamily(string familyName) { }
+        public FontFamily(string familyName)
+        {
+            Source = familyName;
+        }
+
+        public string Source { get; }
     }
 }

@@ -1,12 +1,17 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
+// Stand-in for Telerik UI for WinForms (namespace Telerik.WinControls.UI.Data): the drop-down list's
+// selection-change event.
 using System;
-using BorderStyle = Telerik.WinControls.Enumerations.BorderStyle;
-using Telerik.WinControls.UI.Data;
 
 namespace Telerik.WinControls.UI.Data
 {
-    public partial class PositionChangedEventArgs : EventArgs
+    public class PositionChangedEventArgs : EventArgs
     {
+        public PositionChangedEventArgs(int pPosition)
+        {
+            Position = pPosition;
+        }
+
+        public int Position { get; }
     }
 
     public delegate void PositionChangedEventHandler(object sender, PositionChangedEventArgs e);

@@ -1,22 +1,31 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
+// Stand-in for Telerik UI for WinForms (namespace Telerik.WinControls.UI.Docking): how a SplitPanel
+// is sized inside its RadSplitContainer.
 using System;
 using System.Drawing;
-using BorderStyle = Telerik.WinControls.Enumerations.BorderStyle;
-using Telerik.WinControls.UI.Docking;
 
 namespace Telerik.WinControls.UI.Docking
 {
-    public partial class SplitPanelSizeInfo
-    {
-        public Size AbsoluteSize { get; set; }
-        public SplitPanelSizeMode SizeMode { get; set; }
-        public Size MinimumSize { get; set; }
-        public Size MaximumSize { get; set; }
-    }
-
     public enum SplitPanelSizeMode
     {
         Auto,
-    Absolute
+        Absolute
+    }
+
+    public class SplitPanelSizeInfo
+    {
+        private Size _absoluteSize;
+        private SplitPanelSizeMode _sizeMode;
+        private Size _minimumSize;
+        private Size _maximumSize;
+
+        /// <summary>
+        /// Raised on every change, so the container lays its panels out again.
+        /// </summary>
+        internal event EventHandler Modificato;
+
+        public Size AbsoluteSize { get { return _absoluteSize; } set { _absoluteSize = value; Modificato?.Invoke(this, EventArgs.Empty); } }
+        public SplitPanelSizeMode SizeMode { get { return _sizeMode; } set { _sizeMode = value; Modificato?.Invoke(this, EventArgs.Empty); } }
+        public Size MinimumSize { get { return _minimumSize; } set { _minimumSize = value; Modificato?.Invoke(this, EventArgs.Empty); } }
+        public Size MaximumSize { get { return _maximumSize; } set { _maximumSize = value; Modificato?.Invoke(this, EventArgs.Empty); } }
     }
 }

@@ -1,13 +1,15 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using BorderStyle = Telerik.WinControls.Enumerations.BorderStyle;
+// Stand-in for Telerik UI for WinForms (namespace Telerik.WinControls.UI.Localization): the grid's
+// text provider and the ids of its texts.
 using Telerik.WinControls.Localization;
 
 namespace Telerik.WinControls.UI.Localization
 {
-    public partial class RadGridLocalizationProvider : LocalizationProvider<RadGridLocalizationProvider>
+    /// <summary>
+    /// Texts of the grid; the grid asks LocalizationProvider&lt;RadGridLocalizationProvider&gt;.CurrentProvider.
+    /// </summary>
+    public class RadGridLocalizationProvider : LocalizationProvider<RadGridLocalizationProvider>
     {
-        public virtual string GetLocalizedString(string id) => throw new NotImplementedException();
+        public virtual string GetLocalizedString(string id) => id == RadGridStringId.NoDataText ? "No data to display" : id;
     }
 
     public static class RadGridStringId

@@ -1,564 +1,479 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
+// Stand-in for Telerik UI for WinForms (namespace Telerik.WinControls.UI): the simple Rad* controls.
+// Each one is its Windows Forms counterpart doing the work, plus the members the program uses; the
+// element trees (RootElement, ButtonElement, PanelElement, ...) keep the values set on them and the
+// control shows those that change what is on screen.
 using System;
-using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
-using Telerik.WinControls;
-using Telerik.WinControls.Data;
-using Telerik.WinControls.Enumerations;
-using BorderStyle = Telerik.WinControls.Enumerations.BorderStyle;
+using Telerik.WinControls.Layouts;
 using Telerik.WinControls.Primitives;
-using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Data;
-using Telerik.WinControls.UI.Docking;
 using Telerik.WinForms.Documents.Model;
 
 namespace Telerik.WinControls.UI
 {
-    public enum BestFitColumnMode
+    public class RadForm : Form, ISupportInitialize
     {
-        HeaderCells,
-    FilterCells,
-    SummaryRowCells,
-    AllCells
+        public RootRadElement RootElement { get; } = new RootRadElement();
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
-    public partial class CellFormattingEventArgs : EventArgs
+    public class RadButtonElement : LightVisualElement
     {
-        public GridCellElement CellElement { get; set; }
-        public GridViewColumn Column { get; set; }
-        public GridViewRowInfo Row { get; set; }
+        private ElementShape _shape;
+
+        public RadButtonElement()
+        {
+            var testoImmagine = new ImageAndTextLayoutPanel();
+            testoImmagine.Children.Add(ImagePrimitive);
+            Children.Add(new FillPrimitive());
+            Children.Add(testoImmagine);
+            Children.Add(BorderElement);
+        }
+
+        public BorderPrimitive BorderElement { get; } = new BorderPrimitive();
+        public ImagePrimitive ImagePrimitive { get; } = new ImagePrimitive();
+        public bool ShowBorder { get; set; } = true;
+
+        public ElementShape Shape
+        {
+            get { return _shape; }
+            set { _shape = value; Notifica(); }
+        }
     }
 
-    public delegate void CellFormattingEventHandler(object sender, CellFormattingEventArgs e);
-
-    public partial class CollapsiblePanelControlsContainer : Panel
+    public class RadButton : Button, ISupportInitialize
     {
-        public RadPanelElement PanelElement { get; set; }
+        private RadSvgImage _svgImage;
+
+        public RadButton()
+        {
+            RootElement.Children.Add(ButtonElement);
+            ButtonElement.Modificato += (s, e) =>
+            {
+                if (!ButtonElement.ForeColor.IsEmpty) ForeColor = ButtonElement.ForeColor;
+                ApplicaForma();
+            };
+            ButtonElement.BorderElement.Modificato += (s, e) => Invalidate();
+        }
+
+        public RootRadElement RootElement { get; } = new RootRadElement();
+        public RadButtonElement ButtonElement { get; } = new RadButtonElement();
+        public ContentAlignment ImageAlignment { get { return ImageAlign; } set { ImageAlign = value; } }
+        public ContentAlignment TextAlignment { get { return TextAlign; } set { TextAlign = value; } }
+
+        public RadSvgImage SvgImage
+        {
+            get { return _svgImage; }
+            set { _svgImage = value; Image = value?.Image; }
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+
+        protected override void OnPaint(PaintEventArgs pevent)
+        {
+            base.OnPaint(pevent);
+            if (ButtonElement.ShowBorder) ButtonElement.BorderElement.Disegna(pevent.Graphics, ClientRectangle);
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            ApplicaForma();
+        }
+
+        private void ApplicaForma()
+        {
+            if (ButtonElement.Shape == null || Width <= 0 || Height <= 0) return;
+            using (var path = ButtonElement.Shape.CreatePath(new Rectangle(0, 0, Width, Height))) Region = new Region(path);
+            Invalidate();
+        }
     }
 
-    public partial class CurrentRowChangedEventArgs : EventArgs
+    public class RadLabel : Label, ISupportInitialize
     {
-        public GridViewRowInfo CurrentRow { get; set; }
+        public RadLabel()
+        {
+            AutoSize = true;
+        }
+
+        public RootRadElement RootElement { get; } = new RootRadElement();
+        public ContentAlignment TextAlignment { get { return TextAlign; } set { TextAlign = value; } }
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
-    public delegate void CurrentRowChangedEventHandler(object sender, CurrentRowChangedEventArgs e);
-
-    public partial class CurrentRowChangingEventArgs : CancelEventArgs
+    public class RadPanelElement : LightVisualElement
     {
+        public RadPanelElement()
+        {
+            Children.Add(PanelFill);
+            Children.Add(PanelBorder);
+        }
+
+        public FillPrimitive PanelFill { get; } = new FillPrimitive();
+        public BorderPrimitive PanelBorder { get; } = new BorderPrimitive();
+        public BorderPrimitive Border => PanelBorder;
     }
 
-    public delegate void CurrentRowChangingEventHandler(object sender, CurrentRowChangingEventArgs e);
-
-    public partial class DetailListViewCellElement : LightVisualElement
+    public class RadPanel : Panel, ISupportInitialize
     {
-        public ListViewDetailColumn Data { get; set; }
+        public RadPanel()
+        {
+            RootElement.Children.Add(PanelElement);
+            PanelElement.PanelFill.Modificato += (s, e) => { if (!PanelElement.PanelFill.BackColor.IsEmpty) BackColor = PanelElement.PanelFill.BackColor; };
+            PanelElement.PanelBorder.Modificato += (s, e) => Invalidate();
+        }
+
+        public RootRadElement RootElement { get; } = new RootRadElement();
+        public RadPanelElement PanelElement { get; } = new RadPanelElement();
+        public new Telerik.WinControls.Enumerations.BorderStyle BorderStyle { get; set; }
+        public bool BorderVisible { get; set; } = true;
+        public void BeginInit() { }
+        public void EndInit() { }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (BorderVisible) PanelElement.PanelBorder.Disegna(e.Graphics, ClientRectangle);
+        }
     }
 
-    public partial class DetailListViewDataCellElement : DetailListViewCellElement
+    public class RadTextBox : TextBox, ISupportInitialize
     {
-        public DetailListViewDataCellElement(DetailListViewVisualItem owner, ListViewDetailColumn column) { }
-        public ListViewDataItem Row { get; set; }
-        public DetailListViewVisualItem RowElement { get; set; }
-        protected virtual void CreateChildElements() => throw new NotImplementedException();
-        protected virtual Type ThemeEffectiveType => throw new NotImplementedException();
-        public virtual void Synchronize() => throw new NotImplementedException();
-        public virtual bool IsCompatible(ListViewDetailColumn data, object context) => throw new NotImplementedException();
+        public RootRadElement RootElement { get; } = new RootRadElement();
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
-    public partial class DetailListViewHeaderCellElement : DetailListViewCellElement
+    public class RadCheckBox : CheckBox, ISupportInitialize
     {
+        public RadCheckBox()
+        {
+            AutoSize = true;
+        }
+
+        public RootRadElement RootElement { get; } = new RootRadElement();
+
+        public Telerik.WinControls.Enumerations.ToggleState ToggleState
+        {
+            get { return Checked ? Telerik.WinControls.Enumerations.ToggleState.On : Telerik.WinControls.Enumerations.ToggleState.Off; }
+            set { Checked = value == Telerik.WinControls.Enumerations.ToggleState.On; }
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
-    public partial class DetailListViewVisualItem : LightVisualElement
+    public class RadRadioButton : RadioButton, ISupportInitialize
     {
+        public RadRadioButton()
+        {
+            AutoSize = true;
+        }
+
+        public RootRadElement RootElement { get; } = new RootRadElement();
+
+        public Telerik.WinControls.Enumerations.ToggleState ToggleState
+        {
+            get { return Checked ? Telerik.WinControls.Enumerations.ToggleState.On : Telerik.WinControls.Enumerations.ToggleState.Off; }
+            set { Checked = value == Telerik.WinControls.Enumerations.ToggleState.On; }
+        }
+
+        public CheckState CheckState
+        {
+            get { return Checked ? CheckState.Checked : CheckState.Unchecked; }
+            set { Checked = value != CheckState.Unchecked; }
+        }
+
+        public event EventHandler CheckStateChanged;
+
+        public void BeginInit() { }
+        public void EndInit() { }
+
+        protected override void OnCheckedChanged(EventArgs e)
+        {
+            base.OnCheckedChanged(e);
+            CheckStateChanged?.Invoke(this, e);
+        }
     }
 
-    public partial class GridCellElement : LightVisualElement
+    public class RadSpinEditor : NumericUpDown
     {
-        public GridViewRowInfo RowInfo { get; set; }
+        public RootRadElement RootElement { get; } = new RootRadElement();
     }
 
-    public enum GridViewAutoSizeColumnsMode
+    public class RadDateTimePicker : DateTimePicker, ISupportInitialize
     {
-        Fill
+        public RootRadElement RootElement { get; } = new RootRadElement();
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
-    public partial class GridViewCellEventArgs : EventArgs
+    public class RadDropDownList : ComboBox, ISupportInitialize
     {
-        public GridViewRowInfo Row { get; set; }
+        public RootRadElement RootElement { get; } = new RootRadElement();
+
+        public new event PositionChangedEventHandler SelectedIndexChanged;
+
+        public void BeginInit() { }
+        public void EndInit() { }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            SelectedIndexChanged?.Invoke(this, new PositionChangedEventArgs(SelectedIndex));
+        }
     }
 
-    public delegate void GridViewCellEventHandler(object sender, GridViewCellEventArgs e);
-
-    public partial class GridViewCellInfo
+    public class RadListDataItem : RadElement
     {
-        public object Value { get; set; }
+        private bool _checked;
+
+        public RadListDataItem(string text)
+        {
+            Text = text;
+        }
+
+        public string Text { get; set; }
+
+        /// <summary>
+        /// Every change, also from code, is reported by the owning list.
+        /// </summary>
+        public bool Checked
+        {
+            get { return _checked; }
+            set
+            {
+                if (_checked == value) return;
+                _checked = value;
+                Owner?.OnItemCheckedChanged(this);
+            }
+        }
+
+        internal RadCheckedDropDownList Owner { get; set; }
+
+        public override string ToString() => Text;
     }
 
-    public partial class GridViewCellInfoCollection
+    public class RadCheckedListDataItem : RadListDataItem
     {
-        public GridViewCellInfo this[string columnName] => throw new NotImplementedException();
+        public RadCheckedListDataItem(string text, bool isChecked) : base(text)
+        {
+            Checked = isChecked;
+        }
+
+        public override string ToString() => (Checked ? "[x] " : "[  ] ") + Text;
     }
 
-    public partial class GridViewColumn
+    public class RadCheckedListDataItemEventArgs : EventArgs
     {
-        public string Name { get; set; }
-        public string FieldName { get; set; }
-        public string HeaderText { get; set; }
-        public int Width { get; set; }
-        public bool IsVisible { get; set; }
-        public BestFitColumnMode AutoSizeMode { get; set; }
-        public ContentAlignment TextAlignment { get; set; }
-        public bool WrapText { get; set; }
-    }
+        public RadCheckedListDataItemEventArgs(RadCheckedListDataItem pItem)
+        {
+            Item = pItem;
+        }
 
-    public partial class GridViewColumnCollection : List<GridViewDataColumn>
-    {
-    }
-
-    public partial class GridViewCommandColumn : GridViewDataColumn
-    {
-        public GridViewCommandColumn(string fieldName) { }
-        public ContentAlignment ImageAlignment { get; set; }
-    }
-
-    public partial class GridViewDataColumn : GridViewColumn
-    {
-        public string FormatString { get; set; }
-    }
-
-    public partial class GridViewDateTimeColumn : GridViewDataColumn
-    {
-        public GridViewDateTimeColumn(string fieldName) { }
-    }
-
-    public partial class GridViewRowInfo
-    {
-        public object DataBoundItem { get; set; }
-        public bool IsSelected { get; set; }
-        public bool IsCurrent { get; set; }
-        public GridViewCellInfoCollection Cells { get; set; }
-    }
-
-    public enum GridViewSelectionMode
-    {
-        FullRowSelect
-    }
-
-    public partial class GridViewTemplate
-    {
-        public GridViewColumnCollection Columns { get; } = new GridViewColumnCollection();
-        public bool AllowAddNewRow { get; set; }
-    }
-
-    public partial class GridViewTextBoxColumn : GridViewDataColumn
-    {
-        public GridViewTextBoxColumn() { }
-        public GridViewTextBoxColumn(string fieldName) { }
-        public int MaxLength { get; set; }
-    }
-
-    public partial class ListViewCellElementCreatingEventArgs : EventArgs
-    {
-        public DetailListViewCellElement CellElement { get; set; }
-    }
-
-    public delegate void ListViewCellElementCreatingEventHandler(object sender, ListViewCellElementCreatingEventArgs e);
-
-    public partial class ListViewCellFormattingEventArgs : EventArgs
-    {
-        public DetailListViewCellElement CellElement { get; set; }
-    }
-
-    public delegate void ListViewCellFormattingEventHandler(object sender, ListViewCellFormattingEventArgs e);
-
-    public partial class ListViewColumnCollection : List<ListViewDetailColumn>
-    {
-        public void Move(int oldIndex, int newIndex) => throw new NotImplementedException();
-    }
-
-    public partial class ListViewColumnCreatingEventArgs : EventArgs
-    {
-        public ListViewDetailColumn Column { get; set; }
-    }
-
-    public delegate void ListViewColumnCreatingEventHandler(object sender, ListViewColumnCreatingEventArgs e);
-
-    public partial class ListViewDataItem
-    {
-        public object DataBoundItem { get; set; }
-        public ToggleState CheckState { get; set; }
-        public object Value { get; set; }
-        public Color BackColor { get; set; }
-        public int NumberOfColors { get; set; }
-    }
-
-    public partial class ListViewDetailColumn
-    {
-        public string Name { get; set; }
-        public string FieldName { get; set; }
-        public string HeaderText { get; set; }
-        public float Width { get; set; }
-        public bool Visible { get; set; }
-    }
-
-    public partial class ListViewItemCancelEventArgs : CancelEventArgs
-    {
-        public ListViewDataItem Item { get; set; }
-    }
-
-    public delegate void ListViewItemCancelEventHandler(object sender, ListViewItemCancelEventArgs e);
-
-    public partial class ListViewItemEventArgs : EventArgs
-    {
-        public ListViewDataItem Item { get; set; }
-    }
-
-    public delegate void ListViewItemEventHandler(object sender, ListViewItemEventArgs e);
-
-    public enum ListViewType
-    {
-        DetailsView
-    }
-
-    public partial class MasterGridViewTemplate : GridViewTemplate, ISupportInitialize
-    {
-        public bool EnableGrouping { get; set; }
-        public void BeginInit() => throw new NotImplementedException();
-        public void EndInit() => throw new NotImplementedException();
-    }
-
-    public enum PageViewItemSizeMode
-    {
-        EqualHeight
-    }
-
-    public partial class RadButton : RadButtonBase
-    {
-        public DialogResult DialogResult { get; set; }
-        public void PerformClick() => throw new NotImplementedException();
-    }
-
-    public partial class RadButtonBase : RadControl
-    {
-        public RadButtonElement ButtonElement { get; set; }
-        public Image Image { get; set; }
-        public ContentAlignment ImageAlignment { get; set; }
-        public RadSvgImage SvgImage { get; set; }
-    }
-
-    public partial class RadButtonElement : LightVisualElement
-    {
-        public BorderPrimitive BorderElement { get; set; }
-        public ImagePrimitive ImagePrimitive { get; set; }
-        public ElementShape Shape { get; set; }
-        public bool ShowBorder { get; set; }
-    }
-
-    public partial class RadCheckBox : RadToggleButton
-    {
-    }
-
-    public partial class RadCheckedDropDownList : RadDropDownList
-    {
-        public new List<RadCheckedListDataItem> Items { get; } = new List<RadCheckedListDataItem>();
-        public event RadCheckedListDataItemEventHandler ItemCheckedChanged;
-    }
-
-    public partial class RadCheckedListDataItem : RadListDataItem
-    {
-        public RadCheckedListDataItem(string text, bool isChecked) { }
-    }
-
-    public partial class RadCheckedListDataItemEventArgs : EventArgs
-    {
-        public RadCheckedListDataItem Item { get; set; }
+        public RadCheckedListDataItem Item { get; }
     }
 
     public delegate void RadCheckedListDataItemEventHandler(object sender, RadCheckedListDataItemEventArgs e);
 
-    public partial class RadCollapsiblePanel : RadControl
+    /// <summary>
+    /// Items of a RadCheckedDropDownList, kept in step with the combo's own list.
+    /// </summary>
+    public class RadCheckedListDataItemCollection : Collection<RadCheckedListDataItem>
     {
-        public RadCollapsiblePanelElement CollapsiblePanelElement { get; set; }
-        public CollapsiblePanelControlsContainer ControlsContainer { get; set; }
-        public bool IsExpanded { get; set; }
-        public event EventHandler Expanded;
+        private readonly RadCheckedDropDownList _owner;
+
+        internal RadCheckedListDataItemCollection(RadCheckedDropDownList pOwner)
+        {
+            _owner = pOwner;
+        }
+
+        protected override void InsertItem(int index, RadCheckedListDataItem item)
+        {
+            base.InsertItem(index, item);
+            item.Owner = _owner;
+            _owner.ListaBase.Insert(index, item);
+            _owner.MostraSelezionati();
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            this[index].Owner = null;
+            base.RemoveItem(index);
+            _owner.ListaBase.RemoveAt(index);
+            _owner.MostraSelezionati();
+        }
+
+        protected override void SetItem(int index, RadCheckedListDataItem item)
+        {
+            RemoveItem(index);
+            InsertItem(index, item);
+        }
+
+        protected override void ClearItems()
+        {
+            foreach (var item in this) item.Owner = null;
+            base.ClearItems();
+            _owner.ListaBase.Clear();
+            _owner.MostraSelezionati();
+        }
     }
 
-    public partial class RadCollapsiblePanelElement : LightVisualElement
+    /// <summary>
+    /// Drop-down list whose items carry a check box: picking an item toggles it, and the box shows
+    /// the checked items.
+    /// </summary>
+    public class RadCheckedDropDownList : RadDropDownList
     {
+        public RadCheckedDropDownList()
+        {
+            Items = new RadCheckedListDataItemCollection(this);
+        }
+
+        public new RadCheckedListDataItemCollection Items { get; }
+
+        internal ObjectCollection ListaBase => base.Items;
+
+        public event RadCheckedListDataItemEventHandler ItemCheckedChanged;
+
+        internal void OnItemCheckedChanged(RadListDataItem pItem)
+        {
+            int indice = Items.IndexOf((RadCheckedListDataItem)pItem);
+            if (indice >= 0) ListaBase[indice] = pItem;
+            ItemCheckedChanged?.Invoke(this, new RadCheckedListDataItemEventArgs((RadCheckedListDataItem)pItem));
+            MostraSelezionati();
+        }
+
+        internal void MostraSelezionati()
+        {
+            if (SelectedIndex >= 0) SelectedIndex = -1;
+            Text = string.Join("; ", Items.Where(i => i.Checked).Select(i => i.Text));
+        }
+
+        protected override void OnSelectionChangeCommitted(EventArgs e)
+        {
+            base.OnSelectionChangeCommitted(e);
+            if (SelectedItem is RadCheckedListDataItem item)
+            {
+                item.Checked = !item.Checked;
+                if (IsHandleCreated) BeginInvoke((Action)MostraSelezionati);
+            }
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            e.Handled = true;
+        }
     }
 
-    public partial class RadDateTimePicker : RadControl
+    public class RadPictureBox : PictureBox
     {
-        public DateTime Value { get; set; }
-        public event EventHandler ValueChanged;
+        private RadSvgImage _svgImage;
+
+        public RadPictureBox()
+        {
+            SizeMode = PictureBoxSizeMode.Zoom;
+            RootElement.Children.Add(PictureBoxElement);
+            PictureBoxElement.Modificato += (s, e) => Invalidate();
+        }
+
+        public RootRadElement RootElement { get; } = new RootRadElement();
+        public RadElement PictureBoxElement { get; } = new RadElement();
+
+        public RadSvgImage SvgImage
+        {
+            get { return _svgImage; }
+            set { _svgImage = value; Image = value?.Image; }
+        }
+
+        protected override void OnPaint(PaintEventArgs pe)
+        {
+            if (PictureBoxElement.Visibility == ElementVisibility.Visible) base.OnPaint(pe);
+        }
     }
 
-    public partial class RadDropDownList : RadControl
+    /// <summary>
+    /// Progress bar drawn by itself so that it can show its Text over the bar.
+    /// </summary>
+    public class RadProgressBar : Control, ISupportInitialize
     {
-        public object DataSource { get; set; }
-        public string DisplayMember { get; set; }
-        public string ValueMember { get; set; }
-        public object SelectedValue { get; set; }
-        public event PositionChangedEventHandler SelectedIndexChanged;
+        private int _value1;
+        private int _maximum = 100;
+
+        public RadProgressBar()
+        {
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
+        }
+
+        public RootRadElement RootElement { get; } = new RootRadElement();
+        public int Minimum { get; set; }
+        public int Step { get; set; } = 10;
+        public int Maximum { get { return _maximum; } set { _maximum = value; Invalidate(); } }
+        public int Value1 { get { return _value1; } set { _value1 = Math.Max(Minimum, Math.Min(value, Maximum)); Invalidate(); } }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            var area = ClientRectangle;
+            int intervallo = Maximum - Minimum;
+            int larghezza = intervallo <= 0 ? 0 : (int)((long)area.Width * (Value1 - Minimum) / intervallo);
+            e.Graphics.FillRectangle(SystemBrushes.Highlight, area.X, area.Y, larghezza, area.Height);
+            ControlPaint.DrawBorder(e.Graphics, area, SystemColors.ControlDark, ButtonBorderStyle.Solid);
+            TextRenderer.DrawText(e.Graphics, Text, Font, area, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            Invalidate();
+        }
     }
 
-    public partial class RadForm : Form
-    {
-    }
-
-    public partial class RadGridView : RadControl
-    {
-        public bool AllowAddNewRow { get; set; }
-        public bool AllowDeleteRow { get; set; }
-        public bool AllowEditRow { get; set; }
-        public bool AllowSearchRow { get; set; }
-        public bool AutoGenerateColumns { get; set; }
-        public GridViewAutoSizeColumnsMode AutoSizeColumnsMode { get; set; }
-        public bool AutoSizeRows { get; set; }
-        public bool EnableGrouping { get; set; }
-        public bool MultiSelect { get; set; }
-        public bool ReadOnly { get; set; }
-        public bool ShowGroupPanel { get; set; }
-        public GridViewSelectionMode SelectionMode { get; set; }
-        public object DataSource { get; set; }
-        public GridViewColumnCollection Columns { get; } = new GridViewColumnCollection();
-        public MasterGridViewTemplate MasterTemplate { get; set; }
-        public GridViewRowInfo CurrentRow { get; set; }
-        public int RowCount { get; set; }
-        public List<GridViewRowInfo> Rows { get; } = new List<GridViewRowInfo>();
-        public List<GridViewRowInfo> SelectedRows { get; } = new List<GridViewRowInfo>();
-        public void BestFitColumns() => throw new NotImplementedException();
-        public void ClearSelection() => throw new NotImplementedException();
-        public event GridViewCellEventHandler CellDoubleClick;
-        public event CellFormattingEventHandler CellFormatting;
-        public event GridViewCellEventHandler CommandCellClick;
-        public event CurrentRowChangedEventHandler CurrentRowChanged;
-        public event CurrentRowChangingEventHandler CurrentRowChanging;
-    }
-
-    public partial class RadLabel : RadControl
-    {
-        public ContentAlignment TextAlignment { get; set; }
-    }
-
-    public partial class RadListDataItem : RadElement
-    {
-        public bool Checked { get; set; }
-    }
-
-    public partial class RadListView : RadControl
-    {
-        public bool AllowArbitraryItemHeight { get; set; }
-        public bool EnableColumnSort { get; set; }
-        public bool EnableFiltering { get; set; }
-        public bool EnableGrouping { get; set; }
-        public bool EnableSorting { get; set; }
-        public bool FullRowSelect { get; set; }
-        public bool MultiSelect { get; set; }
-        public bool ShowCheckBoxes { get; set; }
-        public bool ShowGroups { get; set; }
-        public bool ShowItemToolTips { get; set; }
-        public ListViewType ViewType { get; set; }
-        public object DataSource { get; set; }
-        public List<ListViewDataItem> Items { get; } = new List<ListViewDataItem>();
-        public List<ListViewDataItem> CheckedItems { get; } = new List<ListViewDataItem>();
-        public ListViewDataItem CurrentItem { get; set; }
-        public ListViewDataItem SelectedItem { get; set; }
-        public ListViewColumnCollection Columns { get; } = new ListViewColumnCollection();
-        public List<GroupDescriptor> GroupDescriptors { get; } = new List<GroupDescriptor>();
-        public RadListViewElement ListViewElement { get; set; }
-        public void BeginUpdate() => throw new NotImplementedException();
-        public void EndUpdate() => throw new NotImplementedException();
-        public void CheckAllItems() => throw new NotImplementedException();
-        public void UncheckAllItems() => throw new NotImplementedException();
-        public event ListViewCellElementCreatingEventHandler CellCreating;
-        public event ListViewCellFormattingEventHandler CellFormatting;
-        public event ListViewColumnCreatingEventHandler ColumnCreating;
-        public event ListViewItemEventHandler ItemCheckedChanged;
-        public event ListViewItemCancelEventHandler ItemCheckedChanging;
-        public event ListViewItemEventHandler ItemMouseDoubleClick;
-    }
-
-    public partial class RadListViewElement : LightVisualElement
-    {
-        public RadCollectionView<ListViewDataItem> DataView { get; set; }
-    }
-
-    public partial class RadOpenFolderDialog : Component
+    public class RadOpenFolderDialog : Component
     {
         public string FileName { get; set; }
         public bool RestoreDirectory { get; set; }
         public bool ShowNetworkLocations { get; set; }
-        public DialogResult ShowDialog() => throw new NotImplementedException();
+
+        public DialogResult ShowDialog()
+        {
+            using (var dialogo = new FolderBrowserDialog { SelectedPath = FileName ?? "" })
+            {
+                var risultato = dialogo.ShowDialog();
+                if (risultato == DialogResult.OK) FileName = dialogo.SelectedPath;
+                return risultato;
+            }
+        }
     }
 
-    public partial class RadPageView : RadControl
+    /// <summary>
+    /// Rich text box whose Document hands selection and formatting on to the box itself.
+    /// </summary>
+    public class RadRichTextEditor : RichTextBox, ISupportInitialize
     {
-        public PageViewItemSizeMode ItemSizeMode { get; set; }
-        public List<RadPageViewPage> Pages { get; } = new List<RadPageViewPage>();
-        public RadPageViewPage SelectedPage { get; set; }
-        public RadPageViewElement ViewElement { get; set; }
-        public event EventHandler SelectedPageChanged;
+        public RadRichTextEditor()
+        {
+            Document = new RadDocument(this);
+        }
+
+        public RootRadElement RootElement { get; } = new RootRadElement();
+        public RadDocument Document { get; }
+        public bool IsReadOnly { get { return ReadOnly; } set { ReadOnly = value; } }
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
-    public partial class RadPageViewElement : LightVisualElement
-    {
-    }
-
-    public partial class RadPageViewItem : LightVisualElement
-    {
-    }
-
-    public partial class RadPageViewPage : Panel
-    {
-        public Image Image { get; set; }
-        public RadPageViewItem Item { get; set; }
-        public SizeF ItemSize { get; set; }
-        public string ToolTipText { get; set; }
-    }
-
-    public partial class RadPageViewStripElement : RadPageViewElement
-    {
-        public bool ShowItemCloseButton { get; set; }
-        public StripViewButtons StripButtons { get; set; }
-        public StripViewItemFitMode ItemFitMode { get; set; }
-        public StripViewAlignment StripAlignment { get; set; }
-        public List<RadPageViewItem> Items { get; } = new List<RadPageViewItem>();
-    }
-
-    public partial class RadPanel : RadControl
-    {
-        public BorderStyle BorderStyle { get; set; }
-        public bool BorderVisible { get; set; }
-        public RadPanelElement PanelElement { get; set; }
-    }
-
-    public partial class RadPanelElement : LightVisualElement
-    {
-        public BorderPrimitive PanelBorder { get; set; }
-        public FillPrimitive PanelFill { get; set; }
-        public BorderPrimitive Border { get; set; }
-    }
-
-    public partial class RadPictureBox : RadControl
-    {
-        public Image Image { get; set; }
-        public RadSvgImage SvgImage { get; set; }
-        public RadElement PictureBoxElement { get; set; }
-    }
-
-    public partial class RadProgressBar : RadControl
-    {
-        public int Maximum { get; set; }
-        public int Step { get; set; }
-        public int Value1 { get; set; }
-    }
-
-    public partial class RadRadioButton : RadToggleButton
-    {
-    }
-
-    public partial class RadRichTextEditor : RadControl
-    {
-        public RadDocument Document { get; set; }
-        public bool IsReadOnly { get; set; }
-    }
-
-    public partial class RadSpinEditor : RadControl
-    {
-        public decimal Value { get; set; }
-        public decimal Maximum { get; set; }
-    }
-
-    public partial class RadSplitContainer : RadControl
-    {
-        public List<SplitPanel> SplitPanels { get; } = new List<SplitPanel>();
-        public LightVisualElement SplitPanelElement { get; set; }
-    }
-
-    public partial class RadTextBox : RadControl
-    {
-        public bool ReadOnly { get; set; }
-    }
-
-    public partial class RadToggleButton : RadButtonBase
-    {
-        public ToggleState ToggleState { get; set; }
-        public CheckState CheckState { get; set; }
-        public bool Checked { get; set; }
-        public event EventHandler CheckStateChanged;
-    }
-
-    public partial class RadWizard : RadControl
-    {
-        public WizardCompletionPage CompletionPage { get; set; }
-        public WizardWelcomePage WelcomePage { get; set; }
-        public Image PageHeaderIcon { get; set; }
-        public List<WizardPage> Pages { get; } = new List<WizardPage>();
-        public WizardPage SelectedPage { get; set; }
-        public event EventHandler Cancel;
-        public event EventHandler Finish;
-        public event WizardCancelEventHandler Next;
-        public event WizardCancelEventHandler Previous;
-        public event SelectedPageChangedEventHandler SelectedPageChanged;
-    }
-
-    public partial class SelectedPageChangedEventArgs : EventArgs
-    {
-        public WizardPage SelectedPage { get; set; }
-    }
-
-    public delegate void SelectedPageChangedEventHandler(object sender, SelectedPageChangedEventArgs e);
-
-    public partial class SplitPanel : RadControl
-    {
-        public bool Collapsed { get; set; }
-        public SplitPanelSizeInfo SizeInfo { get; set; }
-    }
-
-    public enum StripViewAlignment
-    {
-        Top
-    }
-
-    public enum StripViewButtons
-    {
-        RightScroll,
-    Scroll
-    }
-
-    public enum StripViewItemFitMode
-    {
-        None
-    }
-
-    public partial class ToolStripStatusElement
-    {
-    }
-
-    public partial class WizardCancelEventArgs : CancelEventArgs
-    {
-    }
-
-    public delegate void WizardCancelEventHandler(object sender, WizardCancelEventArgs e);
-
-    public partial class WizardCompletionPage : WizardPage
-    {
-    }
-
-    public partial class WizardPage : RadPageViewItem
-    {
-        public Panel ContentArea { get; set; }
-        public string Header { get; set; }
-        public string Name { get; set; }
-        public string Title { get; set; }
-    }
-
-    public partial class WizardWelcomePage : WizardPage
+    public class ToolStripStatusElement
     {
     }
 }

@@ -1,13 +1,20 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using BorderStyle = Telerik.WinControls.Enumerations.BorderStyle;
-using Telerik.WinForms.Documents.Selection;
+// Stand-in for Telerik UI for WinForms (namespace Telerik.WinForms.Documents.Selection): the selection
+// of a RadRichTextEditor's document, that of the underlying rich text box.
+using System.Windows.Forms;
 
 namespace Telerik.WinForms.Documents.Selection
 {
-    public partial class DocumentSelection
+    public class DocumentSelection
     {
-        public void SelectAll() => throw new NotImplementedException();
-        public void Clear() => throw new NotImplementedException();
+        private readonly RichTextBox _testo;
+
+        internal DocumentSelection(RichTextBox pTesto)
+        {
+            _testo = pTesto;
+        }
+
+        public void SelectAll() => _testo.SelectAll();
+
+        public void Clear() => _testo.Select(_testo.SelectionStart, 0);
     }
 }

@@ -1,60 +1,197 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
+// Stand-in for Telerik Document Processing (namespace Telerik.Windows.Documents.Fixed.Model.InteractiveForms):
+// the AcroForm fields of a PDF (text boxes, check boxes, radio button groups, list boxes), read from and
+// written back to the PDFsharp document. Values set here reach the file when the document is exported;
+// the form is then marked so that viewers redraw the fields.
 using System.Collections.Generic;
-using System.Windows.Forms;
-using BorderStyle = Telerik.WinControls.Enumerations.BorderStyle;
-using Telerik.Windows.Documents.Fixed.Model.InteractiveForms;
+using System.Linq;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.AcroForms;
 
 namespace Telerik.Windows.Documents.Fixed.Model.InteractiveForms
 {
-    public partial class AcroForm
-    {
-        public List<FormField> FormFields { get; } = new List<FormField>();
-    }
-
-    public partial class CheckBoxField : FormField
-    {
-        public bool IsChecked { get; set; }
-    }
-
-    public partial class ChoiceOption
-    {
-        public ChoiceOption(string value) { }
-    }
-
-    public partial class FormField
-    {
-        public string Name { get; set; }
-        public FormFieldType FieldType { get; set; }
-    }
-
     public enum FormFieldType
     {
+        TextBox,
         CheckBox,
-    RadioButton,
-    TextBox,
-    ListBox
+        RadioButton,
+        ListBox
     }
 
-    public partial class ListBoxField : FormField
+    public class AcroForm
     {
-        public List<ChoiceOption> Options { get; } = new List<ChoiceOption>();
-        public ChoiceOption[] Value { get; set; }
+        private readonly PdfDocument _pdf;
+
+        internal AcroForm(PdfDocument pPdf)
+        {
+            _pdf = pPdf;
+            if (pPdf.AcroForm != null) Leggi(pPdf.AcroForm.Fields, "");
+        }
+
+        public List<FormField> FormFields { get; } = new List<FormField>();
+
+        private void Leggi(PdfAcroField.PdfAcroFieldCollection pCampi, string pPrefisso)
+        {
+            for (int i = 0; i < pCampi.Count; i++)
+            {
+                var campo = pCampi[i];
+                string nome = pPrefisso + campo.Name;
+                if (campo is PdfTextField) FormFields.Add(new TextBoxField(campo, nome));
+                else if (campo is PdfCheckBoxField) FormFields.Add(new CheckBoxField(campo, nome));
+                else if (campo is PdfRadioButtonField) FormFields.Add(new RadioButtonField(campo, nome));
+                else if (campo is PdfListBoxField) FormFields.Add(new ListBoxField(campo, nome));
+                else if (campo.HasKids) Leggi(campo.Fields, nome + ".");
+            }
+        }
+
+        internal void Scrivi()
+        {
+            if (_pdf.AcroForm == null) return;
+            FormFields.ForEach(f => f.Scrivi());
+            _pdf.AcroForm.Elements.SetBoolean("/NeedAppearances", true);
+        }
     }
 
-    public partial class RadioButtonField : FormField
+    public abstract class FormField
     {
+        internal FormField(PdfAcroField pCampo, string pNome)
+        {
+            Campo = pCampo;
+            Name = pNome;
+        }
+
+        internal PdfAcroField Campo { get; }
+        public string Name { get; }
+        public abstract FormFieldType FieldType { get; }
+
+        internal abstract void Scrivi();
+
+        /// <summary>
+        /// The field's widgets: its kids, or the field itself when it has none.
+        /// </summary>
+        internal IEnumerable<PdfDictionary> Widget()
+        {
+            var figli = Campo.Elements.GetArray("/Kids");
+            if (figli == null) return new[] { Campo };
+            return Enumerable.Range(0, figli.Elements.Count).Select(i => figli.Elements.GetDictionary(i)).Where(d => d != null);
+        }
+
+        /// <summary>
+        /// Names of a widget's "on" appearances (all but /Off), without the slash.
+        /// </summary>
+        internal static IEnumerable<string> Aspetti(PdfDictionary pWidget)
+        {
+            var normale = pWidget.Elements.GetDictionary("/AP")?.Elements.GetDictionary("/N");
+            return normale == null ? Enumerable.Empty<string>() : normale.Elements.Keys.Where(k => k != "/Off").Select(k => k.TrimStart('/'));
+        }
+
+        internal void ImpostaStato(string pAcceso)
+        {
+            Campo.Elements.SetName("/V", "/" + (pAcceso ?? "Off"));
+            foreach (var widget in Widget())
+            {
+                widget.Elements.SetName("/AS", pAcceso != null && Aspetti(widget).Contains(pAcceso) ? "/" + pAcceso : "/Off");
+            }
+        }
+    }
+
+    public class TextBoxField : FormField
+    {
+        internal TextBoxField(PdfAcroField pCampo, string pNome) : base(pCampo, pNome)
+        {
+            Value = pCampo.Elements.GetString("/V");
+        }
+
+        public override FormFieldType FieldType => FormFieldType.TextBox;
+        public string Value { get; set; }
+
+        internal override void Scrivi() => Campo.Elements.SetString("/V", Value ?? "");
+    }
+
+    public class CheckBoxField : FormField
+    {
+        internal CheckBoxField(PdfAcroField pCampo, string pNome) : base(pCampo, pNome)
+        {
+            string valore = pCampo.Elements.GetName("/V");
+            IsChecked = !string.IsNullOrEmpty(valore) && valore != "/Off";
+        }
+
+        public override FormFieldType FieldType => FormFieldType.CheckBox;
+        public bool IsChecked { get; set; }
+
+        internal override void Scrivi() => ImpostaStato(IsChecked ? Widget().SelectMany(Aspetti).DefaultIfEmpty("Yes").First() : null);
+    }
+
+    public class RadioOption
+    {
+        internal RadioOption(string pValue)
+        {
+            Value = pValue;
+        }
+
+        public string Value { get; }
+    }
+
+    public class RadioButtonField : FormField
+    {
+        internal RadioButtonField(PdfAcroField pCampo, string pNome) : base(pCampo, pNome)
+        {
+            Options.AddRange(Widget().SelectMany(Aspetti).Distinct().Select(v => new RadioOption(v)));
+            string valore = pCampo.Elements.GetName("/V").TrimStart('/');
+            Value = Options.FirstOrDefault(o => o.Value == valore);
+        }
+
+        public override FormFieldType FieldType => FormFieldType.RadioButton;
         public List<RadioOption> Options { get; } = new List<RadioOption>();
         public RadioOption Value { get; set; }
+
+        internal override void Scrivi() => ImpostaStato(Value?.Value);
     }
 
-    public partial class RadioOption
+    public class ChoiceOption
     {
-        public string Value { get; set; }
+        public ChoiceOption(string value)
+        {
+            Value = value;
+        }
+
+        public string Value { get; }
     }
 
-    public partial class TextBoxField : FormField
+    public class ListBoxField : FormField
     {
-        public string Value { get; set; }
+        internal ListBoxField(PdfAcroField pCampo, string pNome) : base(pCampo, pNome)
+        {
+            var opzioni = pCampo.Elements.GetArray("/Opt");
+            for (int i = 0; opzioni != null && i < opzioni.Elements.Count; i++)
+            {
+                var opzione = opzioni.Elements[i] is PdfArray coppia ? coppia.Elements.GetString(0) : opzioni.Elements.GetString(i);
+                Options.Add(new ChoiceOption(opzione));
+            }
+            var valore = pCampo.Elements["/V"];
+            var scelti = valore is PdfArray elenco ? elenco.Elements.Select(e => (e as PdfString)?.Value) : new[] { (valore as PdfString)?.Value };
+            Value = Options.Where(o => scelti.Contains(o.Value)).ToArray();
+        }
+
+        public override FormFieldType FieldType => FormFieldType.ListBox;
+        public List<ChoiceOption> Options { get; } = new List<ChoiceOption>();
+        public ChoiceOption[] Value { get; set; }
+
+        internal override void Scrivi()
+        {
+            var opzioni = new PdfArray(Campo.Owner);
+            Options.ForEach(o => opzioni.Elements.Add(new PdfString(o.Value)));
+            Campo.Elements["/Opt"] = opzioni;
+            var scelti = (Value ?? new ChoiceOption[0]).Where(Options.Contains).ToList();
+            var indici = new PdfArray(Campo.Owner);
+            scelti.Select(o => Options.IndexOf(o)).OrderBy(i => i).ToList().ForEach(i => indici.Elements.Add(new PdfInteger(i)));
+            Campo.Elements["/I"] = indici;
+            if (scelti.Count == 1) Campo.Elements.SetString("/V", scelti[0].Value);
+            else
+            {
+                var valori = new PdfArray(Campo.Owner);
+                scelti.ForEach(o => valori.Elements.Add(new PdfString(o.Value)));
+                Campo.Elements["/V"] = valori;
+            }
+        }
     }
 }

@@ -1,13 +1,19 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using BorderStyle = Telerik.WinControls.Enumerations.BorderStyle;
-using Telerik.Windows.Documents.Fixed.Model;
+// Stand-in for Telerik Document Processing (namespace Telerik.Windows.Documents.Fixed.Model): a PDF
+// document, held by the PDFsharp package, with its interactive form.
+using PdfSharp.Pdf;
 using Telerik.Windows.Documents.Fixed.Model.InteractiveForms;
 
 namespace Telerik.Windows.Documents.Fixed.Model
 {
-    public partial class RadFixedDocument
+    public class RadFixedDocument
     {
-        public AcroForm AcroForm { get; set; }
+        internal RadFixedDocument(PdfDocument pPdf)
+        {
+            Pdf = pPdf;
+            AcroForm = new AcroForm(pPdf);
+        }
+
+        internal PdfDocument Pdf { get; }
+        public AcroForm AcroForm { get; }
     }
 }
