@@ -1,19 +1,15 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using TestScrapingLauncher.Classi;
-
 namespace TestScrapingLauncher.Classi
 {
     public enum PostalizzatoreEnum
     {
-        DocumentiPostali,
-    Multidialogo,
-    NonDefinito
+        NonDefinito,
+        Multidialogo,
+        DocumentiPostali
     }
 
     public enum StatoFormEnum
     {
-        nuovoProfilo,
-    visualizzazioneGenerica
+        visualizzazioneGenerica,
+        nuovoProfilo
     }
 }

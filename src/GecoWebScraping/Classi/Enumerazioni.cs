@@ -1,80 +1,59 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using GecoWebScraping.Classi;
-using Microsoft.Web.WebView2.WinForms;
-
 namespace GecoWebScraping.Classi
 {
     public enum AccediCome_Enum
     {
         Amministratore,
-    DelegatoAdAssembleaAlCondominio,
-    Fornitore,
-    ProprietarioAdUnità
+        DelegatoAdAssembleaAlCondominio,
+        Fornitore,
+        ProprietarioAdUnità
     }
 
     public enum CModalitaLancioOperazioneEnum
     {
         Asincrona,
-    Sincrona
+        Sincrona
     }
 
     public enum EnumBrandSoftware
     {
-        Gartevia,
-    TMaxLab
+        TMaxLab,
+        Gartevia
     }
 
+    /// <summary>
+    /// Esito di un'operazione. I file usano più grafie per lo stesso esito: sono alias con lo stesso valore.
+    /// L'ordine conta: fino a OK è successo, oltre OK ci sono avvisi, da KO in su errori.
+    /// </summary>
     public enum EsitoOperazioneEnum
     {
-        AVVISI,
-    Annullata,
-    Avviato,
-    Avviso,
-    ERROR,
-    ERRORE,
-    ERRORI,
-    Effettuato,
-    Errore,
-    ErroreGestito,
-    KO,
-    NessunRisultatoTrovato,
-    NonDefinito,
-    NonEseguito,
-    OK,
-    Ok,
-    Successo,
-    WARNING,
-    avviso,
-    dati_completi,
-    errore,
-    esecuzione,
-    noErr,
-    nonDefinito,
-    ok,
-    pronto,
-    successo,
-    tuttoOK,
-    warning
+        tuttoOK = 0, noErr = tuttoOK, Effettuato = tuttoOK, pronto = tuttoOK, dati_completi = tuttoOK,
+        successo = tuttoOK, Successo = tuttoOK, ok = tuttoOK, Ok = tuttoOK, OK = tuttoOK,
+        warning = 1, WARNING = warning, avviso = warning, AVVISI = warning, Avviso = warning,
+        ErroreGestito = 2, ERROR = ErroreGestito, ERRORE = ErroreGestito, ERRORI = ErroreGestito, errore = ErroreGestito, KO = ErroreGestito, Errore = ErroreGestito,
+        nonDefinito = 3, NonDefinito = nonDefinito,
+        esecuzione = 4, Avviato = esecuzione,
+        Annullata = 5,
+        NonEseguito = 6,
+        NessunRisultatoTrovato = 7
     }
 
     public enum FormatoFile
     {
+        Pdf,
         CSV,
-    Pdf,
-    XLSX
+        XLSX
     }
 
     public enum GruppiTicketEnum
     {
         TCK_QUAVITO_CAF,
-    TCK_QUAVITO_SGR
+        TCK_QUAVITO_SGR
     }
 
     public enum InstallType
     {
-        WebView2,
-    NotInstalled
+        NotInstalled,
+        WebView2
     }
 
     public enum LogEntryType
@@ -84,153 +63,133 @@ namespace GecoWebScraping.Classi
 
     public enum LogGravitaEnum
     {
+        BASSA,
+        NORMALE,
+        NELLAMEDIA,
         ALTA,
-    ALTA_PER_ESTRAZIONI,
-    BASSA,
-    MASSIMA,
-    NELLAMEDIA,
-    NORMALE
+        ALTA_PER_ESTRAZIONI,
+        MASSIMA
     }
 
     public enum OperazioniDisponibiliEnum
     {
+        nonDefinito,
         associaSDIAssocia,
-    associaSDIVerifica,
-    attivazioneDeleghe,
-    attivazioneSoggettiFiscali,
-    cambiaPassword,
-    ced,
-    cedFiscale,
-    certificazioniAU,
-    downloadDurc,
-    downloadFattureElettroniche,
-    downloadTributiF24,
-    durcDaInail,
-    duvri,
-    file770toCsv,
-    h24,
-    importaDatiDaCLPC,
-    inviaRichiestaAttivazioneServizi,
-    invioFileLavoriStraordinari,
-    invioModelloA56,
-    invioTelematico770,
-    invioTelematicoCU,
-    nonDefinito,
-    pec,
-    postalizzazione,
-    privacy,
-    rilevatorePresenze,
-    segnalaErrore,
-    verificaCatasto,
-    verificaDurc,
-    verificheCatastoGeco,
-    vmeet
+        associaSDIVerifica,
+        attivazioneDeleghe,
+        attivazioneSoggettiFiscali,
+        cambiaPassword,
+        ced,
+        cedFiscale,
+        certificazioniAU,
+        downloadDurc,
+        downloadFattureElettroniche,
+        downloadTributiF24,
+        durcDaInail,
+        duvri,
+        file770toCsv,
+        h24,
+        importaDatiDaCLPC,
+        inviaRichiestaAttivazioneServizi,
+        invioFileLavoriStraordinari,
+        invioModelloA56,
+        invioTelematico770,
+        invioTelematicoCU,
+        pec,
+        postalizzazione,
+        privacy,
+        rilevatorePresenze,
+        segnalaErrore,
+        verificaCatasto,
+        verificaDurc,
+        verificheCatastoGeco,
+        vmeet
     }
 
     public enum OrigineRichiestaDurcEnum
     {
         Api,
-    Csv
+        Csv
     }
 
     public enum PrioritaTicketEnum
     {
-        Base,
-    Media
+        Base = 1,
+        Media = 2
     }
 
     public enum StatoScadenzaServizioEnum
     {
+        tuttoOK,
         inScadenza,
-    nonAttivo,
-    scaduto,
-    scadutoInTolleranza,
-    sospeso,
-    tuttoOK
+        scadutoInTolleranza,
+        scaduto,
+        sospeso,
+        nonAttivo
     }
 
     public enum TipoErroreEnum
     {
-        ErroreLoginPortale,
-    Generico,
-    LicenzaInsufficiente,
-    NESSUNO,
-    NessunErore,
-    NessunErrore,
-    Nessuno,
-    NonDefinito,
-    None,
-    PAGINA_NON_TROVATA,
-    PortaleNonDisponibilePerMaintenance,
-    Verificato,
-    errore,
-    nessuno,
-    nonDefinito,
-    none
+        Nessuno = 0, NESSUNO = Nessuno, nessuno = Nessuno, NessunErrore = Nessuno, NessunErore = Nessuno, None = Nessuno, none = Nessuno,
+        NonDefinito = 1, nonDefinito = NonDefinito,
+        Generico = 2, errore = Generico,
+        ErroreLoginPortale = 3,
+        LicenzaInsufficiente = 4,
+        PAGINA_NON_TROVATA = 5,
+        PortaleNonDisponibilePerMaintenance = 6,
+        Verificato = 7
     }
 
     public enum TipoFatturazioneEnum
     {
-        fatturaAlCondominio,
-    fatturaAlloStudio
+        fatturaAlloStudio,
+        fatturaAlCondominio
     }
 
     public enum TipoFileF24Enum
     {
-        compensazioni,
-    tutti,
-    versamenti
+        tutti,
+        versamenti,
+        compensazioni
     }
 
     public enum TipoFileFiscaleEnum
     {
-        CU,
-    invioTelematicoDocumenti,
-    invioTelematicoDocumentiEsteri,
-    invioTelematicoMultiplo,
-    invioTelematicoRiepilogativo
+        invioTelematicoDocumenti,
+        invioTelematicoDocumentiEsteri,
+        invioTelematicoMultiplo,
+        invioTelematicoRiepilogativo,
+        CU
     }
 
     public enum TipologiaUtenza_Enum
     {
-        AmmDelegatoLiberoProfessionistaFornitore,
-    AmministratoreCondominio,
-    CafCommercialista,
-    Gestionale,
-    Intermediario,
-    NonSpecificato,
-    amm,
-    ammcondominio,
-    amministratore,
-    azDel,
-    caf
+        NonSpecificato = 0,
+        amm = 1, ammcondominio = amm, amministratore = amm, AmministratoreCondominio = amm, Gestionale = amm,
+        caf = 2, CafCommercialista = caf, Intermediario = caf,
+        azDel = 3, AmmDelegatoLiberoProfessionistaFornitore = azDel
     }
 
     public enum TipoLoginEnum
     {
-        ConSpid,
-    Credenziali,
-    NoDelega,
-    SPID,
-    nessunoSpid
+        Credenziali = 0, nessunoSpid = Credenziali,
+        SPID = 1, ConSpid = SPID,
+        NoDelega = 2
     }
 
     public enum TipoResponsabilePrivacy_Enum
     {
-        Altro,
-    Esterno,
-    Interno,
-    Principale,
-    Titolare,
-    altro,
-    resp_protez_dati_esterno
+        Esterno = 0, Principale = Esterno, resp_protez_dati_esterno = Esterno,
+        Interno = 1,
+        Titolare = 2,
+        altro = 3, Altro = altro
     }
 
     public enum TipoSottoOperazionePrivacyEnum
     {
-        annulla,
-    areariservata,
-    inviodati,
-    trasmetti
+        areariservata,
+        inviodati,
+        trasmetti,
+        annulla
     }
 }
