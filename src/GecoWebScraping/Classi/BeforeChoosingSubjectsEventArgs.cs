@@ -1,10 +1,8 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
 using System;
-using GecoWebScraping.Classi;
 
 namespace GecoWebScraping.Classi
 {
-    public partial class BeforeChoosingSubjectsEventArgs : EventArgs
+    public class BeforeChoosingSubjectsEventArgs : EventArgs
     {
         public bool Cancel { get; set; }
     }

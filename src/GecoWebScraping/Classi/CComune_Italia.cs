@@ -1,12 +1,18 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using GecoWebScraping.Classi;
-
 namespace GecoWebScraping.Classi
 {
-    public partial class CComune_Italia
+    /// <summary>
+    /// Comune italiano dell'elenco in Dati/comuni_italia.csv (risorsa incorporata).
+    /// </summary>
+    public class CComune_Italia
     {
         public string nome { get; set; }
         public string codiceCatastale { get; set; }
+        // Sigla della provincia, es. "RM"
+        public string provincia { get; set; }
+
+        public override string ToString()
+        {
+            return nome;
+        }
     }
 }

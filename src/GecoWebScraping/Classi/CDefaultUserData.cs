@@ -1,9 +1,3 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using GecoWebScraping.Classi;
-using TestScrapingLauncher;
-using TestScrapingLauncher.Classi;
-
 namespace GecoWebScraping.Classi
 {
     public static class CDefaultUserData

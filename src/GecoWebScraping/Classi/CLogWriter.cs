@@ -1,15 +1,23 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using GecoWebScraping.Classi;
-
 namespace GecoWebScraping.Classi
 {
-    public partial class CLogWriter
+    /// <summary>
+    /// Inoltra i messaggi di log e l'avanzamento del browser a chi li mostra (la finestra principale).
+    /// </summary>
+    public class CLogWriter
     {
-        public logDelegate delegatoLog { get; set; }
-        public percentualeAvanzamentoDelegate delegatoPercentualeAvanzamento { get; set; }
-        public void LogWrite(string pTesto, LogGravitaEnum pGravita) => throw new NotImplementedException();
         public delegate void logDelegate(string pTesto, LogGravitaEnum pTipo);
         public delegate void percentualeAvanzamentoDelegate(int pPercentualeAvanzamento, int pElemento, int pTotaleElementi);
+
+        public logDelegate delegatoLog { get; set; }
+        public percentualeAvanzamentoDelegate delegatoPercentualeAvanzamento { get; set; }
+
+        // Senza un destinatario impostato il messaggio va solo nella traccia di sistema
+        public void LogWrite(string pTesto, LogGravitaEnum pGravita)
+        {
+            if (delegatoLog != null)
+                delegatoLog(pTesto, pGravita);
+            else
+                System.Diagnostics.Trace.WriteLine($"[{pGravita}] {pTesto}");
+        }
     }
 }

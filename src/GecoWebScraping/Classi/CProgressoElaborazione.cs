@@ -1,10 +1,6 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using GecoWebScraping.Classi;
-
 namespace GecoWebScraping.Classi
 {
-    public partial class CProgressoElaborazione
+    public class CProgressoElaborazione
     {
         public int PercentualeAvanzamento { get; set; }
         public int NumeroElemento { get; set; }

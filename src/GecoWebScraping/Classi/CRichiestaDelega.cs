@@ -1,10 +1,6 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using GecoWebScraping.Classi;
-
 namespace GecoWebScraping.Classi
 {
-    public partial class CRichiestaDelega
+    public class CRichiestaDelega
     {
         public string CodiceFiscaleCondominio { get; set; }
         public string CodiceFiscaleAmministratore { get; set; }

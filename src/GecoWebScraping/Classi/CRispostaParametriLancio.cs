@@ -1,11 +1,9 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
 using System;
 using System.Collections.Generic;
-using GecoWebScraping.Classi;
 
 namespace GecoWebScraping.Classi
 {
-    public partial class CRispostaParametriLancio
+    public class CRispostaParametriLancio
     {
         public int Anno { get; set; }
         public bool DownloadFile { get; set; }

@@ -1,11 +1,9 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
 using System;
 using System.Collections.Generic;
-using GecoWebScraping.Classi;
 
 namespace GecoWebScraping.Classi
 {
-    public partial class CUltimiParametriLancio
+    public class CUltimiParametriLancio
     {
         public List<string> listaNomiProfili { get; set; } = new List<string>();
         public List<string> listaCfSoggetti { get; set; } = new List<string>();

@@ -1,11 +1,15 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using GecoWebScraping.Classi;
-
 namespace GecoWebScraping.Classi
 {
-    public partial class InstallInfo
+    /// <summary>
+    /// Esito della ricerca del runtime WebView2 (WebView2Install.GetInfo).
+    /// </summary>
+    public class InstallInfo
     {
-        public InstallType InstallType { get; set; }
+        public InstallInfo(InstallType pInstallType)
+        {
+            InstallType = pInstallType;
+        }
+
+        public InstallType InstallType { get; }
     }
 }

@@ -1,11 +1,23 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using GecoWebScraping.Classi;
+using Microsoft.Web.WebView2.Core;
 
 namespace GecoWebScraping.Classi
 {
     public static class WebView2Install
     {
-        public static InstallInfo GetInfo() => throw new NotImplementedException();
+        /// <summary>
+        /// WebView2 se il runtime risponde con la sua versione, NotInstalled se manca.
+        /// </summary>
+        public static InstallInfo GetInfo()
+        {
+            try
+            {
+                CoreWebView2Environment.GetAvailableBrowserVersionString();
+                return new InstallInfo(InstallType.WebView2);
+            }
+            catch (WebView2RuntimeNotFoundException)
+            {
+                return new InstallInfo(InstallType.NotInstalled);
+            }
+        }
     }
 }
