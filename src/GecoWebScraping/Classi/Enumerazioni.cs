@@ -189,7 +189,7 @@ namespace GecoWebScraping.Classi
     {
         areariservata,
         inviodati,
-        trasmetti,
+        trasmetti = inviodati,
         annulla
     }
 }
