@@ -82,7 +82,9 @@ namespace TestScrapingLauncher.Tests
             Exception errore = null;
             var thread = new Thread(() =>
             {
-                Application.ThreadException += (s, e) => errore = errore ?? e.Exception;
+                ThreadExceptionEventHandler gestore = (s, e) => errore = errore ?? e.Exception;
+                Application.ThreadException += gestore;
+                FrmIniziale finestra = null;
                 try
                 {
                     AppCaronte.Session.tema = new CTema() { nome = "Prova" };
@@ -90,7 +92,7 @@ namespace TestScrapingLauncher.Tests
                     AppCaronte.Session.settings.lstProfili.Add(new CConfigurazioneProfiloCaronte() { nome = "Studio" });
                     AppCaronte.Session.settings.lstProfili.Add(new CConfigurazioneProfiloCaronte() { nome = "Amministrazioni" });
 
-                    var finestra = new FrmIniziale();
+                    finestra = new FrmIniziale();
                     finestra.GestoreUserControl = new CGestoreUserControl(finestra);
                     finestra.Show();
                     VerificaCollegati(finestra, typeof(FrmIniziale), GestitiDaInizializzazioni);
@@ -121,7 +123,7 @@ namespace TestScrapingLauncher.Tests
                     VerificaAperta<UcResponsabilePrivacy>(finestra, new UcResponsabilePrivacy(finestra, OperazioniDisponibiliEnum.privacy, finestra).MostraForm(new CSoggettoFiscale("Condominio", "80000000001"), new CResponsabilePrivacy(), true, AppCaronte.Session.settings.lstProfili[0]));
                     VerificaAperta<UcListaEsiti>(finestra, new UcListaEsiti(finestra, OperazioniDisponibiliEnum.cambiaPassword, finestra).MostraEsiti(new CEsitoOperazione(EsitoOperazioneEnum.OK, TipoErroreEnum.nessuno, "Operazione completata")));
                     // la lista Durc si carica dal servizio Durc: qui solo costruita come la costruisce CLVerificaDURC
-                    VerificaCollegati(new UcListaDurc(finestra, OperazioniDisponibiliEnum.verificaDurc, finestra), typeof(UcListaDurc));
+                    using (var durc = new UcListaDurc(finestra, OperazioniDisponibiliEnum.verificaDurc, finestra)) VerificaCollegati(durc, typeof(UcListaDurc));
                     Application.DoEvents();
                 }
                 catch (Exception ex)
@@ -130,6 +132,11 @@ namespace TestScrapingLauncher.Tests
                 }
                 finally
                 {
+                    // la griglia dei profili cambia riga quando viene distrutta: come durante un nuovo binding, UcProfilo la ignora
+                    foreach (var profili in finestra?.RenderingZone.Controls.OfType<UcProfilo>() ?? Enumerable.Empty<UcProfilo>())
+                        typeof(UcProfilo).GetField("dataBindingProfiliInCorso", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(profili, true);
+                    finestra?.Dispose();
+                    Application.ThreadException -= gestore;
                     AppCaronte.Session.tema = tema;
                     AppCaronte.Session.settings = settings;
                 }
