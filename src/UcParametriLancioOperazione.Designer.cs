@@ -74,6 +74,7 @@ namespace TestScrapingLauncher
             // 
             // dtpDallaData
             // 
+            this.dtpDallaData.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.dtpDallaData.Location = new System.Drawing.Point(20, 102);
             this.dtpDallaData.Name = "dtpDallaData";
             this.dtpDallaData.Size = new System.Drawing.Size(120, 20);
@@ -87,6 +88,7 @@ namespace TestScrapingLauncher
             // 
             // dtpAllaData
             // 
+            this.dtpAllaData.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.dtpAllaData.Location = new System.Drawing.Point(160, 102);
             this.dtpAllaData.Name = "dtpAllaData";
             this.dtpAllaData.Size = new System.Drawing.Size(120, 20);

@@ -340,6 +340,7 @@ namespace TestScrapingLauncher
             // 
             // txtDataInserimento
             // 
+            this.txtDataInserimento.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.txtDataInserimento.Location = new System.Drawing.Point(320, 118);
             this.txtDataInserimento.Name = "txtDataInserimento";
             this.txtDataInserimento.Size = new System.Drawing.Size(150, 20);
@@ -952,6 +953,7 @@ namespace TestScrapingLauncher
             // 
             // txtDataScadenzaPassword
             // 
+            this.txtDataScadenzaPassword.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.txtDataScadenzaPassword.Location = new System.Drawing.Point(10, 118);
             this.txtDataScadenzaPassword.Name = "txtDataScadenzaPassword";
             this.txtDataScadenzaPassword.Size = new System.Drawing.Size(150, 20);
