@@ -1,33 +1,66 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using System.Collections.Generic;
-using System.Collections.Specialized;
-using System.ComponentModel;
-using System.Drawing;
-using System.Threading;
-using System.Threading.Tasks;
-using System.Windows.Forms;
-using Telerik.WinControls;
-using Telerik.WinControls.UI;
-using GecoWebScraping;
 using GecoWebScraping.Classi;
-using GecoWebScraping.Classi.Dati;
-using CodicePerDLL.Classi.Dati;
-using MessaggiTrayGeco.ClassiDati;
-using TMaxNamedPipes;
-using TestScrapingLauncher;
-using TestScrapingLauncher.Classi;
-using TestScrapingLauncher.Classi.API;
-using TestScrapingLauncher.Classi.Interfacce;
-using TestScrapingLauncher.Classi.Operazioni;
-using TestScrapingLauncher.Controlli;
-using TestScrapingLauncher.Forms;
-using TestScrapingLauncher.Forms.Controlli;
-using Microsoft.Web.WebView2.WinForms;
+using System.Linq;
+using System.Threading.Tasks;
 
 namespace TestScrapingLauncher.Classi.Operazioni
 {
-    public partial class CLAssociaSDIVerifica : CLancioOperazioneBase
+    /// <summary>
+    /// Checks, for every subject in the current credentials, the SDI code associated on the
+    /// tax-agency portal; the check counterpart of CLAssociaSDIAssocia.
+    /// </summary>
+    public class CLAssociaSDIVerifica : CLancioOperazioneBase
+    {
+        protected async override Task<CEsitoOperazione> OperazioneAsync(CCredenzialiCorrenti pCredenzialiCorrenti, CConfigurazioneProfiloCaronte pProfilo)
+        {
+            CEsitoOperazione risultato = new CEsitoOperazione();
+
+            this.formRef.InizializzaProgressoElaborazione(this);
+            var esito = CheckOperazioneInCorso();
+            if (esito.esito == EsitoOperazioneEnum.KO)
+            {
+                return esito;
+            }
+
+            if (ParametriLancio.MostraBrowser) this.formRef.FinestraBrowser.Show();
+
+            if (pCredenzialiCorrenti.listaSoggettiFiscali.Count == 0)
+            {
+                risultato.esito = EsitoOperazioneEnum.KO;
+                risultato.descrizione = $"Impossibile eseguire l'operazione {NomeOperazione}";
+                return risultato;
+            }
+            CGestoreAssociazioneSDI gestoreAssociazioneSDI = new CGestoreAssociazioneSDI(formRef.FinestraBrowser);
+            risultato = await gestoreAssociazioneSDI.VerificaSDI(pCredenzialiCorrenti.pUserName, pCredenzialiCorrenti.pPassword, pCredenzialiCorrenti.pCodPin, pCredenzialiCorrenti.listaSoggettiFiscali, cancellationTokenSource.Token, pProfilo.codice_licenza, pProfilo.password_licenza, ParametriLancio.AbilitaControlloServiziNeiGestori, ParametriLancio.MostraBrowser, progress, pProfilo.tipologiaUtenza).ConfigureAwait(false);
+
+            return risultato;
+        }
+
+        protected async override void InterpretaRisultatoGenerale(CEsitoOperazione contenutoRisposta, CConfigurazioneProfiloCaronte profilo)
+        {
+            base.InterpretaRisultatoGenerale(contenutoRisposta, profilo);
+
+            // "12345678901" becomes "12345678901 - Condominio Aurora", as in CLAssociaSDIAssocia.
+            foreach (var subEsito in contenutoRisposta.listaEsitiSoggetti)
+            {
+                var nome = listaSoggettiFiscaliDaElaborare.Where(c => c.cf_piva.ToLower() == subEsito.identificativoSoggetto.ToLower()).Select(c => c.nome).FirstOrDefault();
+                if (!string.IsNullOrEmpty(nome))
+                    subEsito.identificativoSoggetto = subEsito.identificativoSoggetto + " - " + nome;
+            }
+
+            UcListaEsiti uc_form = new UcListaEsiti(this.formRef, this.TipoOperazione, this.formRef);
+            await uc_form.MostraEsiti(contenutoRisposta);
+        }
+
+        protected override void IstanziaParametriDefault()
+        {
+            base.IstanziaParametriDefault();
+
+            // One profile, chosen subjects with agency credentials, no files.
+            this.ParametriLancio = new CParamsAssociaSDIVerifica { ProduceFiles = false, AbilitaProfiliMultipli = false, UtilizzaUltimiParametriLancio = false, AbilitaOperazioneVerifica = false, AbilitaSceltaCondomini = true, RichiedeCredenzialiAde = true, ModalitaLancioOperazione = CModalitaLancioOperazioneEnum.Asincrona, MostraBrowser = settings.mostra_browser };
+        }
+    }
+
+    public class CParamsAssociaSDIVerifica : CParametriLancioOperazioneBase
     {
     }
 }

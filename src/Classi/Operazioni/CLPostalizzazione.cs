@@ -1,33 +1,41 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using System.Collections.Generic;
-using System.Collections.Specialized;
-using System.ComponentModel;
-using System.Drawing;
-using System.Threading;
-using System.Threading.Tasks;
-using System.Windows.Forms;
-using Telerik.WinControls;
-using Telerik.WinControls.UI;
-using GecoWebScraping;
 using GecoWebScraping.Classi;
-using GecoWebScraping.Classi.Dati;
-using CodicePerDLL.Classi.Dati;
-using MessaggiTrayGeco.ClassiDati;
-using TMaxNamedPipes;
-using TestScrapingLauncher;
-using TestScrapingLauncher.Classi;
-using TestScrapingLauncher.Classi.API;
-using TestScrapingLauncher.Classi.Interfacce;
-using TestScrapingLauncher.Classi.Operazioni;
-using TestScrapingLauncher.Controlli;
-using TestScrapingLauncher.Forms;
-using TestScrapingLauncher.Forms.Controlli;
-using Microsoft.Web.WebView2.WinForms;
+using System.Drawing;
+using System.Threading.Tasks;
 
 namespace TestScrapingLauncher.Classi.Operazioni
 {
-    public partial class CLPostalizzazione : CLancioOperazioneBase
+    /// <summary>
+    /// Opens the postal service chosen in the profile (one of AppCaronte.ListaUrlPostalizzazione)
+    /// in the embedded browser. Its login form is not known here, so the user signs in with the
+    /// credentials stored in the profile.
+    /// </summary>
+    public class CLPostalizzazione : CLancioOperazioneBase
+    {
+        protected async override Task<CEsitoOperazione> OperazioneAsync(CCredenzialiCorrenti pCredenzialiCorrenti, CConfigurazioneProfiloCaronte pProfilo)
+        {
+            var risultato = new CEsitoOperazione(EsitoOperazioneEnum.OK);
+            this.formRef.InizializzaProgressoElaborazione(this);
+
+            if (string.IsNullOrEmpty(pProfilo.url_postalizzazione))
+            {
+                risultato.AssegnaEsito(EsitoOperazioneEnum.KO, TipoErroreEnum.NonDefinito, $"Nessun servizio di postalizzazione indicato nel profilo {pProfilo.nome}");
+                Logga(risultato.descrizione, Color.Red);
+                return risultato;
+            }
+            await this.formRef.MostraBrowser(pProfilo.url_postalizzazione);
+            return risultato;
+        }
+
+        protected override void IstanziaParametriDefault()
+        {
+            base.IstanziaParametriDefault();
+
+            // One profile, no condominium selection, browser visibility taken from settings.
+            this.ParametriLancio = new CParametriLancioOperazionePostalizzazione() { AbilitaProfiliMultipli = false, ModalitaLancioOperazione = CModalitaLancioOperazioneEnum.Asincrona, MostraBrowser = settings.mostra_browser, AbilitaSceltaCondomini = false, RichiedeCredenzialiAde = false };
+        }
+    }
+
+    public class CParametriLancioOperazionePostalizzazione : CParametriLancioOperazioneBase
     {
     }
 }

@@ -1,13 +1,19 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
 using System.Collections.Generic;
-using GecoWebScraping.Classi;
 
 namespace GecoWebScraping.Classi
 {
-    public partial class CDatiCatastali_Richiesta
+    /// <summary>
+    /// Richiesta di verifica dei dati catastali di un condominio con le sue unità immobiliari
+    /// </summary>
+    public class CDatiCatastali_Richiesta
     {
-        public CDatiCatastali_Richiesta(string p1, string p2) { }
+        public CDatiCatastali_Richiesta(string pIdCondominio, string pCodiceFiscale)
+        {
+            idCondominio = pIdCondominio;
+            codiceFiscale = pCodiceFiscale;
+        }
+        public string idCondominio { get; set; }
+        public string codiceFiscale { get; set; }
         public List<CDatiCatastaliUI_Richiesta> listaUI { get; set; } = new List<CDatiCatastaliUI_Richiesta>();
     }
 }

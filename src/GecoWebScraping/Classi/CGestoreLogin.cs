@@ -1,17 +1,26 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
+// Stand-in for the Agenzia delle Entrate portal (see FrmEdge.Portale.cs): the portal can't be reached from this
+// installation, so every subject or request given gets an outcome saying so; nothing is downloaded or sent.
 using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using GecoWebScraping;
-using GecoWebScraping.Classi;
 using TestScrapingLauncher.Classi;
 
 namespace GecoWebScraping.Classi
 {
-    public partial class CGestoreLogin
+    public class CGestoreLogin
     {
         public CGestoreLogin(FrmEdge pBrowser) { }
-        public Task<(CEsitoOperazione, List<CEsitoSoggetto>)> GetInformazioniAnagraficheSoggettiIncaricati(CConfigurazioneProfiloCaronte pProfilo, bool pFlag, CancellationToken pToken, IProgress<CProgressoElaborazione> pProgress) => throw new NotImplementedException();
+
+        public Task<(CEsitoOperazione, List<CEsitoSoggetto>)> GetInformazioniAnagraficheSoggettiIncaricati(CConfigurazioneProfiloCaronte pProfilo, bool pFlag, CancellationToken pToken, IProgress<CProgressoElaborazione> pProgress)
+        {
+            CEsitoOperazione esito = FrmEdge.EsitoPortaleNonRaggiungibile($"Estrazione soggetti incaricati del profilo {pProfilo.nome}", new[] { pProfilo.nome });
+            return Task.FromResult((esito, new List<CEsitoSoggetto>()));
+        }
+
+        public Task<CEsitoOperazione> CambiaPassword(string pUtente, string pPassword, string pPin, string pNuovaPassword, CancellationToken pToken, bool pMostraBrowser)
+        {
+            return Task.FromResult(FrmEdge.EsitoPortaleNonRaggiungibile("Cambio password", new[] { pUtente }));
+        }
     }
 }
