@@ -45,11 +45,8 @@ namespace TestScrapingLauncher.Classi.Operazioni
             }
 
             Logga($"{pProfilo.nome}: {esito.descrizione}", esito.IsOk ? Color.Green : Color.Red);
+            // The general outcome takes the worst profile outcome.
             esitoGenerale.AggiungiEsitoSoggetto(pProfilo.nome, esito.esito, esito.codiceErrore, esito.descrizione, true);
-            if (!esito.IsOk)
-            {
-                esitoGenerale.esito = esito.esito;
-            }
             return esito;
         }
 
