@@ -30,7 +30,7 @@ namespace TestScrapingLauncher.Tests
 
         public FrmPrincipaleOperazioniFinto()
         {
-            form.CreateControl();
+            _ = form.Handle;
             FinestraBrowser = new FrmEdge("prova");
         }
 
