@@ -1,9 +1,8 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using TestScrapingLauncher.Classi;
-
 namespace TestScrapingLauncher.Classi
 {
+    /// <summary>
+    /// Elemento con codice e descrizione che si può scegliere in un elenco (UcSceltaElementi).
+    /// </summary>
     public interface ISelezionabileInElenco
     {
         string Codice { get; set; }

@@ -1,12 +1,26 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using GecoWebScraping.Classi;
+using System.IO;
+using Newtonsoft.Json;
 
 namespace GecoWebScraping.Classi
 {
-    public partial class AppSettings<T> where T : new()
+    /// <summary>
+    /// Impostazioni salvate nel file JSON delle versioni precedenti alla 2.1.0.14 (ora si usa LiteDB):
+    /// serve solo per leggerle e migrarle.
+    /// </summary>
+    public class AppSettings<T> where T : new()
     {
-        public static string PercorsoFileConfigurazione { get; set; }
-        public static T Load() => throw new NotImplementedException();
+        public static string PercorsoFileConfigurazione
+        {
+            get { return Path.Combine(CUtility.GetPercorsoCartellaUtenteWindows(), "configurazione.json"); }
+        }
+
+        /// <summary>
+        /// Legge le impostazioni dal file (anche i campi pubblici); senza file restituisce quelle predefinite.
+        /// </summary>
+        public static T Load()
+        {
+            if (!File.Exists(PercorsoFileConfigurazione)) return new T();
+            return JsonConvert.DeserializeObject<T>(File.ReadAllText(PercorsoFileConfigurazione)) ?? new T();
+        }
     }
 }

@@ -1,10 +1,9 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using GecoWebScraping.Classi;
-
 namespace GecoWebScraping.Classi
 {
-    public partial class CCondominio
+    /// <summary>
+    /// Riga del file csv di importazione condomini in Geco; l'ordine delle proprietà è quello delle colonne.
+    /// </summary>
+    public class CCondominio
     {
         public string codice { get; set; }
         public string amministratore { get; set; }

@@ -12,6 +12,6 @@ namespace GecoWebScraping.Classi
     public partial class CGestoreLogin
     {
         public CGestoreLogin(FrmEdge pBrowser) { }
-        public Task<(CEsitoOperazione, List<CEsitoSoggetto>)> GetInformazioniAnagraficheSoggettiIncaricati(CConfigurazioneProfiloCaronte pProfilo, bool pFlag, CancellationToken pToken, IProgress<CProgressoElaborazione> pProgress) => throw new NotImplementedException();
+        public Task<(CEsitoOperazione, List<CSoggettoFiscale>)> GetInformazioniAnagraficheSoggettiIncaricati(CConfigurazioneProfiloCaronte pProfilo, bool pFlag, CancellationToken pToken, IProgress<CProgressoElaborazione> pProgress) => throw new NotImplementedException();
     }
 }

@@ -1,14 +1,16 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
+using System.Linq;
 using GecoWebScraping.Classi;
-using CodicePerDLL.Classi.Dati;
 
 namespace CodicePerDLL.Classi.Dati
 {
-    public partial class CResponsabilePrivacy
+    /// <summary>
+    /// Responsabile del trattamento dei dati di un soggetto fiscale.
+    /// </summary>
+    public class CResponsabilePrivacy
     {
         public TipoResponsabilePrivacy_Enum TipoResponsabile { get; set; }
         public int Ordine { get; set; }
+        public string Titolo { get; set; }
         public string RagioneSociale { get; set; }
         public string CodiceFiscale { get; set; }
         public string PartitaIVA { get; set; }
@@ -25,10 +27,32 @@ namespace CodicePerDLL.Classi.Dati
         public string Telefono { get; set; }
         public string Cellulare { get; set; }
         public string CampoNoteAltroResponsabile { get; set; }
-        public string Titolo { get; set; }
-        public string indirizzo_con_civico { get; set; }
-        public string ChiaveLogica { get; set; }
-        public string TitoloERagioneSociale { get; set; }
-        public string IndirizzoCompleto { get; set; }
+
+        /// <summary>
+        /// Distingue i responsabili di uno stesso soggetto: ordine e codici.
+        /// </summary>
+        public string ChiaveLogica
+        {
+            get { return $"{Ordine}|{CodiceFiscale}|{PartitaIVA}"; }
+        }
+
+        public string indirizzo_con_civico
+        {
+            get { return string.IsNullOrWhiteSpace(Civico) ? Indirizzo : $"{Indirizzo}, {Civico}"; }
+        }
+
+        public string TitoloERagioneSociale
+        {
+            get { return $"{Titolo} {RagioneSociale}".Trim(); }
+        }
+
+        public string IndirizzoCompleto
+        {
+            get
+            {
+                string provincia = string.IsNullOrWhiteSpace(Provincia) ? "" : $"({Provincia})";
+                return string.Join(" ", new[] { indirizzo_con_civico, CAP, DescrizioneComune, provincia }.Where(s => !string.IsNullOrWhiteSpace(s)));
+            }
+        }
     }
 }
