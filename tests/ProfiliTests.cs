@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using AutoMapper;
 using CodicePerDLL.Classi.Dati;
 using GecoWebScraping.Classi;
 using GecoWebScraping.Classi.Dati;

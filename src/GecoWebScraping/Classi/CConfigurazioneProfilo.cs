@@ -140,11 +140,13 @@ namespace GecoWebScraping.Classi
         public List<CSoggettoFiscale> listaCondominiAmministrati { get; set; } = new List<CSoggettoFiscale>();
 
         /// <summary>
-        /// Soggetti fiscali del profilo; con soloSoggettiAbilitati solo quelli attivi.
+        /// Soggetti fiscali del profilo, con il nome del profilo (le operazioni scelgono i soggetti per profilo);
+        /// con soloSoggettiAbilitati solo quelli attivi.
         /// </summary>
         public List<CSoggettoFiscale> GetListaSoggettiFiscali(bool soloSoggettiAbilitati = false)
         {
             if (listaCondominiAmministrati == null) return new List<CSoggettoFiscale>();
+            listaCondominiAmministrati.ForEach(s => s.nomeProfilo = nome);
             return listaCondominiAmministrati.Where(s => !soloSoggettiAbilitati || s.attivo).ToList();
         }
 
