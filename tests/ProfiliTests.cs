@@ -132,7 +132,18 @@ namespace TestScrapingLauncher.Tests
                 ""lstProfili"":[{""nome"":""Studio"",""codice_licenza"":""L1"",""tipologiaUtenzaEnum"":1,""porta_smtp"":587,
                     ""listaCondominiAmministrati"":[{""nome"":""Condominio Aurora"",""cf_piva"":""80012345678"",""attivo"":true}]}]}");
 
-            var esito = CComuniStatiche.MigrazioneDaVersioneJSON();
+            // risponde "Sì" alla domanda di conversione
+            CEsitoOperazione esito;
+            using (var timer = new System.Windows.Forms.Timer() { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToList())
+                        f.DialogResult = System.Windows.Forms.DialogResult.Yes;
+                };
+                timer.Start();
+                esito = CComuniStatiche.MigrazioneDaVersioneJSON();
+            }
 
             Assert.True(esito.IsOk, esito.descrizione);
             Assert.False(File.Exists(percorsoJson));
