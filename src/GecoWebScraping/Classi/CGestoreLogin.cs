@@ -12,10 +12,10 @@ namespace GecoWebScraping.Classi
     {
         public CGestoreLogin(FrmEdge pBrowser) { }
 
-        public Task<(CEsitoOperazione, List<CEsitoSoggetto>)> GetInformazioniAnagraficheSoggettiIncaricati(CConfigurazioneProfiloCaronte pProfilo, bool pFlag, CancellationToken pToken, IProgress<CProgressoElaborazione> pProgress)
+        public Task<(CEsitoOperazione, List<CSoggettoFiscale>)> GetInformazioniAnagraficheSoggettiIncaricati(CConfigurazioneProfiloCaronte pProfilo, bool pFlag, CancellationToken pToken, IProgress<CProgressoElaborazione> pProgress)
         {
             CEsitoOperazione esito = FrmEdge.EsitoPortaleNonRaggiungibile($"Estrazione soggetti incaricati del profilo {pProfilo.nome}", new[] { pProfilo.nome });
-            return Task.FromResult((esito, new List<CEsitoSoggetto>()));
+            return Task.FromResult((esito, new List<CSoggettoFiscale>()));
         }
 
         public Task<CEsitoOperazione> CambiaPassword(string pUtente, string pPassword, string pPin, string pNuovaPassword, CancellationToken pToken, bool pMostraBrowser)
