@@ -1,10 +1,9 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using TestScrapingLauncher.Classi.API;
-
 namespace TestScrapingLauncher.Classi.API
 {
-    public partial class CCondominiDaCrm
+    /// <summary>
+    /// Condominio della lista restituita da /api/lista_condomini.php.
+    /// </summary>
+    public class CCondominiDaCrm
     {
         public int idcondominio { get; set; }
         public string cf { get; set; }

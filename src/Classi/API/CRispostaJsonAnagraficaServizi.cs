@@ -1,11 +1,11 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
 using System.Collections.Generic;
-using TestScrapingLauncher.Classi.API;
 
 namespace TestScrapingLauncher.Classi.API
 {
-    public partial class CRispostaJsonAnagraficaServizi
+    /// <summary>
+    /// Risposta di /api/servizi.php: catalogo dei servizi per codice.
+    /// </summary>
+    public class CRispostaJsonAnagraficaServizi
     {
         public Dictionary<string, CServizioCrm> Servizi { get; set; } = new Dictionary<string, CServizioCrm>();
     }

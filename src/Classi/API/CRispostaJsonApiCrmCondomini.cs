@@ -1,11 +1,11 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
 using System.Collections.Generic;
-using TestScrapingLauncher.Classi.API;
 
 namespace TestScrapingLauncher.Classi.API
 {
-    public partial class CRispostaJsonApiCrmCondomini
+    /// <summary>
+    /// Risposta di /api/lista_condomini.php.
+    /// </summary>
+    public class CRispostaJsonApiCrmCondomini
     {
         public List<CCondominiDaCrm> condomini { get; set; } = new List<CCondominiDaCrm>();
     }

@@ -1,11 +1,11 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
 using System.Collections.Generic;
-using TestScrapingLauncher.Classi.API;
 
 namespace TestScrapingLauncher.Classi.API
 {
-    public partial class CServizioCrm
+    /// <summary>
+    /// Servizio del catalogo crm; i flag arrivano come "1"/"0".
+    /// </summary>
+    public class CServizioCrm
     {
         public string Nome { get; set; }
         public string Condomini { get; set; }

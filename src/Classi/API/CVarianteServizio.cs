@@ -1,10 +1,9 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using TestScrapingLauncher.Classi.API;
-
 namespace TestScrapingLauncher.Classi.API
 {
-    public partial class CVarianteServizio
+    /// <summary>
+    /// Variante (listino) di un servizio del catalogo crm.
+    /// </summary>
+    public class CVarianteServizio
     {
         public string CodiceVariante { get; set; }
     }

@@ -1,10 +1,9 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using GecoWebScraping.Classi;
-
 namespace GecoWebScraping.Classi
 {
-    public partial class CLicenzaCaronte
+    /// <summary>
+    /// Importata con "using static" da CComuniStatiche; la logica di licenza è in CGestoreLicenze.
+    /// </summary>
+    public static class CLicenzaCaronte
     {
     }
 }

@@ -1,12 +1,14 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using GecoWebScraping.Classi;
 using MessaggiTrayGeco.ClassiDati;
+using Newtonsoft.Json;
 
 namespace GecoWebScraping.Classi
 {
-    public partial class CRispostaJsonApiGetAnagraficaDaCrm
+    /// <summary>
+    /// Scheda anagrafica del cliente (licenza) restituita da /api/dati_anagrafica.php o dal launcher.
+    /// </summary>
+    public class CRispostaJsonApiGetAnagraficaDaCrm
     {
+        public string id { get; set; }
         public string codice_licenza { get; set; }
         public string password_licenza { get; set; }
         public string ragione_sociale { get; set; }
@@ -24,8 +26,16 @@ namespace GecoWebScraping.Classi
         public string profilo { get; set; }
         public int demo { get; set; }
         public string data_inserimento { get; set; }
-        public string descrizione_per_utente { get; set; }
-        public string id { get; set; }
-        public static CRispostaJsonApiGetAnagraficaDaCrm FromLauncher(CAnagraficaClienteMsg pAnagrafica) => throw new NotImplementedException();
+
+        [JsonIgnore]
+        public string descrizione_per_utente { get { return $"{ragione_sociale} ({codice_licenza})"; } }
+
+        /// <summary>
+        /// L'anagrafica del launcher ha gli stessi campi della risposta del crm.
+        /// </summary>
+        public static CRispostaJsonApiGetAnagraficaDaCrm FromLauncher(CAnagraficaClienteMsg pAnagrafica)
+        {
+            return JsonConvert.DeserializeObject<CRispostaJsonApiGetAnagraficaDaCrm>(JsonConvert.SerializeObject(pAnagrafica));
+        }
     }
 }

@@ -1,12 +1,12 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
 using System.Collections.Generic;
-using GecoWebScraping.Classi;
 using TestScrapingLauncher.Classi.API;
 
 namespace GecoWebScraping.Classi
 {
-    public partial class CServizio
+    /// <summary>
+    /// Servizio del catalogo (AppCaronte.Session.AnagraficaServizi), caricato dal crm.
+    /// </summary>
+    public class CServizio
     {
         public string codice { get; set; }
         public string nome { get; set; }
@@ -16,5 +16,10 @@ namespace GecoWebScraping.Classi
         public bool ha_gestione_fiscali { get; set; }
         public bool ha_gestione_ratei { get; set; }
         public List<CVarianteServizio> varianti { get; set; } = new List<CVarianteServizio>();
+
+        public override string ToString()
+        {
+            return codice + " - " + descr;
+        }
     }
 }
