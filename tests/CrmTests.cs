@@ -149,7 +149,18 @@ namespace TestScrapingLauncher.Tests
             condominio.responsabili_privacy.Add(new CResponsabilePrivacy { TipoResponsabile = TipoResponsabilePrivacy_Enum.altro, RagioneSociale = "Pulizie Snc" });
             profilo.listaCondominiAmministrati.Add(condominio);
 
-            var esito = await AppCaronte.Session.GestoreComunicazioni.InviaDatiPrivacy(profilo, new List<CSoggettoFiscale> { condominio });
+            // il file da inviare è scritto nella cartella dati utente: una cartella temporanea
+            string configPrecedente = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_crm.CartellaDati, "utente"));
+            CEsitoOperazione esito;
+            try
+            {
+                esito = await AppCaronte.Session.GestoreComunicazioni.InviaDatiPrivacy(profilo, new List<CSoggettoFiscale> { condominio });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configPrecedente);
+            }
 
             Assert.True(esito.IsOk, esito.descrizione);
             string[] righe = File.ReadAllLines(Path.Combine(_crm.CartellaDati, "privacy", "P01.dat"));

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using TestScrapingLauncher.Classi;
 using Xunit;
 
@@ -86,14 +87,35 @@ namespace TestScrapingLauncher.Tests
             try
             {
                 var lancio = new LancioCed(settings);
+                var messaggio = ChiudiMessaggio();
 
                 Assert.False(await lancio.Scelta());
+                Assert.Equal("Servizi non attivati", await messaggio);
                 Assert.Equal(0, lancio.ProfiliDaElaborare);
             }
             finally
             {
                 AppCaronte.Session.tema = temaPrecedente;
             }
+        }
+
+        /// <summary>
+        /// Attende il messaggio mostrato dal programma, lo chiude e ne restituisce il titolo.
+        /// </summary>
+        private static async Task<string> ChiudiMessaggio()
+        {
+            for (int i = 0; i < 300; i++)
+            {
+                await Task.Delay(100);
+                Form messaggio = Application.OpenForms.Cast<Form>().FirstOrDefault();
+                if (messaggio != null)
+                {
+                    string titolo = messaggio.Text;
+                    messaggio.Invoke(new Action(messaggio.Close));
+                    return titolo;
+                }
+            }
+            return "";
         }
 
         [Theory]
