@@ -195,7 +195,6 @@ namespace GecoWebScraping.Classi
                 CSoggettoFiscale soggetto = new CSoggettoFiscale(c.nome, c.cf)
                 {
                     Id = c.idcondominio.ToString(),
-                    nomeProfilo = pProfilo.nome,
                     presso = c.presso,
                     indirizzo = c.indirizzo,
                     civico = c.civico,
