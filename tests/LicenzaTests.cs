@@ -18,7 +18,6 @@ namespace TestScrapingLauncher.Tests
         public LicenzaTests(CrmServerFixture pCrm)
         {
             AppCaronte.Session.GestoreComunicazioni = new CComunicazioni { urlBaseCrmTMaxLab = pCrm.Url };
-            AppCaronte.Session.attivaGestioneLicenze = true;
         }
 
         private static CConfigurazioneProfiloCaronte Profilo(string pCodiceLicenza) => new CConfigurazioneProfiloCaronte
@@ -42,10 +41,9 @@ namespace TestScrapingLauncher.Tests
 
         [Theory]
         [InlineData(true)]
-        [InlineData(false)] // the Options "Demo" box
+        [InlineData(false)] // the Options "Demo" box, which the wizard passes on to the manager
         public async Task WizardLicenceStepIsRefused(bool pAttivaGestioneLicenze)
         {
-            AppCaronte.Session.attivaGestioneLicenze = pAttivaGestioneLicenze;
             var gestore = new CGestoreLicenze("W01", "pwdW01", pAttivaGestioneLicenze);
 
             CEsitoOperazione esito = await gestore.VerificaLicenzaConMessaggiInterattivi();
