@@ -50,13 +50,13 @@ namespace Telerik.WinControls.Export
                     object valore = riga.Riga.Cells[colonne[j].Colonna.Index].Value;
                     var cella = rigaExcel.CreateCell(j);
                     if (valore == null || valore is System.Drawing.Image) continue;
-                    if (valore is DateTime data)
+                    if (valore is DateTime data && data.Year >= 1900)
                     {
                         cella.SetCellValue(data);
                         cella.CellStyle = stileData;
                     }
                     else if (valore is bool vero) cella.SetCellValue(vero);
-                    else if (valore is IConvertible && !(valore is Enum) && !(valore is string) && !(valore is char)) cella.SetCellValue(Convert.ToDouble(valore));
+                    else if (!(valore is Enum) && Type.GetTypeCode(valore.GetType()) >= TypeCode.SByte && Type.GetTypeCode(valore.GetType()) <= TypeCode.Decimal) cella.SetCellValue(Convert.ToDouble(valore));
                     else cella.SetCellValue(Convert.ToString(valore));
                 }
             }

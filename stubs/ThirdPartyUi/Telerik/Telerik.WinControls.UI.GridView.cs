@@ -60,7 +60,11 @@ namespace Telerik.WinControls.UI
 
         public ContentAlignment TextAlignment
         {
-            get { return (ContentAlignment)Enum.Parse(typeof(ContentAlignment), Colonna.DefaultCellStyle.Alignment.ToString()); }
+            get
+            {
+                var allineamento = Colonna.DefaultCellStyle.Alignment;
+                return allineamento == DataGridViewContentAlignment.NotSet ? ContentAlignment.MiddleLeft : (ContentAlignment)Enum.Parse(typeof(ContentAlignment), allineamento.ToString());
+            }
             set { Colonna.DefaultCellStyle.Alignment = (DataGridViewContentAlignment)Enum.Parse(typeof(DataGridViewContentAlignment), value.ToString()); }
         }
 
@@ -295,6 +299,9 @@ namespace Telerik.WinControls.UI
     {
         private object _dataSource;
         private DataGridViewRow _rigaCorrente;
+        private object _chiaveCorrente;
+        private bool _chiuso;
+        private DataGridViewRow _rigaApprovata;
         private readonly Dictionary<DataGridViewCell, GridCellElement> _elementi = new Dictionary<DataGridViewCell, GridCellElement>();
         private readonly ToolTip _toolTip = new ToolTip();
 
@@ -397,15 +404,18 @@ namespace Telerik.WinControls.UI
         private GridViewColumn Colonna(int pIndice) => pIndice >= 0 ? base.Columns[pIndice].Tag as GridViewColumn : null;
 
         /// <summary>
-        /// A move to another row first asks CurrentRowChanging, which can keep the current row.
+        /// A move to another row first asks CurrentRowChanging, once, which can keep the current row.
         /// </summary>
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
         {
-            if (_rigaCorrente != null && rowIndex >= 0 && rowIndex < base.Rows.Count && base.Rows[rowIndex] != _rigaCorrente && _rigaCorrente.DataGridView == this)
+            var attuale = base.CurrentRow;
+            var nuova = rowIndex >= 0 && rowIndex < base.Rows.Count ? base.Rows[rowIndex] : null;
+            if (attuale != null && nuova != null && nuova != attuale && nuova != _rigaApprovata)
             {
-                var args = new CurrentRowChangingEventArgs(new GridViewRowInfo(_rigaCorrente), Riga(rowIndex));
+                var args = new CurrentRowChangingEventArgs(new GridViewRowInfo(attuale), new GridViewRowInfo(nuova));
                 CurrentRowChanging?.Invoke(this, args);
                 if (args.Cancel) return false;
+                _rigaApprovata = nuova;
             }
             bool esito = base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
             ControllaRigaCorrente();
@@ -418,13 +428,22 @@ namespace Telerik.WinControls.UI
             ControllaRigaCorrente();
         }
 
+        /// <summary>
+        /// Raises CurrentRowChanged when the current row shows another item. The passing loss of the
+        /// current row while the grid rebinds its rows is not reported.
+        /// </summary>
         private void ControllaRigaCorrente()
         {
+            if (_chiuso) return;
             var corrente = base.CurrentRow;
-            if (corrente == _rigaCorrente) return;
+            if (corrente == null && RowCount > 0) return;
+            object chiave = corrente == null ? null : corrente.DataBoundItem ?? corrente;
             var precedente = _rigaCorrente;
             _rigaCorrente = corrente;
-            CurrentRowChanged?.Invoke(this, new CurrentRowChangedEventArgs(precedente == null ? null : new GridViewRowInfo(precedente), CurrentRow));
+            if (ReferenceEquals(chiave, _chiaveCorrente)) return;
+            _chiaveCorrente = chiave;
+            _rigaApprovata = null;
+            CurrentRowChanged?.Invoke(this, new CurrentRowChangedEventArgs(precedente?.DataGridView == this ? new GridViewRowInfo(precedente) : null, CurrentRow));
         }
 
         protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
@@ -484,7 +503,9 @@ namespace Telerik.WinControls.UI
             var pulsante = Pulsante(elemento);
             if (pulsante != null && pulsante.Visibility != ElementVisibility.Visible)
             {
-                e.PaintBackground(e.ClipBounds, (e.State & DataGridViewElementStates.Selected) != 0);
+                bool selezionata = (e.State & DataGridViewElementStates.Selected) != 0;
+                using (var sfondo = new SolidBrush(selezionata ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor)) e.Graphics.FillRectangle(sfondo, e.CellBounds);
+                e.Paint(e.ClipBounds, DataGridViewPaintParts.Border);
                 e.Handled = true;
             }
             else if (pulsante == null && elemento.Image != null)
@@ -536,6 +557,7 @@ namespace Telerik.WinControls.UI
 
         protected override void Dispose(bool disposing)
         {
+            _chiuso = true;
             if (disposing) _toolTip.Dispose();
             base.Dispose(disposing);
         }

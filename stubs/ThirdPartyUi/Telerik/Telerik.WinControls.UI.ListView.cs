@@ -220,6 +220,7 @@ namespace Telerik.WinControls.UI
     {
         private object _dataSource;
         private bool _sincronizzando;
+        private ListViewItem _vietato;
         private ListViewDetailColumn _colonnaOrdinata;
         private bool _discendente;
 
@@ -421,7 +422,9 @@ namespace Telerik.WinControls.UI
             if (_sincronizzando || !(base.Items[ice.Index].Tag is ListViewDataItem item)) return;
             var args = new ListViewItemCancelEventArgs(item);
             ItemCheckedChanging?.Invoke(this, args);
-            if (args.Cancel) ice.NewValue = ice.CurrentValue;
+            if (!args.Cancel) return;
+            ice.NewValue = ice.CurrentValue;
+            _vietato = base.Items[ice.Index];
         }
 
         protected override void OnItemChecked(ItemCheckedEventArgs e)
@@ -430,6 +433,15 @@ namespace Telerik.WinControls.UI
             if (_sincronizzando || !(e.Item.Tag is ListViewDataItem item)) return;
             var stato = e.Item.Checked ? ToggleState.On : ToggleState.Off;
             if (item.Stato == stato) return;
+            if (e.Item == _vietato)
+            {
+                // Mono changes the box even when the change is refused: put it back.
+                _vietato = null;
+                _sincronizzando = true;
+                e.Item.Checked = item.Stato == ToggleState.On;
+                _sincronizzando = false;
+                return;
+            }
             item.Stato = stato;
             ItemCheckedChanged?.Invoke(this, new ListViewItemEventArgs(item));
         }
@@ -447,10 +459,11 @@ namespace Telerik.WinControls.UI
         /// <summary>
         /// A click on a cell that holds a button presses the button.
         /// </summary>
-        protected override void OnMouseClick(MouseEventArgs e)
+        protected override void OnMouseUp(MouseEventArgs e)
         {
-            base.OnMouseClick(e);
-            var punto = HitTest(e.Location);
+            base.OnMouseUp(e);
+            if (e.Button != MouseButtons.Left) return;
+            var punto = HitTest(PuntoMouse());
             if (!(punto.Item?.Tag is ListViewDataItem item) || punto.SubItem == null) return;
             var colonna = Columns.Where(c => c.Visible).ElementAtOrDefault(punto.Item.SubItems.IndexOf(punto.SubItem));
             if (colonna != null && item.Celle.TryGetValue(colonna, out var cella))
@@ -459,10 +472,16 @@ namespace Telerik.WinControls.UI
             }
         }
 
-        protected override void OnMouseDoubleClick(MouseEventArgs e)
+        // Mono reports item clicks in the coordinates of its inner item area: read the mouse instead.
+        private Point PuntoMouse() => PointToClient(MousePosition);
+
+        /// <summary>
+        /// Raised by a double click on an item (Mono reports no mouse double click on items).
+        /// </summary>
+        protected override void OnItemActivate(EventArgs e)
         {
-            base.OnMouseDoubleClick(e);
-            if (HitTest(e.Location).Item?.Tag is ListViewDataItem item) ItemMouseDoubleClick?.Invoke(this, new ListViewItemEventArgs(item));
+            base.OnItemActivate(e);
+            if (CurrentItem != null) ItemMouseDoubleClick?.Invoke(this, new ListViewItemEventArgs(CurrentItem));
         }
     }
 }

@@ -1,11 +1,11 @@
 // Stand-in for Telerik Document Processing (namespace Telerik.Windows.Documents.Fixed.Model.InteractiveForms):
 // the AcroForm fields of a PDF (text boxes, check boxes, radio button groups, list boxes), read from and
-// written back to the PDFsharp document. Values set here reach the file when the document is exported;
-// the form is then marked so that viewers redraw the fields.
+// written back to the PDFsharp document. The field dictionaries are read directly (PDFsharp's typed
+// fields need fonts that Mono has no resolver for). Values set here reach the file when the document
+// is exported; the form is then marked so that viewers redraw the fields.
 using System.Collections.Generic;
 using System.Linq;
 using PdfSharp.Pdf;
-using PdfSharp.Pdf.AcroForms;
 
 namespace Telerik.Windows.Documents.Fixed.Model.InteractiveForms
 {
@@ -24,22 +24,28 @@ namespace Telerik.Windows.Documents.Fixed.Model.InteractiveForms
         internal AcroForm(PdfDocument pPdf)
         {
             _pdf = pPdf;
-            if (pPdf.AcroForm != null) Leggi(pPdf.AcroForm.Fields, "");
+            Leggi(pPdf.AcroForm?.Elements.GetArray("/Fields"), "", null, 0);
         }
 
         public List<FormField> FormFields { get; } = new List<FormField>();
 
-        private void Leggi(PdfAcroField.PdfAcroFieldCollection pCampi, string pPrefisso)
+        private void Leggi(PdfArray pCampi, string pPrefisso, string pTipo, int pFlag)
         {
-            for (int i = 0; i < pCampi.Count; i++)
+            for (int i = 0; pCampi != null && i < pCampi.Elements.Count; i++)
             {
-                var campo = pCampi[i];
-                string nome = pPrefisso + campo.Name;
-                if (campo is PdfTextField) FormFields.Add(new TextBoxField(campo, nome));
-                else if (campo is PdfCheckBoxField) FormFields.Add(new CheckBoxField(campo, nome));
-                else if (campo is PdfRadioButtonField) FormFields.Add(new RadioButtonField(campo, nome));
-                else if (campo is PdfListBoxField) FormFields.Add(new ListBoxField(campo, nome));
-                else if (campo.HasKids) Leggi(campo.Fields, nome + ".");
+                var campo = pCampi.Elements.GetDictionary(i);
+                if (campo == null || !campo.Elements.ContainsKey("/T")) continue;
+                string nome = pPrefisso + campo.Elements.GetString("/T");
+                string tipo = campo.Elements.ContainsKey("/FT") ? campo.Elements.GetName("/FT") : pTipo;
+                int flag = campo.Elements.ContainsKey("/Ff") ? campo.Elements.GetInteger("/Ff") : pFlag;
+                var figli = campo.Elements.GetArray("/Kids");
+                bool contieneCampi = figli != null && Enumerable.Range(0, figli.Elements.Count).Any(k => figli.Elements.GetDictionary(k)?.Elements.ContainsKey("/T") == true);
+                // Field flags: bit 16 radio, bit 17 push button, bit 18 combo box.
+                if (contieneCampi) Leggi(figli, nome + ".", tipo, flag);
+                else if (tipo == "/Tx") FormFields.Add(new TextBoxField(campo, nome));
+                else if (tipo == "/Btn" && (flag & (1 << 15)) != 0) FormFields.Add(new RadioButtonField(campo, nome));
+                else if (tipo == "/Btn" && (flag & (1 << 16)) == 0) FormFields.Add(new CheckBoxField(campo, nome));
+                else if (tipo == "/Ch" && (flag & (1 << 17)) == 0) FormFields.Add(new ListBoxField(campo, nome));
             }
         }
 
@@ -53,13 +59,13 @@ namespace Telerik.Windows.Documents.Fixed.Model.InteractiveForms
 
     public abstract class FormField
     {
-        internal FormField(PdfAcroField pCampo, string pNome)
+        internal FormField(PdfDictionary pCampo, string pNome)
         {
             Campo = pCampo;
             Name = pNome;
         }
 
-        internal PdfAcroField Campo { get; }
+        internal PdfDictionary Campo { get; }
         public string Name { get; }
         public abstract FormFieldType FieldType { get; }
 
@@ -96,7 +102,7 @@ namespace Telerik.Windows.Documents.Fixed.Model.InteractiveForms
 
     public class TextBoxField : FormField
     {
-        internal TextBoxField(PdfAcroField pCampo, string pNome) : base(pCampo, pNome)
+        internal TextBoxField(PdfDictionary pCampo, string pNome) : base(pCampo, pNome)
         {
             Value = pCampo.Elements.GetString("/V");
         }
@@ -109,7 +115,7 @@ namespace Telerik.Windows.Documents.Fixed.Model.InteractiveForms
 
     public class CheckBoxField : FormField
     {
-        internal CheckBoxField(PdfAcroField pCampo, string pNome) : base(pCampo, pNome)
+        internal CheckBoxField(PdfDictionary pCampo, string pNome) : base(pCampo, pNome)
         {
             string valore = pCampo.Elements.GetName("/V");
             IsChecked = !string.IsNullOrEmpty(valore) && valore != "/Off";
@@ -133,7 +139,7 @@ namespace Telerik.Windows.Documents.Fixed.Model.InteractiveForms
 
     public class RadioButtonField : FormField
     {
-        internal RadioButtonField(PdfAcroField pCampo, string pNome) : base(pCampo, pNome)
+        internal RadioButtonField(PdfDictionary pCampo, string pNome) : base(pCampo, pNome)
         {
             Options.AddRange(Widget().SelectMany(Aspetti).Distinct().Select(v => new RadioOption(v)));
             string valore = pCampo.Elements.GetName("/V").TrimStart('/');
@@ -159,7 +165,7 @@ namespace Telerik.Windows.Documents.Fixed.Model.InteractiveForms
 
     public class ListBoxField : FormField
     {
-        internal ListBoxField(PdfAcroField pCampo, string pNome) : base(pCampo, pNome)
+        internal ListBoxField(PdfDictionary pCampo, string pNome) : base(pCampo, pNome)
         {
             var opzioni = pCampo.Elements.GetArray("/Opt");
             for (int i = 0; opzioni != null && i < opzioni.Elements.Count; i++)
