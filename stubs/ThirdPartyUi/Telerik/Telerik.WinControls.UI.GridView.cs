@@ -40,8 +40,6 @@ namespace Telerik.WinControls.UI
 
     public class GridViewColumn
     {
-        private BestFitColumnMode _autoSizeMode;
-
         internal GridViewColumn(DataGridViewColumn pColonna)
         {
             Colonna = pColonna;
@@ -56,7 +54,7 @@ namespace Telerik.WinControls.UI
         public string HeaderText { get { return Colonna.HeaderText; } set { Colonna.HeaderText = value; } }
         public int Width { get { return Colonna.Width; } set { Colonna.Width = value; } }
         public bool IsVisible { get { return Colonna.Visible; } set { Colonna.Visible = value; } }
-        public BestFitColumnMode AutoSizeMode { get { return _autoSizeMode; } set { _autoSizeMode = value; } }
+        public BestFitColumnMode AutoSizeMode { get; set; }
 
         public ContentAlignment TextAlignment
         {
@@ -414,8 +412,9 @@ namespace Telerik.WinControls.UI
             {
                 var args = new CurrentRowChangingEventArgs(new GridViewRowInfo(attuale), new GridViewRowInfo(nuova));
                 CurrentRowChanging?.Invoke(this, args);
-                if (args.Cancel) return false;
-                _rigaApprovata = nuova;
+                // The handler may have rebound the grid: the row asked for must still be there.
+                if (args.Cancel || rowIndex >= base.Rows.Count) return false;
+                _rigaApprovata = base.Rows[rowIndex];
             }
             bool esito = base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
             ControllaRigaCorrente();
