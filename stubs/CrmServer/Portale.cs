@@ -22,6 +22,13 @@ namespace CrmServer
             Server.Rotte["/mrdoc.php"] = r => ConLogin(r, () => PaginaRichieste(r, "mrdoc", "MrDoc - Richiesta documenti catastali",
                 new[] { "comune", "foglio", "particella", "subalterno", "note" }, false));
             Server.Rotte["/clienti/privacy.php"] = r => ConLogin(r, () => Privacy(r));
+            // Pagine pubbliche del sito: notizie (i servizi del catalogo), download e registrazione
+            Server.Rotte["/notizie.php"] = r => Risposta.Html("<!DOCTYPE html><html><head><meta charset='utf-8'><title>Notizie</title></head><body><h1>Notizie</h1><ul>" +
+                string.Concat(Crm.Catalogo().Properties().Select(p => "<li>" + Enc((string)p.Value["Nome"]) + "</li>")) + "</ul></body></html>");
+            Server.Rotte["/download.php"] = r => Risposta.Html("<!DOCTYPE html><html><head><meta charset='utf-8'><title>Download</title></head><body><h1>Download</h1><ul>" +
+                string.Concat((Directory.Exists(Path.Combine(Server.CartellaDati, "download")) ? Directory.GetFiles(Path.Combine(Server.CartellaDati, "download")) : new string[0])
+                    .Select(f => "<li>" + Enc(Path.GetFileName(f)) + "</li>")) + "</ul></body></html>");
+            Server.Rotte["/registrazione.php"] = r => PaginaRichieste(r, "registrazione", "Registrazione", new[] { "ragione_sociale", "codice_fiscale", "email", "telefono" }, false);
         }
 
         private static string Enc(string pTesto) => WebUtility.HtmlEncode(pTesto ?? "");
