@@ -1,6 +1,9 @@
 namespace GecoWebScraping.Classi
 {
-    public class CLicenzaCaronte
+    /// <summary>
+    /// Importata con "using static" da CComuniStatiche; la logica di licenza è in CGestoreLicenze.
+    /// </summary>
+    public static class CLicenzaCaronte
     {
     }
 }
