@@ -152,7 +152,7 @@ namespace TestScrapingLauncher.Classi
                         Aggiorna=pAggiorna
                     };
 
-                    var esito = await _npClient.InviaMessaggioEAttendiRisposta<CMessaggioRichiestaFileXmlCondomini>(request, _timeoutInSecondiInvioNamedPipes);
+                    var esito = await _npClient.InviaMessaggioEAttendiRisposta<CMessaggioRispostaFileXmlCondomini>(request, _timeoutInSecondiInvioNamedPipes);
                     if (!esito.IsOk)
                     {
                         return CEsitoOperazione<string>.CreaEsitoErrore(esito.descrizione);

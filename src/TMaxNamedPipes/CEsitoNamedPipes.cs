@@ -1,17 +1,21 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using TMaxNamedPipes;
-
 namespace TMaxNamedPipes
 {
-    public partial class CEsitoNamedPipes
+    /// <summary>
+    /// Esito della connessione o di uno scambio sul canale; se non è OK descrizione ne dice il motivo.
+    /// </summary>
+    public class CEsitoNamedPipes
     {
         public bool IsOk { get; set; }
-        public string descrizione { get; set; }
+        public string descrizione { get; set; } = "";
     }
 
-    public partial class CEsitoNamedPipes<T> : CEsitoNamedPipes
+    public class CEsitoNamedPipes<T> : CEsitoNamedPipes
     {
-        public T GetdatoAggiuntivoTipizzato() => throw new NotImplementedException();
+        public T datoAggiuntivo { get; set; }
+
+        public T GetdatoAggiuntivoTipizzato()
+        {
+            return datoAggiuntivo;
+        }
     }
 }

@@ -1,10 +1,9 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using MessaggiTrayGeco.ClassiDati;
-
 namespace MessaggiTrayGeco.ClassiDati
 {
-    public partial class CMessaggioRichiestaFileXmlCondomini : CMessaggioRichiestaBase
+    /// <summary>
+    /// Il file xml dei soggetti è passato per percorso: il launcher lo legge dalla stessa macchina.
+    /// </summary>
+    public class CMessaggioRichiestaFileXmlCondomini : CMessaggioRichiestaBase
     {
         public string PercorsoFile { get; set; }
         public bool Aggiorna { get; set; }

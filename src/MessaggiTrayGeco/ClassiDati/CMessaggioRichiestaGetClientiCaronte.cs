@@ -1,10 +1,6 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using MessaggiTrayGeco.ClassiDati;
-
 namespace MessaggiTrayGeco.ClassiDati
 {
-    public partial class CMessaggioRichiestaGetClientiCaronte : CMessaggioRichiestaBase
+    public class CMessaggioRichiestaGetClientiCaronte : CMessaggioRichiestaBase
     {
     }
 }

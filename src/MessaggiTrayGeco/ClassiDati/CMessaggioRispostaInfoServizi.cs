@@ -1,11 +1,11 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using MessaggiTrayGeco.ClassiDati;
 using TMaxNamedPipes;
 
 namespace MessaggiTrayGeco.ClassiDati
 {
-    public partial class CMessaggioRispostaInfoServizi : CMessaggioNamedPipesBase
+    /// <summary>
+    /// DatiServizi è il json del server licenze così come ricevuto.
+    /// </summary>
+    public class CMessaggioRispostaInfoServizi : CMessaggioNamedPipesBase
     {
         public string DatiServizi { get; set; }
     }

@@ -1,11 +1,8 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
-using MessaggiTrayGeco.ClassiDati;
 using TMaxNamedPipes;
 
 namespace MessaggiTrayGeco.ClassiDati
 {
-    public partial class CMessaggioRispostaUploadDatiPrivacy : CMessaggioNamedPipesBase
+    public class CMessaggioRispostaUploadDatiPrivacy : CMessaggioNamedPipesBase
     {
     }
 }

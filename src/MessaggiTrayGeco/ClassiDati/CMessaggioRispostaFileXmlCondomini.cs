@@ -1,0 +1,8 @@
+using TMaxNamedPipes;
+
+namespace MessaggiTrayGeco.ClassiDati
+{
+    public class CMessaggioRispostaFileXmlCondomini : CMessaggioNamedPipesBase
+    {
+    }
+}
