@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using TestScrapingLauncher.Classi;
 using Xunit;
 
@@ -17,7 +18,6 @@ namespace TestScrapingLauncher.Tests
         public LicenzaTests(CrmServerFixture pCrm)
         {
             AppCaronte.Session.GestoreComunicazioni = new CComunicazioni { urlBaseCrmTMaxLab = pCrm.Url };
-            AppCaronte.Session.attivaGestioneLicenze = true;
         }
 
         private static CConfigurazioneProfiloCaronte Profilo(string pCodiceLicenza) => new CConfigurazioneProfiloCaronte
@@ -41,10 +41,9 @@ namespace TestScrapingLauncher.Tests
 
         [Theory]
         [InlineData(true)]
-        [InlineData(false)] // the Options "Demo" box
+        [InlineData(false)] // the Options "Demo" box, which the wizard passes on to the manager
         public async Task WizardLicenceStepIsRefused(bool pAttivaGestioneLicenze)
         {
-            AppCaronte.Session.attivaGestioneLicenze = pAttivaGestioneLicenze;
             var gestore = new CGestoreLicenze("W01", "pwdW01", pAttivaGestioneLicenze);
 
             CEsitoOperazione esito = await gestore.VerificaLicenzaConMessaggiInterattivi();
@@ -86,14 +85,35 @@ namespace TestScrapingLauncher.Tests
             try
             {
                 var lancio = new LancioCed(settings);
+                var messaggio = ChiudiMessaggio();
 
                 Assert.False(await lancio.Scelta());
+                Assert.Equal("Servizi non attivati", await messaggio);
                 Assert.Equal(0, lancio.ProfiliDaElaborare);
             }
             finally
             {
                 AppCaronte.Session.tema = temaPrecedente;
             }
+        }
+
+        /// <summary>
+        /// Attende il messaggio mostrato dal programma, lo chiude e ne restituisce il titolo.
+        /// </summary>
+        private static async Task<string> ChiudiMessaggio()
+        {
+            for (int i = 0; i < 300; i++)
+            {
+                await Task.Delay(100);
+                Form messaggio = Application.OpenForms.Cast<Form>().FirstOrDefault();
+                if (messaggio != null)
+                {
+                    string titolo = messaggio.Text;
+                    messaggio.Invoke(new Action(messaggio.Close));
+                    return titolo;
+                }
+            }
+            return "";
         }
 
         [Theory]
