@@ -5,6 +5,8 @@
 set -eu
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+# The browser stand-in reaches only this machine: the public hosts the code names fail at once.
+export WEBVIEW2_ADDITIONAL_BROWSER_ARGUMENTS="${WEBVIEW2_ADDITIONAL_BROWSER_ARGUMENTS:---host-resolver-rules=\"MAP * ~NOTFOUND, EXCLUDE 127.0.0.1\"}"
 dotnet build src/TestScrapingLauncher.csproj -nologo -v q
 dotnet build stubs/CrmServer/CrmServer.csproj -nologo -v q
 programma=(mono src/bin/Debug/net48/TestScrapingLauncher.exe "$@")
