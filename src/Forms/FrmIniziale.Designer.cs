@@ -236,84 +236,84 @@ namespace TestScrapingLauncher.Forms
             this.cpnlGenerale.Controls.Add(this.cmdAssociazioneSoggetti);
             this.cpnlGenerale.Controls.Add(this.cmdRilevatorePresenze);
             this.cpnlGenerale.Name = "cpnlGenerale";
-            this.cpnlGenerale.Size = new System.Drawing.Size(440, 230);
+            this.cpnlGenerale.Size = new System.Drawing.Size(380, 230);
             this.cpnlGenerale.Text = "Generale";
             // 
             // cmdCertificazioniAUT
             // 
             this.cmdCertificazioniAUT.Location = new System.Drawing.Point(6, 6);
             this.cmdCertificazioniAUT.Name = "cmdCertificazioniAUT";
-            this.cmdCertificazioniAUT.Size = new System.Drawing.Size(136, 60);
+            this.cmdCertificazioniAUT.Size = new System.Drawing.Size(118, 60);
             this.cmdCertificazioniAUT.Text = "Certificazioni AU";
             // 
             // cmdScaricoFatture
             // 
-            this.cmdScaricoFatture.Location = new System.Drawing.Point(148, 6);
+            this.cmdScaricoFatture.Location = new System.Drawing.Point(128, 6);
             this.cmdScaricoFatture.Name = "cmdScaricoFatture";
-            this.cmdScaricoFatture.Size = new System.Drawing.Size(136, 60);
+            this.cmdScaricoFatture.Size = new System.Drawing.Size(118, 60);
             this.cmdScaricoFatture.Text = "Fatture elettroniche";
             // 
             // cmdPrivacy
             // 
-            this.cmdPrivacy.Location = new System.Drawing.Point(290, 6);
+            this.cmdPrivacy.Location = new System.Drawing.Point(250, 6);
             this.cmdPrivacy.Name = "cmdPrivacy";
-            this.cmdPrivacy.Size = new System.Drawing.Size(136, 60);
+            this.cmdPrivacy.Size = new System.Drawing.Size(118, 60);
             this.cmdPrivacy.Text = "Privacy";
             // 
             // cmdVerificaDurc
             // 
             this.cmdVerificaDurc.Location = new System.Drawing.Point(6, 72);
             this.cmdVerificaDurc.Name = "cmdVerificaDurc";
-            this.cmdVerificaDurc.Size = new System.Drawing.Size(136, 60);
+            this.cmdVerificaDurc.Size = new System.Drawing.Size(118, 60);
             this.cmdVerificaDurc.Text = "Verifica Durc";
             // 
             // cmdFileF24
             // 
-            this.cmdFileF24.Location = new System.Drawing.Point(148, 72);
+            this.cmdFileF24.Location = new System.Drawing.Point(128, 72);
             this.cmdFileF24.Name = "cmdFileF24";
-            this.cmdFileF24.Size = new System.Drawing.Size(136, 60);
+            this.cmdFileF24.Size = new System.Drawing.Size(118, 60);
             this.cmdFileF24.Text = "Tributi F24";
             // 
             // cmdVMeet
             // 
-            this.cmdVMeet.Location = new System.Drawing.Point(290, 72);
+            this.cmdVMeet.Location = new System.Drawing.Point(250, 72);
             this.cmdVMeet.Name = "cmdVMeet";
-            this.cmdVMeet.Size = new System.Drawing.Size(136, 60);
+            this.cmdVMeet.Size = new System.Drawing.Size(118, 60);
             this.cmdVMeet.Text = "V-Meet";
             // 
             // cmdDuvri
             // 
             this.cmdDuvri.Location = new System.Drawing.Point(6, 138);
             this.cmdDuvri.Name = "cmdDuvri";
-            this.cmdDuvri.Size = new System.Drawing.Size(136, 60);
+            this.cmdDuvri.Size = new System.Drawing.Size(118, 60);
             this.cmdDuvri.Text = "Duvri-Dvr";
             // 
             // cmdAssociazioneSoggetti
             // 
-            this.cmdAssociazioneSoggetti.Location = new System.Drawing.Point(148, 138);
+            this.cmdAssociazioneSoggetti.Location = new System.Drawing.Point(128, 138);
             this.cmdAssociazioneSoggetti.Name = "cmdAssociazioneSoggetti";
-            this.cmdAssociazioneSoggetti.Size = new System.Drawing.Size(136, 60);
+            this.cmdAssociazioneSoggetti.Size = new System.Drawing.Size(118, 60);
             this.cmdAssociazioneSoggetti.Text = "Associazione soggetti fiscali";
             // 
             // cmdRilevatorePresenze
             // 
-            this.cmdRilevatorePresenze.Location = new System.Drawing.Point(290, 138);
+            this.cmdRilevatorePresenze.Location = new System.Drawing.Point(250, 138);
             this.cmdRilevatorePresenze.Name = "cmdRilevatorePresenze";
-            this.cmdRilevatorePresenze.Size = new System.Drawing.Size(136, 60);
+            this.cmdRilevatorePresenze.Size = new System.Drawing.Size(118, 60);
             this.cmdRilevatorePresenze.Text = "QRTIME";
             // 
             // cpnlCommercialisti
             // 
             this.cpnlCommercialisti.Controls.Add(this.cmdAttivaDeleghe);
             this.cpnlCommercialisti.Name = "cpnlCommercialisti";
-            this.cpnlCommercialisti.Size = new System.Drawing.Size(440, 98);
+            this.cpnlCommercialisti.Size = new System.Drawing.Size(380, 98);
             this.cpnlCommercialisti.Text = "Commercialisti";
             // 
             // cmdAttivaDeleghe
             // 
             this.cmdAttivaDeleghe.Location = new System.Drawing.Point(6, 6);
             this.cmdAttivaDeleghe.Name = "cmdAttivaDeleghe";
-            this.cmdAttivaDeleghe.Size = new System.Drawing.Size(136, 60);
+            this.cmdAttivaDeleghe.Size = new System.Drawing.Size(118, 60);
             this.cmdAttivaDeleghe.Text = "Attivazione deleghe";
             // 
             // cpnlFiscali
@@ -324,42 +324,42 @@ namespace TestScrapingLauncher.Forms
             this.cpnlFiscali.Controls.Add(this.cmdCedFiscale);
             this.cpnlFiscali.Controls.Add(this.cmdInvioModelloA56);
             this.cpnlFiscali.Name = "cpnlFiscali";
-            this.cpnlFiscali.Size = new System.Drawing.Size(440, 164);
+            this.cpnlFiscali.Size = new System.Drawing.Size(380, 164);
             this.cpnlFiscali.Text = "Fiscali";
             // 
             // cmdInvioTelematicoCU
             // 
             this.cmdInvioTelematicoCU.Location = new System.Drawing.Point(6, 6);
             this.cmdInvioTelematicoCU.Name = "cmdInvioTelematicoCU";
-            this.cmdInvioTelematicoCU.Size = new System.Drawing.Size(136, 60);
+            this.cmdInvioTelematicoCU.Size = new System.Drawing.Size(118, 60);
             this.cmdInvioTelematicoCU.Text = "Invio telematico CU";
             // 
             // cmdInvioTelematico770
             // 
-            this.cmdInvioTelematico770.Location = new System.Drawing.Point(148, 6);
+            this.cmdInvioTelematico770.Location = new System.Drawing.Point(128, 6);
             this.cmdInvioTelematico770.Name = "cmdInvioTelematico770";
-            this.cmdInvioTelematico770.Size = new System.Drawing.Size(136, 60);
+            this.cmdInvioTelematico770.Size = new System.Drawing.Size(118, 60);
             this.cmdInvioTelematico770.Text = "Invio telematico 770";
             // 
             // cmdInvioLavoriStraordinari
             // 
-            this.cmdInvioLavoriStraordinari.Location = new System.Drawing.Point(290, 6);
+            this.cmdInvioLavoriStraordinari.Location = new System.Drawing.Point(250, 6);
             this.cmdInvioLavoriStraordinari.Name = "cmdInvioLavoriStraordinari";
-            this.cmdInvioLavoriStraordinari.Size = new System.Drawing.Size(136, 60);
+            this.cmdInvioLavoriStraordinari.Size = new System.Drawing.Size(118, 60);
             this.cmdInvioLavoriStraordinari.Text = "Invio lavori straordinari";
             // 
             // cmdCedFiscale
             // 
             this.cmdCedFiscale.Location = new System.Drawing.Point(6, 72);
             this.cmdCedFiscale.Name = "cmdCedFiscale";
-            this.cmdCedFiscale.Size = new System.Drawing.Size(136, 60);
+            this.cmdCedFiscale.Size = new System.Drawing.Size(118, 60);
             this.cmdCedFiscale.Text = "Pratiche fiscali";
             // 
             // cmdInvioModelloA56
             // 
-            this.cmdInvioModelloA56.Location = new System.Drawing.Point(148, 72);
+            this.cmdInvioModelloA56.Location = new System.Drawing.Point(128, 72);
             this.cmdInvioModelloA56.Name = "cmdInvioModelloA56";
-            this.cmdInvioModelloA56.Size = new System.Drawing.Size(136, 60);
+            this.cmdInvioModelloA56.Size = new System.Drawing.Size(118, 60);
             this.cmdInvioModelloA56.Text = "Modulo AA5/6";
             // 
             // cpnlAltriServizi
@@ -370,42 +370,42 @@ namespace TestScrapingLauncher.Forms
             this.cpnlAltriServizi.Controls.Add(this.cmdCed);
             this.cpnlAltriServizi.Controls.Add(this.cmdPEC);
             this.cpnlAltriServizi.Name = "cpnlAltriServizi";
-            this.cpnlAltriServizi.Size = new System.Drawing.Size(440, 164);
+            this.cpnlAltriServizi.Size = new System.Drawing.Size(380, 164);
             this.cpnlAltriServizi.Text = "Altri servizi";
             // 
             // cmdH24
             // 
             this.cmdH24.Location = new System.Drawing.Point(6, 6);
             this.cmdH24.Name = "cmdH24";
-            this.cmdH24.Size = new System.Drawing.Size(136, 60);
+            this.cmdH24.Size = new System.Drawing.Size(118, 60);
             this.cmdH24.Text = "T-Phone";
             // 
             // cmdPostalizzazione
             // 
-            this.cmdPostalizzazione.Location = new System.Drawing.Point(148, 6);
+            this.cmdPostalizzazione.Location = new System.Drawing.Point(128, 6);
             this.cmdPostalizzazione.Name = "cmdPostalizzazione";
-            this.cmdPostalizzazione.Size = new System.Drawing.Size(136, 60);
+            this.cmdPostalizzazione.Size = new System.Drawing.Size(118, 60);
             this.cmdPostalizzazione.Text = "Postalizzazione";
             // 
             // cmdVerificaCatasto
             // 
-            this.cmdVerificaCatasto.Location = new System.Drawing.Point(290, 6);
+            this.cmdVerificaCatasto.Location = new System.Drawing.Point(250, 6);
             this.cmdVerificaCatasto.Name = "cmdVerificaCatasto";
-            this.cmdVerificaCatasto.Size = new System.Drawing.Size(136, 60);
+            this.cmdVerificaCatasto.Size = new System.Drawing.Size(118, 60);
             this.cmdVerificaCatasto.Text = "Verifiche catastali";
             // 
             // cmdCed
             // 
             this.cmdCed.Location = new System.Drawing.Point(6, 72);
             this.cmdCed.Name = "cmdCed";
-            this.cmdCed.Size = new System.Drawing.Size(136, 60);
+            this.cmdCed.Size = new System.Drawing.Size(118, 60);
             this.cmdCed.Text = "Invio richieste";
             // 
             // cmdPEC
             // 
-            this.cmdPEC.Location = new System.Drawing.Point(148, 72);
+            this.cmdPEC.Location = new System.Drawing.Point(128, 72);
             this.cmdPEC.Name = "cmdPEC";
-            this.cmdPEC.Size = new System.Drawing.Size(136, 60);
+            this.cmdPEC.Size = new System.Drawing.Size(118, 60);
             this.cmdPEC.Text = "Richiesta PEC";
             // 
             // cpnlImportazioni
@@ -414,28 +414,28 @@ namespace TestScrapingLauncher.Forms
             this.cpnlImportazioni.Controls.Add(this.cmdDurcDaInail);
             this.cpnlImportazioni.Controls.Add(this.cmd770ToCsv);
             this.cpnlImportazioni.Name = "cpnlImportazioni";
-            this.cpnlImportazioni.Size = new System.Drawing.Size(440, 98);
+            this.cpnlImportazioni.Size = new System.Drawing.Size(380, 98);
             this.cpnlImportazioni.Text = "Importazioni";
             // 
             // cmdImportazioneDatiDaCLPC
             // 
             this.cmdImportazioneDatiDaCLPC.Location = new System.Drawing.Point(6, 6);
             this.cmdImportazioneDatiDaCLPC.Name = "cmdImportazioneDatiDaCLPC";
-            this.cmdImportazioneDatiDaCLPC.Size = new System.Drawing.Size(136, 60);
+            this.cmdImportazioneDatiDaCLPC.Size = new System.Drawing.Size(118, 60);
             this.cmdImportazioneDatiDaCLPC.Text = "Importazione dati lavori straordinari";
             // 
             // cmdDurcDaInail
             // 
-            this.cmdDurcDaInail.Location = new System.Drawing.Point(148, 6);
+            this.cmdDurcDaInail.Location = new System.Drawing.Point(128, 6);
             this.cmdDurcDaInail.Name = "cmdDurcDaInail";
-            this.cmdDurcDaInail.Size = new System.Drawing.Size(136, 60);
+            this.cmdDurcDaInail.Size = new System.Drawing.Size(118, 60);
             this.cmdDurcDaInail.Text = "Durc da Inail";
             // 
             // cmd770ToCsv
             // 
-            this.cmd770ToCsv.Location = new System.Drawing.Point(290, 6);
+            this.cmd770ToCsv.Location = new System.Drawing.Point(250, 6);
             this.cmd770ToCsv.Name = "cmd770ToCsv";
-            this.cmd770ToCsv.Size = new System.Drawing.Size(136, 60);
+            this.cmd770ToCsv.Size = new System.Drawing.Size(118, 60);
             this.cmd770ToCsv.Text = "Conversione 770 in Csv";
             // 
             // splitPanel2
