@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Threading.Tasks;
@@ -21,31 +23,62 @@ namespace TestScrapingLauncher.Tests
     public class UiTests
     {
         /// <summary>
-        /// Runs pCorpo on an STA thread inside a WinForms message loop, so the awaits of the screens
-        /// come back to the UI thread; rethrows what it throws.
+        /// One STA thread with a WinForms message loop for all the tests of the class: under Mono a
+        /// later UI thread's loop can't be ended, and every await continuation goes to one control
+        /// made by the first UI thread of the process (pointed here at this thread during a test).
+        /// </summary>
+        private static readonly Lazy<Control> threadUi = new Lazy<Control>(() =>
+        {
+            Control ancora = null;
+            var pronto = new ManualResetEventSlim();
+            var thread = new Thread(() =>
+            {
+                ancora = new Control();
+                ancora.CreateControl();
+                pronto.Set();
+                Application.Run();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            pronto.Wait();
+            return ancora;
+        });
+
+        /// <summary>
+        /// Runs pCorpo on the UI thread with a new main window and rethrows what it throws.
         /// </summary>
         private static void EseguiInSta(Func<FrmPrincipaleDiProva, Task> pCorpo)
         {
-            Exception errore = null;
-            var thread = new Thread(() =>
+            Control ancora = threadUi.Value;
+            FieldInfo controlloDiInvio = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+            object precedente = controlloDiInvio?.GetValue(null);
+            controlloDiInvio?.SetValue(null, ancora);
+            var fine = new TaskCompletionSource<bool>();
+            ancora.BeginInvoke((MethodInvoker)(async () =>
             {
-                var contesto = new ApplicationContext();
-                using (var finestra = new FrmPrincipaleDiProva())
+                try
                 {
-                    finestra.Show();
-                    finestra.BeginInvoke((MethodInvoker)(async () =>
+                    using (var finestra = new FrmPrincipaleDiProva())
                     {
-                        try { await pCorpo(finestra); }
-                        catch (Exception ex) { errore = ex; }
-                        finally { contesto.ExitThread(); }
-                    }));
-                    Application.Run(contesto);
+                        finestra.Show();
+                        await pCorpo(finestra);
+                    }
+                    fine.SetResult(true);
                 }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "the message loop did not end");
-            if (errore != null) ExceptionDispatchInfo.Capture(errore).Throw();
+                catch (Exception ex) { fine.SetException(ex); }
+            }));
+            try
+            {
+                Assert.True(fine.Task.Wait(TimeSpan.FromSeconds(60)), "the test did not end");
+            }
+            catch (AggregateException ex)
+            {
+                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+            }
+            finally
+            {
+                controlloDiInvio?.SetValue(null, precedente);
+            }
         }
 
         private static T Trova<T>(Control pContenitore, string pNome) where T : Control

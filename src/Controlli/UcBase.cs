@@ -88,7 +88,7 @@ namespace TestScrapingLauncher.Controlli
 
         /// <summary>
         /// Fills the combo with the Italian municipalities (value: cadastral code) and, when the user
-        /// picks one, passes its province, postal code and name to pOnComuneSelezionato.
+        /// picks one, passes its province, an empty postal code and its name to pOnComuneSelezionato.
         /// </summary>
         protected void ConfiguraComboComuni(ComboBox pCombo, Action<string, string, string> pOnComuneSelezionato)
         {
@@ -111,7 +111,8 @@ namespace TestScrapingLauncher.Controlli
             }
             pCombo.SelectionChangeCommitted += (sender, e) =>
             {
-                if (pCombo.SelectedItem is CComune_Italia comune) pOnComuneSelezionato(comune.provincia, comune.cap, comune.nome);
+                // Un comune può avere più cap: quello del comune precedente non vale più e va reinserito
+                if (pCombo.SelectedItem is CComune_Italia comune) pOnComuneSelezionato(comune.provincia, "", comune.nome);
             };
         }
 
