@@ -15,6 +15,7 @@ using Telerik.WinControls.UI;
 using TestScrapingLauncher.Classi;
 using TestScrapingLauncher.Classi.Interfacce;
 using TestScrapingLauncher.Classi.Operazioni;
+using TestScrapingLauncher.Forms.Controlli;
 using Xunit;
 
 namespace TestScrapingLauncher.Tests
@@ -36,6 +37,7 @@ namespace TestScrapingLauncher.Tests
 
         public FrmEdge FinestraBrowser { get; set; }
         public RadPanel RenderingZone => null;
+        public CGestoreUserControl GestoreUserControl => null;
         public string UltimoNomeProfiloScelto { get; set; }
         public CancellationTokenSource cancellationTokenSource { get; set; } = new CancellationTokenSource();
         public CDatiConnessioneCaronte DatiConnessioneCaronte => null;
