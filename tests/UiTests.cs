@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Reflection;
@@ -10,18 +11,28 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using GecoWebScraping;
 using GecoWebScraping.Classi;
+using Newtonsoft.Json.Linq;
 using Telerik.WinControls;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;
 using TestScrapingLauncher.Classi;
 using TestScrapingLauncher.Classi.Interfacce;
+using TestScrapingLauncher.Controlli;
 using TestScrapingLauncher.Forms.Controlli;
 using Xunit;
 
 namespace TestScrapingLauncher.Tests
 {
+    [Collection("CrmServer")]
     public class UiTests
     {
+        private readonly CrmServerFixture _crm;
+
+        public UiTests(CrmServerFixture pCrm)
+        {
+            _crm = pCrm;
+        }
+
         /// <summary>
         /// One STA thread with a WinForms message loop for all the tests of the class: under Mono a
         /// later UI thread's loop can't be ended, and every await continuation goes to one control
@@ -192,6 +203,56 @@ namespace TestScrapingLauncher.Tests
                 Trova<RadButton>(notizie, "cmdChiudi").PerformClick();
                 await attesa;
             });
+        }
+
+        [Fact]
+        public void Acquisto_OperazioniSceltePoiOrdineRegistratoNonPagato()
+        {
+            AppCaronte.Session.GestoreComunicazioni = new CComunicazioni { urlBaseCrmTMaxLab = _crm.Url };
+            EseguiInSta(async finestra =>
+            {
+                var profilo = new CConfigurazioneProfiloCaronte() { nome = "Studio", codice_licenza = "UI01", password_licenza = "pwd" };
+                var opzioni = new List<COpzioniOperazione>()
+                {
+                    new COpzioniOperazione("Privacy", new TMaxRadButton(), OperazioniDisponibiliEnum.privacy),
+                    new COpzioniOperazione("Verifica Durc", new TMaxRadButton(), OperazioniDisponibiliEnum.verificaDurc)
+                };
+                var acquista = new UcAcquistaOperazioni(finestra, OperazioniDisponibiliEnum.nonDefinito, finestra);
+                var scelta = acquista.MostraForm(profilo, opzioni, OperazioniDisponibiliEnum.verificaDurc);
+                Trova<RadButton>(acquista, "cmdProcedi").PerformClick();
+                var operazioni = await scelta;
+                Assert.Equal(OperazioniDisponibiliEnum.verificaDurc, Assert.Single(operazioni));
+
+                // come FrmIniziale.AcquistaOperazioni: i servizi necessari alle operazioni scelte vanno ordinati
+                var servizi = CGestoreLicenze.getServiziNecessariPerOperazione(operazioni, profilo).Select(x => new CServizio() { codice = x, nome = x, abilitato = true }).ToList();
+                var ordine = new UcOrdinaServizio(finestra, OperazioniDisponibiliEnum.nonDefinito, finestra);
+                var attesa = ordine.Mostra(profilo, servizi, null);
+                var messaggio = ChiudiMessaggio();
+                Trova<RadButton>(ordine, "cmdInviaOrdine").PerformClick();
+                Assert.Equal("Ordina servizi", await messaggio);
+                await attesa;
+            });
+            var registrato = JArray.Parse(File.ReadAllText(Path.Combine(_crm.CartellaDati, "ordini.json"))).Last(x => (string)x["cod_cliente"] == "UI01");
+            Assert.Equal(new[] { "DURC" }, registrato["servizi"].Select(x => (string)x));
+            Assert.False((bool)registrato["pagato"]);
+        }
+
+        /// <summary>
+        /// Waits for the message box the program shows, closes it and returns its title.
+        /// </summary>
+        private static async Task<string> ChiudiMessaggio()
+        {
+            for (int i = 0; i < 300; i++)
+            {
+                await Task.Delay(100);
+                Form messaggio = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal);
+                if (messaggio != null)
+                {
+                    messaggio.Close();
+                    return messaggio.Text;
+                }
+            }
+            return "";
         }
 
         /// <summary>

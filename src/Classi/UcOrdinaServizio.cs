@@ -69,10 +69,9 @@ namespace TestScrapingLauncher.Classi
             CEsitoOperazione esito = new CEsitoOperazione(EsitoOperazioneEnum.ok, TipoErroreEnum.nessuno);
             try
             {
-                CRichiestaWebService w = new CRichiestaWebService("/api/ordine_servizi.php");
+                CRichiestaWebService w = new CRichiestaWebService("/api/ordina_servizi.php");
                 w.AggiungiParametro("cod_cliente", _profilo.codice_licenza, TipoParametroEnum.normale)
                     .AggiungiParametro("pwd", _profilo.password_licenza, TipoParametroEnum.normale)
-                    .AggiungiParametro("cf_piva", _profilo.cf_piva_fatturazione, TipoParametroEnum.normale)
                     .AggiungiParametro("servizi", string.Join(",", pServizi.Select(x => x.codice)), TipoParametroEnum.normale);
                 if (CIstanzaScraping.modalitaDebug) w.MostraParametri();
                 string risposta = await w.PostAsync();
