@@ -36,7 +36,8 @@ namespace TestScrapingLauncher.Classi
             lblTitolo = new RadLabel() { Name = "lblTitolo", Dock = DockStyle.Fill };
             cmdAttivaServizi = new RadButton() { Name = "cmdAttivaServizi", Text = "Attiva il servizio...", Dock = DockStyle.Right, Width = 180 };
             cmdAttivaServizi.Click += CmdAttivaServizi_Click;
-            pnlDemo = new RadPanel() { Name = "pnlDemo", Dock = DockStyle.Top, Height = 40, Visible = false };
+            // a destra resta lo spazio del bottone di chiusura
+            pnlDemo = new RadPanel() { Name = "pnlDemo", Dock = DockStyle.Top, Height = 40, Padding = new Padding(4, 4, 40, 4), Visible = false };
             pnlDemo.Controls.Add(lblTitolo);
             pnlDemo.Controls.Add(cmdAttivaServizi);
             this.Controls.Add(browser);
