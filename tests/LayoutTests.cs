@@ -132,9 +132,6 @@ namespace TestScrapingLauncher.Tests
                 }
                 finally
                 {
-                    // la griglia dei profili cambia riga quando viene distrutta: come durante un nuovo binding, UcProfilo la ignora
-                    foreach (var profili in finestra?.RenderingZone.Controls.OfType<UcProfilo>() ?? Enumerable.Empty<UcProfilo>())
-                        typeof(UcProfilo).GetField("dataBindingProfiliInCorso", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(profili, true);
                     finestra?.Dispose();
                     Application.ThreadException -= gestore;
                     AppCaronte.Session.tema = tema;
