@@ -57,7 +57,7 @@ namespace TestScrapingLauncher.Tests
             var collegati = new HashSet<string>(componenti.SelectMany(Delegati).SelectMany(d => d.GetInvocationList()).Where(d => d.Target == pSchermata).Select(d => d.Method.Name));
             var gestori = pClasse.GetMethods(Tutti).Where(m => !m.IsStatic && !m.Name.Contains("<") && m.GetParameters().Length == 2
                 && m.GetParameters()[0].ParameterType == typeof(object) && typeof(EventArgs).IsAssignableFrom(m.GetParameters()[1].ParameterType));
-            Assert.Empty(gestori.Select(m => pClasse.Name + "." + m.Name).Where(n => !collegati.Contains(n.Substring(pClasse.Name.Length + 1)) && !pEsclusi.Contains(n.Substring(pClasse.Name.Length + 1))));
+            Assert.Empty(gestori.Select(m => m.Name).Where(n => !collegati.Contains(n) && !pEsclusi.Contains(n)).Select(n => pClasse.Name + "." + n));
         }
 
         private static Control Trova(Control pContenitore, string pNome) => pContenitore.Controls.Find(pNome, true).Single();
