@@ -9,7 +9,6 @@ namespace GecoWebScraping.Classi
         public string codiceCatastale { get; set; }
         // Sigla della provincia, es. "RM"
         public string provincia { get; set; }
-        public string cap { get; set; }
 
         public override string ToString()
         {
