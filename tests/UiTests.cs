@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Threading.Tasks;
@@ -34,62 +33,18 @@ namespace TestScrapingLauncher.Tests
         }
 
         /// <summary>
-        /// One STA thread with a WinForms message loop for all the tests of the class: under Mono a
-        /// later UI thread's loop can't be ended, and every await continuation goes to one control
-        /// made by the first UI thread of the process (pointed here at this thread during a test).
-        /// </summary>
-        private static readonly Lazy<Control> threadUi = new Lazy<Control>(() =>
-        {
-            Control ancora = null;
-            var pronto = new ManualResetEventSlim();
-            var thread = new Thread(() =>
-            {
-                ancora = new Control();
-                ancora.CreateControl();
-                pronto.Set();
-                Application.Run();
-            }) { IsBackground = true };
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            pronto.Wait();
-            return ancora;
-        });
-
-        /// <summary>
         /// Runs pCorpo on the UI thread with a new main window and rethrows what it throws.
         /// </summary>
         private static void EseguiInSta(Func<FrmPrincipaleDiProva, Task> pCorpo)
         {
-            Control ancora = threadUi.Value;
-            FieldInfo controlloDiInvio = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
-            object precedente = controlloDiInvio?.GetValue(null);
-            controlloDiInvio?.SetValue(null, ancora);
-            var fine = new TaskCompletionSource<bool>();
-            ancora.BeginInvoke((MethodInvoker)(async () =>
+            SupportoUi.Esegui(async () =>
             {
-                try
+                using (var finestra = new FrmPrincipaleDiProva())
                 {
-                    using (var finestra = new FrmPrincipaleDiProva())
-                    {
-                        finestra.Show();
-                        await pCorpo(finestra);
-                    }
-                    fine.SetResult(true);
+                    finestra.Show();
+                    await pCorpo(finestra);
                 }
-                catch (Exception ex) { fine.SetException(ex); }
-            }));
-            try
-            {
-                Assert.True(fine.Task.Wait(TimeSpan.FromSeconds(60)), "the test did not end");
-            }
-            catch (AggregateException ex)
-            {
-                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
-            }
-            finally
-            {
-                controlloDiInvio?.SetValue(null, precedente);
-            }
+            });
         }
 
         private static T Trova<T>(Control pContenitore, string pNome) where T : Control

@@ -5,7 +5,9 @@ set -eu
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
 dotnet build tests/TestScrapingLauncher.Tests.csproj -c Debug -nologo -v q
-runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+# the runner goes next to the tests, so that the program's data files (Dati/) sit beside the executable
+cp -n ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.{console.exe,console.exe.config,runner.*.dll} tests/bin/Debug/net48/
+runner=tests/bin/Debug/net48/xunit.console.exe
 log=$(mktemp)
 set +e
 xvfb-run -a mono "$runner" tests/bin/Debug/net48/TestScrapingLauncher.Tests.dll -noshadow -parallel none 2>&1 | tee "$log"

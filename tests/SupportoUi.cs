@@ -1,0 +1,68 @@
+using System;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TestScrapingLauncher.Tests
+{
+    /// <summary>
+    /// One STA thread with a WinForms message loop for all the tests: under Mono a later UI thread's
+    /// loop can't be ended, and every await continuation goes to one control made by the first UI
+    /// thread of the process (pointed here at this thread during a test).
+    /// </summary>
+    internal static class SupportoUi
+    {
+        private static readonly Lazy<Control> threadUi = new Lazy<Control>(() =>
+        {
+            Control ancora = null;
+            var pronto = new ManualResetEventSlim();
+            var thread = new Thread(() =>
+            {
+                ancora = new Control();
+                ancora.CreateControl();
+                pronto.Set();
+                Application.Run();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            pronto.Wait();
+            return ancora;
+        });
+
+        /// <summary>
+        /// Runs pCorpo on the UI thread and rethrows what it throws.
+        /// </summary>
+        public static void Esegui(Func<Task> pCorpo, int pSecondi = 60)
+        {
+            Control ancora = threadUi.Value;
+            FieldInfo controlloDiInvio = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+            object precedente = controlloDiInvio?.GetValue(null);
+            controlloDiInvio?.SetValue(null, ancora);
+            var fine = new TaskCompletionSource<bool>();
+            ancora.BeginInvoke((MethodInvoker)(async () =>
+            {
+                try
+                {
+                    await pCorpo();
+                    fine.SetResult(true);
+                }
+                catch (Exception ex) { fine.SetException(ex); }
+            }));
+            try
+            {
+                Assert.True(fine.Task.Wait(TimeSpan.FromSeconds(pSecondi)), "the test did not end");
+            }
+            catch (AggregateException ex)
+            {
+                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+            }
+            finally
+            {
+                controlloDiInvio?.SetValue(null, precedente);
+            }
+        }
+    }
+}
