@@ -84,36 +84,20 @@ namespace TestScrapingLauncher.Tests
             AppCaronte.Session.tema = new CTema { nome = "QuiCondominioHub" };
             try
             {
-                var lancio = new LancioCed(settings);
-                var messaggio = ChiudiMessaggio();
+                SupportoUi.Esegui(async () =>
+                {
+                    var lancio = new LancioCed(settings);
+                    var messaggio = SupportoUi.ChiudiMessaggio();
 
-                Assert.False(await lancio.Scelta());
-                Assert.Equal("Servizi non attivati", await messaggio);
-                Assert.Equal(0, lancio.ProfiliDaElaborare);
+                    Assert.False(await lancio.Scelta());
+                    Assert.Equal("Servizi non attivati", await messaggio);
+                    Assert.Equal(0, lancio.ProfiliDaElaborare);
+                });
             }
             finally
             {
                 AppCaronte.Session.tema = temaPrecedente;
             }
-        }
-
-        /// <summary>
-        /// Attende il messaggio mostrato dal programma, lo chiude e ne restituisce il titolo.
-        /// </summary>
-        private static async Task<string> ChiudiMessaggio()
-        {
-            for (int i = 0; i < 300; i++)
-            {
-                await Task.Delay(100);
-                Form messaggio = Application.OpenForms.Cast<Form>().FirstOrDefault();
-                if (messaggio != null)
-                {
-                    string titolo = messaggio.Text;
-                    messaggio.Invoke(new Action(messaggio.Close));
-                    return titolo;
-                }
-            }
-            return "";
         }
 
         [Theory]

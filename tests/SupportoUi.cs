@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -63,6 +64,24 @@ namespace TestScrapingLauncher.Tests
             {
                 controlloDiInvio?.SetValue(null, precedente);
             }
+        }
+
+        /// <summary>
+        /// On the UI thread: waits for the message box the program shows, closes it and returns its title.
+        /// </summary>
+        public static async Task<string> ChiudiMessaggio()
+        {
+            for (int i = 0; i < 300; i++)
+            {
+                await Task.Delay(100);
+                Form messaggio = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal);
+                if (messaggio != null)
+                {
+                    messaggio.Close();
+                    return messaggio.Text;
+                }
+            }
+            return "";
         }
     }
 }

@@ -182,7 +182,7 @@ namespace TestScrapingLauncher.Tests
                 var servizi = CGestoreLicenze.getServiziNecessariPerOperazione(operazioni, profilo).Select(x => new CServizio() { codice = x, nome = x, abilitato = true }).ToList();
                 var ordine = new UcOrdinaServizio(finestra, OperazioniDisponibiliEnum.nonDefinito, finestra);
                 var attesa = ordine.Mostra(profilo, servizi, null);
-                var messaggio = ChiudiMessaggio();
+                var messaggio = SupportoUi.ChiudiMessaggio();
                 Trova<RadButton>(ordine, "cmdInviaOrdine").PerformClick();
                 Assert.Equal("Ordina servizi", await messaggio);
                 await attesa;
@@ -190,24 +190,6 @@ namespace TestScrapingLauncher.Tests
             var registrato = JArray.Parse(File.ReadAllText(Path.Combine(_crm.CartellaDati, "ordini.json"))).Last(x => (string)x["cod_cliente"] == "UI01");
             Assert.Equal(new[] { "DURC" }, registrato["servizi"].Select(x => (string)x));
             Assert.False((bool)registrato["pagato"]);
-        }
-
-        /// <summary>
-        /// Waits for the message box the program shows, closes it and returns its title.
-        /// </summary>
-        private static async Task<string> ChiudiMessaggio()
-        {
-            for (int i = 0; i < 300; i++)
-            {
-                await Task.Delay(100);
-                Form messaggio = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal);
-                if (messaggio != null)
-                {
-                    messaggio.Close();
-                    return messaggio.Text;
-                }
-            }
-            return "";
         }
 
         /// <summary>

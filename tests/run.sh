@@ -10,7 +10,7 @@ cp -n ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.{console.ex
 runner=tests/bin/Debug/net48/xunit.console.exe
 log=$(mktemp)
 set +e
-xvfb-run -a mono "$runner" tests/bin/Debug/net48/TestScrapingLauncher.Tests.dll -noshadow -parallel none 2>&1 | tee "$log"
+timeout 1200 xvfb-run -a mono "$runner" tests/bin/Debug/net48/TestScrapingLauncher.Tests.dll -noshadow -parallel none 2>&1 | tee "$log"
 set -e
 summary=$(grep -E "Total: [0-9]+" "$log" | tail -1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
