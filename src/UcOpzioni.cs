@@ -142,6 +142,8 @@ namespace TestScrapingLauncher
             }
 
             CRichiestaWebService r = new CRichiestaWebService("");
+            // The address in use is shown even when it is not one of the choices
+            cmbDurcApiUrl.Text = Session.settings.url_api_durc;
             int idx = 0;
             foreach (Object o in (cmbDurcApiUrl.Items))
             {
@@ -216,6 +218,9 @@ namespace TestScrapingLauncher
                 // The free text of the combo is used, so an address typed by hand is also
                 // accepted.
                 Session.GestoreComunicazioni.urlBaseCrmTMaxLab = this.cmbWebService.Text;
+                Session.settings.url_api_durc = this.cmbDurcApiUrl.Text;
+                Session.settings.pec_richieste_durc = this.txtPecRichiestaDurc.Text;
+                Session.settings.subject_richieste_durc = this.txtSubjectRichiestaDurc.Text;
 
                 CComuniStatiche.AggiornaTitoloVersioneCaronte(formRef.getForm());
             }

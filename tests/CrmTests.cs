@@ -23,6 +23,8 @@ namespace TestScrapingLauncher.Tests
     {
         private readonly Process _server;
         public string Url { get; }
+        /// <summary>Porta del server smtp della stessa sostituzione (messaggi in CartellaDati/pec).</summary>
+        public int PortaSmtp { get; }
         public string CartellaDati { get; } = Path.Combine(Path.GetTempPath(), "crmtest_" + Guid.NewGuid().ToString("N"));
 
         public CrmServerFixture()
@@ -33,10 +35,14 @@ namespace TestScrapingLauncher.Tests
             TcpListener libera = new TcpListener(IPAddress.Loopback, 0);
             libera.Start();
             int porta = ((IPEndPoint)libera.LocalEndpoint).Port;
+            TcpListener liberaSmtp = new TcpListener(IPAddress.Loopback, 0);
+            liberaSmtp.Start();
+            PortaSmtp = ((IPEndPoint)liberaSmtp.LocalEndpoint).Port;
+            liberaSmtp.Stop();
             libera.Stop();
             Url = "http://127.0.0.1:" + porta;
 
-            _server = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" --port {porta} --data \"{CartellaDati}\"")
+            _server = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" --port {porta} --data \"{CartellaDati}\" --smtp-port {PortaSmtp}")
             {
                 UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
             });

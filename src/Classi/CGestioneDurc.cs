@@ -491,6 +491,9 @@ Siamo a richiedere, per conto del condomino indicato, il DURC ( Documento Unico 
                     durc.Stato = (CStatoDurcFornitoreEnum)item.stato;
                     durc.PecMittente = item.pec_mittente;
                     durc.SoggettoRichiedente = item.sog_richiedente;
+                    // Only a request whose durc was issued has an id and a file ("<cf>_<durc_id>.pdf")
+                    durc.IdRichiesta = item.durc_id;
+                    durc.NomeFile = item.durc_id == null ? null : string.Format("{0}_{1}.pdf", item.cf, item.durc_id);
 
                     listaDurc.Add(durc);
                 }

@@ -1946,10 +1946,33 @@ namespace TestScrapingLauncher.Forms
             base.ResumeLayout();
         }
 
-        public bool ControllaLoginBackendEffettuato() => throw new NotImplementedException();
+        /// <summary>
+        /// Vero se almeno un profilo ha avuto dal server licenze una licenza valida, altrimenti avvisa l'utente.
+        /// </summary>
+        public bool ControllaLoginBackendEffettuato()
+        {
+            if (DatiConnessioneCaronte.profili.Count > 0) return true;
+            CUtility.CaronteMessageBox("Nessun profilo utente ha effettuato l'accesso ai servizi con una licenza valida.", "Accesso ai servizi", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            return false;
+        }
 
-        public void StartThread(OperazioniDisponibiliEnum pOperazione, object pDato, CConfigurazioneProfiloCaronte pProfilo) => throw new NotImplementedException();
+        /// <summary>
+        /// Avvia in background l'operazione sul dato indicato, con esito nel log. Download durc: lo stato e il file del
+        /// durc sono aggiornati dal servizio durc, poi il file è scritto nella cartella dei file durc.
+        /// </summary>
+        public async void StartThread(OperazioniDisponibiliEnum pOperazione, object pDato, CConfigurazioneProfiloCaronte pProfilo)
+        {
+            if (pOperazione != OperazioniDisponibiliEnum.downloadDurc || !(pDato is GecoWebScraping.Classi.Dati.CDurcFornitori durc)) return;
+            CGestioneDurc gestioneDurc = new CGestioneDurc();
+            CEsitoOperazione esito = await gestioneDurc.RichiediInfoDurcAPI(new List<CInfoFornitore> { new CInfoFornitore(durc.CodiceFiscalePiva, durc.Descrizione) }, pProfilo);
+            List<string> listaFile = new List<string>();
+            if (esito.IsOk) (esito, listaFile) = gestioneDurc.GetFileDurc(new List<string> { durc.CodiceFiscalePiva });
+            this.Logga($"Download durc {durc.CodiceFiscalePiva}: {esito.descrizione} {string.Join(" ", listaFile.Concat(esito.listaEsitiSoggetti.Select(x => x.descrizione)))}", esito.IsOk ? Color.Green : Color.Red);
+        }
 
-        public CDatiConnessioneCaronte DatiConnessioneCaronte => throw new NotImplementedException();
+        /// <summary>
+        /// Profili utente con licenza valida, con cui si accede ai servizi.
+        /// </summary>
+        public CDatiConnessioneCaronte DatiConnessioneCaronte => new CDatiConnessioneCaronte { profili = settings.lstProfili.Where(x => x.gestoreLicenza?.datiLicenza.IsOk == true).ToList() };
     }
 }

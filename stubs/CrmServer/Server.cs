@@ -1,6 +1,7 @@
 // Stand-in for the vendor's CRM web server (web APIs, licence server, customer portal pages).
 // Serves on 127.0.0.1 with System.Net.HttpListener; what it stores goes under the data folder.
-// Start: mono CrmServer.exe [--port 8765] [--data <folder>]   (default folder: <temp>/CrmServer)
+// Start: mono CrmServer.exe [--port 8765] [--data <folder>] [--smtp-port 2525]   (default folder: <temp>/CrmServer)
+// It also stands in for the DURC web API (Durc.cs) and the user's SMTP/PEC server (Pec.cs).
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -70,6 +71,8 @@ namespace CrmServer
 
             Crm.Registra();
             Portale.Registra();
+            Durc.Registra();
+            Pec.Avvia(args);
 
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add($"http://127.0.0.1:{porta}/");

@@ -1,11 +1,12 @@
-// Placeholder declarations generated from the build's missing symbols; each issue replaces its own with working code.
-using System;
 using GecoWebScraping.Classi;
-using TestScrapingLauncher.Classi.API;
 
 namespace TestScrapingLauncher.Classi.API
 {
-    public partial class CApiDurcElencoPraticheResponse
+    /// <summary>
+    /// Pratica DURC da verificare sul portale INAIL, dal servizio durc o da una riga del csv scelto; linkFileDurc è il
+    /// percorso del durc trovato, vuoto se non trovato.
+    /// </summary>
+    public class CApiDurcElencoPraticheResponse
     {
         public string cf { get; set; }
         public int numero_richieste { get; set; }

@@ -13,8 +13,8 @@ namespace GecoWebScraping.Classi
 {
     /// <summary>
     /// Holds the tool settings, the list of user profiles and the date passwords were last checked.
-    /// The fixed DURC values below are marked JsonIgnore, so they are never written to or read from
-    /// the settings file.
+    /// The DURC values below (defaults, or the session's choice in the options) are marked
+    /// JsonIgnore, so they are never written to or read from the settings file.
     /// </summary>
     public class CConfigurazione : AppSettings<CConfigurazione>
     {
@@ -36,29 +36,34 @@ namespace GecoWebScraping.Classi
                 return true;
             }
         }
+        // Valori della sessione scelti nelle Opzioni: restano quando la configurazione viene ricaricata
+        private static string _url_api_durc, _pec_richieste_durc, _subject_richieste_durc;
         [JsonIgnore]
         public string url_api_durc
         {
             get
             {
-                return "https://durc.vendor.example/v1";
+                return _url_api_durc ?? "https://durc.vendor.example/v1";
             }
+            set { _url_api_durc = value; }
         }
         [JsonIgnore]
         public string pec_richieste_durc
         {
             get
             {
-                return "durc@pec.vendor.example";
+                return _pec_richieste_durc ?? "durc@pec.vendor.example";
             }
+            set { _pec_richieste_durc = value; }
         }
         [JsonIgnore]
         public string subject_richieste_durc
         {
             get
             {
-                return "Richiesta aggiornamento DURC";
+                return _subject_richieste_durc ?? "Richiesta aggiornamento DURC";
             }
+            set { _subject_richieste_durc = value; }
         }
         public List<TestScrapingLauncher.Classi.CConfigurazioneProfiloCaronte> lstProfili = new List<TestScrapingLauncher.Classi.CConfigurazioneProfiloCaronte>();
 
