@@ -58,17 +58,17 @@ namespace TestScrapingLauncher.Tests
         [Fact]
         public async Task VerifyStoresTheRecordAndThePdfOfAValidDurc()
         {
-            Stato("01234567890", CStatoDurcFornitoreEnum.Durc_In_Corso_Di_Validita, "Edil Rossi Srl");
+            Stato("01234567897", CStatoDurcFornitoreEnum.Durc_In_Corso_Di_Validita, "Edil Rossi Srl");
             var gestione = new CGestioneDurc();
 
-            var esito = await gestione.RichiediInfoDurcAPI(new List<CInfoFornitore> { new CInfoFornitore("01234567890", "Edil Rossi"), new CInfoFornitore("RSSMRA80A01H501U", "Mario Rossi") }, Profilo());
+            var esito = await gestione.RichiediInfoDurcAPI(new List<CInfoFornitore> { new CInfoFornitore("01234567897", "Edil Rossi"), new CInfoFornitore("RSSMRA80A01H501U", "Mario Rossi") }, Profilo());
 
             Assert.True(esito.IsOk, esito.descrizione);
-            var valido = (CDurcFornitori)gestione.getInfoDurc("01234567890").datoAggiuntivo;
+            var valido = (CDurcFornitori)gestione.getInfoDurc("01234567897").datoAggiuntivo;
             Assert.Equal((CStatoDurcFornitoreEnum.RegolareInCorsoDiValidita, "Edil Rossi", DateTime.Today.AddDays(120)), (valido.Stato, valido.Descrizione, valido.DataScadenza));
             Assert.Equal(CStatoDurcFornitoreEnum.Durc_Mai_Richiesto, ((CDurcFornitori)gestione.getInfoDurc("RSSMRA80A01H501U").datoAggiuntivo).Stato);
             // the dialog's download
-            var file = gestione.GetFileDurc("01234567890");
+            var file = gestione.GetFileDurc("01234567897");
             Assert.True(file.IsOk, file.descrizione);
             Assert.StartsWith("%PDF-", File.ReadAllText((string)file.datoAggiuntivo));
         }
@@ -80,7 +80,7 @@ namespace TestScrapingLauncher.Tests
             profilo.password_licenza = "";
             var gestione = new CGestioneDurc();
 
-            var esito = await gestione.RichiediInfoDurcAPI(new List<CInfoFornitore> { new CInfoFornitore("01234567890", "Edil Rossi") }, profilo);
+            var esito = await gestione.RichiediInfoDurcAPI(new List<CInfoFornitore> { new CInfoFornitore("01234567897", "Edil Rossi") }, profilo);
 
             Assert.Equal(EsitoOperazioneEnum.ErroreGestito, esito.esito);
             Assert.Empty(gestione.getInfoFornitori(new List<string>()).Item2);
@@ -89,8 +89,8 @@ namespace TestScrapingLauncher.Tests
         [Fact]
         public async Task ListShowsTheRequestsByStateAndDownloadWritesTheListedDurc()
         {
-            Stato("01234567890", CStatoDurcFornitoreEnum.Durc_In_Corso_Di_Validita, "Edil Rossi Srl");
-            Stato("02345678901", CStatoDurcFornitoreEnum.Durc_In_Lavorazione);
+            Stato("01234567897", CStatoDurcFornitoreEnum.Durc_In_Corso_Di_Validita, "Edil Rossi Srl");
+            Stato("02345678904", CStatoDurcFornitoreEnum.Durc_In_Lavorazione);
             var gestione = new CGestioneDurc();
 
             // as the list asks with its default filter
@@ -102,13 +102,13 @@ namespace TestScrapingLauncher.Tests
 
             Assert.True(esito.IsOk, esito.descrizione);
             var riga = Assert.Single(lista);
-            Assert.Equal(("01234567890", "Edil Rossi Srl"), (riga.CodiceFiscalePiva, riga.Descrizione));
+            Assert.Equal(("01234567897", "Edil Rossi Srl"), (riga.CodiceFiscalePiva, riga.Descrizione));
             Assert.False(string.IsNullOrEmpty(riga.IdRichiesta) || string.IsNullOrEmpty(riga.NomeFile));
 
             // the download looks the row up in the whole list, then the main window downloads it (StartThread)
             var tutte = (await gestione.getTuttiInfoDurcAPI(new CRichiestaListaDurcAPI { cod_cliente = _licenza, password = "pwd" })).Item2;
-            Assert.Null(tutte.Single(x => x.CodiceFiscalePiva == "02345678901").IdRichiesta);
-            var daScaricare = tutte.Single(x => x.CodiceFiscalePiva == "01234567890");
+            Assert.Null(tutte.Single(x => x.CodiceFiscalePiva == "02345678904").IdRichiesta);
+            var daScaricare = tutte.Single(x => x.CodiceFiscalePiva == "01234567897");
             Assert.True((await gestione.RichiediInfoDurcAPI(new List<CInfoFornitore> { new CInfoFornitore(daScaricare.CodiceFiscalePiva, daScaricare.Descrizione) }, Profilo())).IsOk);
             var (esitoFile, file) = gestione.GetFileDurc(new List<string> { daScaricare.CodiceFiscalePiva });
             Assert.True(esitoFile.IsOk, esitoFile.descrizione);
@@ -120,18 +120,18 @@ namespace TestScrapingLauncher.Tests
         {
             var profilo = Profilo();
             var gestione = new CGestioneDurc();
-            Assert.True((await gestione.RichiediInfoDurcAPI(new List<CInfoFornitore> { new CInfoFornitore("03456789012", "Idraulica Verdi") }, profilo)).IsOk);
-            var fattura = new CDatiFattura { CodiceSoggettoFiscale = "80012340011", IdentificativoFornitore = "03456789012" };
+            Assert.True((await gestione.RichiediInfoDurcAPI(new List<CInfoFornitore> { new CInfoFornitore("03456789019", "Idraulica Verdi") }, profilo)).IsOk);
+            var fattura = new CDatiFattura { CodiceSoggettoFiscale = "80012340011", IdentificativoFornitore = "03456789019" };
 
             var esito = await gestione.inviaRichiestaDurcViaPEC(profilo, new List<CDatiFattura> { fattura, fattura });
 
             Assert.True(esito.IsOk, esito.descrizione);
-            MimeMessage messaggio = Assert.Single(Ricevuti("codice_fiscale_durc: 03456789012"));
+            MimeMessage messaggio = Assert.Single(Ricevuti("codice_fiscale_durc: 03456789019"));
             Assert.Equal(("Richiesta aggiornamento DURC", "durc@pec.vendor.example", "studio@pec.example.com"),
                 (messaggio.Subject, messaggio.To.Mailboxes.Single().Address, messaggio.From.Mailboxes.Single().Address));
             Assert.Contains("codice_fiscale_condominio: 80012340011", messaggio.TextBody);
             Assert.Contains($"codice_licenza: {_licenza}", messaggio.TextBody);
-            Assert.Equal(DateTime.Today, ((CDurcFornitori)gestione.getInfoDurc("03456789012").datoAggiuntivo).DataUltimaRichiesta.Date);
+            Assert.Equal(DateTime.Today, ((CDurcFornitori)gestione.getInfoDurc("03456789019").datoAggiuntivo).DataUltimaRichiesta.Date);
             var richiesta = (await gestione.getTuttiInfoDurcAPI(new CRichiestaListaDurcAPI { cod_cliente = _licenza, password = "pwd" })).Item2.Single();
             Assert.Equal((CStatoDurcFornitoreEnum.attesaRispostaInviata, "80012340011"), (richiesta.Stato, richiesta.SoggettoRichiedente));
         }
