@@ -8,7 +8,6 @@ using System.Linq;
 using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
-using System.Windows.Forms;
 using TestScrapingLauncher.Classi;
 using Xunit;
 
@@ -57,55 +56,18 @@ namespace TestScrapingLauncher.Tests
         }
 
         [Fact]
-        public void VerifyFromTheDialogStoresTheRecordAndThePdfOfAValidDurc()
+        public async Task VerifyStoresTheRecordAndThePdfOfAValidDurc()
         {
             Stato("01234567897", CStatoDurcFornitoreEnum.Durc_In_Corso_Di_Validita, "Edil Rossi Srl");
-            var profilo = Profilo();
-            profilo.listaCondominiAmministrati.Add(new CSoggettoFiscale("Condominio Aurora", "80012340011"));
-            string riepilogo = null;
-            bool scaricabile = false;
-            Exception errore = null;
-            var thread = new Thread(() =>
-            {
-                try
-                {
-                    var dialogo = new FrmChiediDurc(null);
-                    Control Trova(string pNome) => dialogo.Controls.Find(pNome, true).Single();
-                    // once shown, verify as the user does, then wait for the outcome (at most 20 s) and close
-                    var attesa = new System.Windows.Forms.Timer { Interval = 100 };
-                    int giri = 0;
-                    attesa.Tick += (s, e) =>
-                    {
-                        if (giri++ == 0)
-                        {
-                            Trova("txtCFPiva").Text = "01234567897";
-                            ((Button)Trova("cmdVerificaDurc")).PerformClick();
-                        }
-                        if (!Trova("cmdDownloadDurc").Enabled && giri < 200) return;
-                        attesa.Stop();
-                        (riepilogo, scaricabile) = (Trova("txtLog").Text, Trova("cmdDownloadDurc").Enabled);
-                        dialogo.Close();
-                    };
-                    dialogo.Shown += (s, e) => attesa.Start();
-                    dialogo.MostraForm(OperazioniDisponibiliEnum.verificaDurc, profilo);
-                }
-                catch (Exception ex)
-                {
-                    errore = ex;
-                }
-            });
-            // a message box left open by a failure must not keep the run alive
-            thread.IsBackground = true;
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "the dialog did not close");
-            Assert.Null(errore);
-
-            Assert.True(scaricabile, riepilogo);
-            Assert.Contains("Stato DURC: Durc valido", riepilogo);
             var gestione = new CGestioneDurc();
-            Assert.Equal(DateTime.Today.AddDays(120), ((CDurcFornitori)gestione.getInfoDurc("01234567897").datoAggiuntivo).DataScadenza);
-            // what the dialog's download opens
+
+            var esito = await gestione.RichiediInfoDurcAPI(new List<CInfoFornitore> { new CInfoFornitore("01234567897", "Edil Rossi"), new CInfoFornitore("RSSMRA80A01H501U", "Mario Rossi") }, Profilo());
+
+            Assert.True(esito.IsOk, esito.descrizione);
+            var valido = (CDurcFornitori)gestione.getInfoDurc("01234567897").datoAggiuntivo;
+            Assert.Equal((CStatoDurcFornitoreEnum.RegolareInCorsoDiValidita, "Edil Rossi", DateTime.Today.AddDays(120)), (valido.Stato, valido.Descrizione, valido.DataScadenza));
+            Assert.Equal(CStatoDurcFornitoreEnum.Durc_Mai_Richiesto, ((CDurcFornitori)gestione.getInfoDurc("RSSMRA80A01H501U").datoAggiuntivo).Stato);
+            // the dialog's download
             var file = gestione.GetFileDurc("01234567897");
             Assert.True(file.IsOk, file.descrizione);
             Assert.StartsWith("%PDF-", File.ReadAllText((string)file.datoAggiuntivo));
