@@ -81,7 +81,7 @@ namespace TestScrapingLauncher
             this.cmdVerificaDurc.BackColor = System.Drawing.Color.White;
             this.cmdVerificaDurc.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.cmdVerificaDurc.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.cmdVerificaDurc.Image = ((System.Drawing.Image)(resources.GetObject("cmdVerificaDurc.Image")));
+            this.cmdVerificaDurc.Image = new System.Drawing.Bitmap(32, 32); // immagine segnaposto vuota
             this.cmdVerificaDurc.Location = new System.Drawing.Point(506, 23);
             this.cmdVerificaDurc.Name = "cmdVerificaDurc";
             this.cmdVerificaDurc.Size = new System.Drawing.Size(114, 71);
@@ -139,7 +139,7 @@ namespace TestScrapingLauncher
             this.cmdDownloadDurc.Enabled = false;
             this.cmdDownloadDurc.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.cmdDownloadDurc.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.cmdDownloadDurc.Image = ((System.Drawing.Image)(resources.GetObject("cmdDownloadDurc.Image")));
+            this.cmdDownloadDurc.Image = new System.Drawing.Bitmap(32, 32); // immagine segnaposto vuota
             this.cmdDownloadDurc.Location = new System.Drawing.Point(506, 123);
             this.cmdDownloadDurc.Name = "cmdDownloadDurc";
             this.cmdDownloadDurc.Size = new System.Drawing.Size(114, 112);
