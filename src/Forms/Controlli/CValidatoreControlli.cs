@@ -229,16 +229,13 @@ namespace TestScrapingLauncher.Forms.Controlli
 			}
 		}
 		/// <summary>
-		/// Clears the error icon on pPadre and, recursively, on all its children; stored messages
-		/// are not changed.
+		/// Clears the error icons shown (all of them lie in pPadre); stored messages are not changed.
+		/// Clear rather than SetError(x, "") on each child: under Mono SetError adds an icon control
+		/// to the child's parent, so walking the children never ended.
 		/// </summary>
 		public void ClearErrorsOnAllControls(Control pPadre)
 		{
-			errorProvider.SetError(pPadre, "");//elimino l'errore
-			foreach (Control vControllo in pPadre.Controls)
-			{
-				ClearErrorsOnAllControls(vControllo);
-			}
+			errorProvider.Clear();//elimino gli errori
 		}
 	}
 }

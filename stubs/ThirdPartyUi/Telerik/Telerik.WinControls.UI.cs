@@ -213,6 +213,13 @@ namespace Telerik.WinControls.UI
         public RootRadElement RootElement { get; } = new RootRadElement();
         public void BeginInit() { }
         public void EndInit() { }
+
+        // a value outside MinDate/MaxDate is ignored (a never set date, DateTime.MinValue)
+        public new DateTime Value
+        {
+            get => base.Value;
+            set { if (value >= MinDate && value <= MaxDate) base.Value = value; }
+        }
     }
 
     public class RadDropDownList : ComboBox, ISupportInitialize
@@ -223,6 +230,13 @@ namespace Telerik.WinControls.UI
 
         public void BeginInit() { }
         public void EndInit() { }
+
+        // null clears the selection
+        public new object SelectedValue
+        {
+            get => base.SelectedValue;
+            set { if (value == null) SelectedIndex = -1; else base.SelectedValue = value; }
+        }
 
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
