@@ -1569,6 +1569,8 @@ namespace TestScrapingLauncher
                         // "Riga:1" is the first line after the header.
                         indexRiga++;
                         var daImportare = new CSoggettoFiscale(dr.Field<string>("Nome").Trim(), dr.Field<string>("Codice Fiscale").Trim());
+                        // senza codice fiscale vale la partita iva
+                        if (string.IsNullOrEmpty(daImportare.cf_piva)) daImportare.cf_piva = dr.Field<string>("Partita Iva").Trim();
                         daImportare.codice_fiscale_rappresentante = dr.Field<string>("Codice Fiscale Legale Rappresentante").Trim();
                         daImportare.presso = dr.Field<string>("Presso").Trim(); 
                         daImportare.indirizzo = dr.Field<string>("Indirizzo").Trim();
