@@ -234,7 +234,7 @@ namespace TestScrapingLauncher.Forms
             this.txtCodiceLicenza.Name = "txtCodiceLicenza";
             this.txtCodiceLicenza.Size = new System.Drawing.Size(142, 20);
             this.txtCodiceLicenza.TabIndex = 61;
-            this.txtCodiceLicenza.UseSystemPasswordChar = true;
+            this.txtCodiceLicenza.PasswordChar = '*';
             // 
             // label1
             // 
@@ -252,7 +252,7 @@ namespace TestScrapingLauncher.Forms
             this.txtPasswordLicenza.Name = "txtPasswordLicenza";
             this.txtPasswordLicenza.Size = new System.Drawing.Size(142, 20);
             this.txtPasswordLicenza.TabIndex = 63;
-            this.txtPasswordLicenza.UseSystemPasswordChar = true;
+            this.txtPasswordLicenza.PasswordChar = '*';
             // 
             // cmdVediCodiceControllo
             // 
@@ -428,7 +428,7 @@ namespace TestScrapingLauncher.Forms
             this.txtCodiceSegreto.Name = "txtCodiceSegreto";
             this.txtCodiceSegreto.Size = new System.Drawing.Size(136, 20);
             this.txtCodiceSegreto.TabIndex = 144;
-            this.txtCodiceSegreto.UseSystemPasswordChar = true;
+            this.txtCodiceSegreto.PasswordChar = '*';
             // 
             // cmdShowCodiceSegreto
             // 
@@ -485,7 +485,7 @@ namespace TestScrapingLauncher.Forms
             this.txtPassword.Name = "txtPassword";
             this.txtPassword.Size = new System.Drawing.Size(141, 20);
             this.txtPassword.TabIndex = 135;
-            this.txtPassword.UseSystemPasswordChar = true;
+            this.txtPassword.PasswordChar = '*';
             // 
             // txtCodiceFiscale
             // 
@@ -501,7 +501,7 @@ namespace TestScrapingLauncher.Forms
             this.txtPin.Name = "txtPin";
             this.txtPin.Size = new System.Drawing.Size(136, 20);
             this.txtPin.TabIndex = 136;
-            this.txtPin.UseSystemPasswordChar = true;
+            this.txtPin.PasswordChar = '*';
             // 
             // label22
             // 

@@ -672,7 +672,7 @@ namespace TestScrapingLauncher.Forms
         {
             MostraUtente = !MostraUtente;
             // The character '\0' shows the text in clear, and '*' hides it again. The boxes start
-            // out with the system password character.
+            // out with '*'.
             txtCodiceLicenza.PasswordChar = (MostraUtente ? '\0' : '*');
         }
 
