@@ -247,6 +247,7 @@ namespace TestScrapingLauncher
             // 
             // cmdSalva
             // 
+            this.cmdSalva.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.cmdSalva.Location = new System.Drawing.Point(600, 419);
             this.cmdSalva.Name = "cmdSalva";
             this.cmdSalva.Size = new System.Drawing.Size(103, 24);
@@ -651,8 +652,8 @@ namespace TestScrapingLauncher
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.multitab);
             this.Controls.Add(this.cmdSalva);
+            this.Controls.Add(this.multitab);
             this.Controls.Add(this.panel2);
             this.Name = "UcSoggettoFiscale";
             this.Size = new System.Drawing.Size(800, 444);
