@@ -1,0 +1,367 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using GecoWebScraping.Classi;
+using Telerik.WinControls.UI;
+using TestScrapingLauncher.Classi;
+using TestScrapingLauncher.Forms;
+using TestScrapingLauncher.Forms.Controlli;
+using Xunit;
+
+namespace TestScrapingLauncher.Tests
+{
+    /// <summary>
+    /// The profile screen (UcProfilo) opened from the main window's toolbar and the profile wizard, in a
+    /// temporary user folder, against the CRM replacement (its licence server always refuses).
+    /// </summary>
+    [Collection("CrmServer")]
+    public class ProfiloUiTests : IDisposable
+    {
+        private readonly CrmServerFixture _crm;
+        private readonly string _cartella = Path.Combine(Path.GetTempPath(), "profiloui_" + Guid.NewGuid().ToString("N"));
+        private readonly string _xdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        private readonly (CTema, CConfigurazione, CComunicazioni, bool, List<CPostalizzazioneConfig>) _sessione = (AppCaronte.Session.tema, AppCaronte.Session.settings,
+            AppCaronte.Session.GestoreComunicazioni, AppCaronte.Session.attivaGestioneLicenze, AppCaronte.Session.ListaUrlPostalizzazione);
+        private readonly CConfigurazioneProfiloCaronte _rossi, _bianchi;
+
+        public ProfiloUiTests(CrmServerFixture pCrm)
+        {
+            _crm = pCrm;
+            Directory.CreateDirectory(_cartella);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _cartella);
+            AppCaronte.Session.tema = new CTema() { nome = "Prova" };
+            AppCaronte.Session.settings = new CConfigurazione();
+            _rossi = Profilo("Studio Rossi", "U" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            _bianchi = Profilo("Amministrazioni Bianchi", _rossi.codice_licenza);
+            AppCaronte.Session.settings.lstProfili.AddRange(new[] { _rossi, _bianchi });
+            AppCaronte.Session.GestoreComunicazioni = new CComunicazioni { urlBaseCrmTMaxLab = pCrm.Url };
+            AppCaronte.Session.ListaUrlPostalizzazione = new List<CPostalizzazioneConfig> { new CPostalizzazioneConfig { Url = "" }, new CPostalizzazioneConfig { Url = "http://127.0.0.1/posta" } };
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _xdg);
+            (AppCaronte.Session.tema, AppCaronte.Session.settings, AppCaronte.Session.GestoreComunicazioni, AppCaronte.Session.attivaGestioneLicenze, AppCaronte.Session.ListaUrlPostalizzazione) = _sessione;
+            Directory.Delete(_cartella, true);
+        }
+
+        /// <summary>
+        /// A registered profile (dates never set, as the wizard leaves them) whose data pass the screen's validation.
+        /// </summary>
+        private static CConfigurazioneProfiloCaronte Profilo(string pNome, string pLicenza) => new CConfigurazioneProfiloCaronte
+        {
+            nome = pNome, codice_licenza = pLicenza, password_licenza = "pwd", utente_registrato = true, tipologiaUtenzaEnum = TipologiaUtenza_Enum.amm,
+            email_utente = "studio@example.it", ragsoc_fatturazione = pNome, cf_piva_fatturazione = "12345678903", indirizzo_fatturazione = "Via Roma",
+            cap_fatturazione = "00100", codice_istat_comune_fatturazione = "H501", provincia_fatturazione = "RM", email_fatturazione = "fatture@example.it",
+            telefono_fatturazione = "06123456", ragsoc_amm = pNome, cf_piva_amm = "12345678903", indirizzo_amm = "Via Roma", cap_amm = "00100",
+            codice_istat_comune_amm = "H501", provincia_amm = "RM", email_amm = "amm@example.it", telefono_amm = "06123456", utente = "RSSMRA80A01H501U"
+        };
+
+        private static T Trova<T>(Control pContenitore, string pNome) where T : Control => (T)pContenitore.Controls.Find(pNome, true).Single();
+
+        private static void Scrivi(Control pUc, string pNome, string pTesto) => Trova<Control>(pUc, pNome).Text = pTesto;
+
+        private static void Premi(Control pUc, string pNome) => Trova<Button>(pUc, pNome).PerformClick();
+
+        private static void Scheda(Control pUc, string pNome) => Trova<RadPageView>(pUc, "multiTab").SelectedPage = Trova<RadPageViewPage>(pUc, pNome);
+
+        private static CConfigurazioneProfiloCaronte Salvato(string pNome) => CLiteDB.CaricaConfigurazioneDaDB()?.lstProfili.SingleOrDefault(p => p.nome == pNome);
+
+        // risposte alle finestre modali, nell'ordine in cui il programma le apre
+        private static readonly Action<Form> Si = f => f.DialogResult = DialogResult.Yes, No = f => f.DialogResult = DialogResult.No, Ok = f => f.Close();
+
+        /// <summary>
+        /// Picks pPercorso in the file dialog, as typed in its file name box and confirmed.
+        /// </summary>
+        private static Action<Form> File(string pPercorso) => f =>
+        {
+            CComuniStatiche.getControlliRicorsiva<ComboBox>(f.Controls).First(c => c.Text.EndsWith(".csv")).Text = pPercorso;
+            ((IButtonControl)f.AcceptButton).PerformClick();
+        };
+
+        /// <summary>
+        /// On the UI thread: waits for each modal window the program opens in turn and answers it; returns
+        /// their titles and texts.
+        /// </summary>
+        private static async Task<List<string>> Rispondi(params Action<Form>[] pRisposte)
+        {
+            var testi = new List<string>();
+            Form precedente = null;
+            foreach (var risposta in pRisposte)
+            {
+                Form finestra = null;
+                for (int i = 0; i < 300 && finestra == null; i++)
+                {
+                    await Task.Delay(100);
+                    finestra = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && f != precedente);
+                }
+                if (finestra == null) break;
+                object testo = finestra.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(finestra);
+                testi.Add(finestra.Text + ": " + (testo ?? string.Join(" ", CComuniStatiche.getControlliRicorsiva<TextBoxBase>(finestra.Controls).Select(t => t.Text))));
+                risposta(finestra);
+                precedente = finestra;
+            }
+            return testi;
+        }
+
+        /// <summary>
+        /// On the UI thread: waits until the progress window is closed, that is until the job behind it has ended.
+        /// </summary>
+        private static async Task FineElaborazione()
+        {
+            while (Application.OpenForms.OfType<FrmProgress>().Any(f => f.Visible)) await Task.Delay(100);
+        }
+
+        /// <summary>
+        /// On the UI thread: the main window, its "Profili utente" button pressed, then pCorpo with the screen it opened.
+        /// </summary>
+        private static void ConProfili(Func<FrmIniziale, UcProfilo, Task> pCorpo, string pProfilo = null)
+        {
+            SupportoUi.Esegui(async () =>
+            {
+                using (var finestra = new FrmIniziale() { UltimoNomeProfiloScelto = pProfilo })
+                {
+                    finestra.GestoreUserControl = new CGestoreUserControl(finestra);
+                    finestra.Show();
+                    Trova<Button>(finestra, "cmdProfiliUtente").PerformClick();
+                    Application.DoEvents();
+                    try
+                    {
+                        await pCorpo(finestra, finestra.RenderingZone.Controls.OfType<UcProfilo>().Single());
+                    }
+                    finally
+                    {
+                        finestra.FinestraBrowser?.Dispose();
+                    }
+                }
+            }, 120);
+        }
+
+        [Fact]
+        public void Salvataggio_PortaNelDbIDatiDelleSchede()
+        {
+            ConProfili(async (finestra, uc) =>
+            {
+                Scrivi(uc, "txtEmailFatturazione", "amministrazione@rossi.it");
+                Scrivi(uc, "txtLoginVmeet", "rossi.vmeet");
+                Scrivi(uc, "txtPasswordVMeet", "pwdVmeet");
+                Scrivi(uc, "txtLoginQrTime", "rossi.qrtime");
+                Trova<RadDropDownList>(uc, "cmbPostalizzatore").SelectedIndex = 1;
+                Scrivi(uc, "txtLoginPostalizzazione", "rossi.posta");
+                var messaggi = Rispondi(Ok);
+                Premi(uc, "cmdSalvaProfilo");
+                Assert.Equal("Salvataggio profilo utente", (await messaggi).Single().Split(':')[0]);
+            }, "Studio Rossi");
+
+            var salvato = Salvato("Studio Rossi");
+            Assert.Equal(new[] { "amministrazione@rossi.it", "studio@example.it", "rossi.vmeet", "pwdVmeet", "rossi.qrtime", "rossi.posta" },
+                new[] { salvato.email_fatturazione, salvato.email_utente, salvato.login_vmeet, salvato.password_vmeet, salvato.login_qrtime, salvato.login_postalizzazione });
+            Assert.Equal("http://127.0.0.1/posta", salvato.url_postalizzazione);
+        }
+
+        [Theory]
+        [InlineData("txtRagioneSociale", "")]
+        [InlineData("txtTelefonoAmm", "")]
+        [InlineData("txtCF_PivaAmm", "12345678900")]
+        [InlineData("txtEmailFatturazione", "fatture@")]
+        public void Salvataggio_DatoObbligatorioMancanteONonValidoRifiutato(string pCampo, string pValore)
+        {
+            ConProfili(async (finestra, uc) =>
+            {
+                Scrivi(uc, pCampo, pValore);
+                Premi(uc, "cmdSalvaProfilo");
+                Assert.True(Trova<Button>(uc, "cmdSalvaProfilo").Enabled);
+            });
+
+            Assert.Null(Salvato("Studio Rossi"));
+            Assert.Equal("Studio Rossi", _rossi.ragsoc_fatturazione);
+        }
+
+        [Fact]
+        public void Annulla_RiportaIDatiDelProfilo()
+        {
+            ConProfili(async (finestra, uc) =>
+            {
+                Scrivi(uc, "txtLocalitaFatturazione", "Prati");
+                Assert.True(Trova<Button>(uc, "cmdAnnulla").Enabled);
+                var messaggi = Rispondi(Si);
+                Premi(uc, "cmdAnnulla");
+                await messaggi;
+                Assert.Equal("", Trova<TextBox>(uc, "txtLocalitaFatturazione").Text);
+                Assert.False(Trova<Button>(uc, "cmdSalvaProfilo").Enabled);
+            });
+        }
+
+        [Theory]
+        [InlineData("Studio Rossi Roma", "Studio Rossi Roma")]
+        [InlineData("", "Studio Rossi")]
+        [InlineData("Amministrazioni Bianchi", "Studio Rossi")]
+        public void Rinomina_NomeVuotoODoppioRifiutato(string pNuovoNome, string pAtteso)
+        {
+            ConProfili(async (finestra, uc) =>
+            {
+                Action<Form> nome = f => { CComuniStatiche.getControlliRicorsiva<TextBox>(f.Controls).Single().Text = pNuovoNome; f.DialogResult = DialogResult.OK; };
+                var messaggi = pAtteso == pNuovoNome ? Rispondi(nome) : Rispondi(nome, Ok);
+                Premi(uc, "cmdCambiaNomeProfilo");
+                Assert.Equal(pAtteso, _rossi.nome);
+                Assert.Equal(pAtteso == pNuovoNome ? 1 : 2, (await messaggi).Count);
+            });
+
+            Assert.Equal(pAtteso == pNuovoNome, Salvato(pNuovoNome) != null);
+        }
+
+        [Fact]
+        public void Elimina_IlProfiloSceltoEsceDalDb()
+        {
+            ConProfili(async (finestra, uc) =>
+            {
+                var messaggi = Rispondi(Si);
+                Premi(uc, "cmdEliminaProfilo");
+                await messaggi;
+                Assert.Equal("Studio Rossi", Trova<TextBox>(uc, "txtNomeProfilo").Text);
+            }, "Amministrazioni Bianchi");
+
+            Assert.Equal(new[] { "Studio Rossi" }, CLiteDB.CaricaConfigurazioneDaDB().lstProfili.Select(p => p.nome));
+        }
+
+        [Fact]
+        public void PortaleNonRaggiungibile_CredenzialiNonVerificateSoggettiNonEstratti()
+        {
+            _rossi.listaCondominiAmministrati.Add(new CSoggettoFiscale("Condominio Aurora", "80012340011") { attivo = true });
+            Environment.SetEnvironmentVariable("WEBVIEW2_ADDITIONAL_BROWSER_ARGUMENTS", "--host-resolver-rules=\"MAP * ~NOTFOUND\"");
+            try
+            {
+                ConProfili(async (finestra, uc) =>
+                {
+                    await finestra.InizializzaWebBrowser();
+                    Scheda(uc, "tabAutenticazione");
+                    var messaggi = Rispondi(Ok);
+                    Premi(uc, "cmdVerificaCredenziali");
+                    Assert.Matches("^Verifica credenziali: Utente RSSMRA80A01H501U non autenticato", (await messaggi).Single());
+
+                    Scheda(uc, "tabSoggettiFiscali");
+                    messaggi = Rispondi(Si, Ok);
+                    Premi(uc, "cmdEstraiCondomini");
+                    Assert.StartsWith("Attenzione: Si è verificato un errore durante l'estrazione", (await messaggi).Last());
+                });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("WEBVIEW2_ADDITIONAL_BROWSER_ARGUMENTS", null);
+            }
+        }
+
+        [Fact]
+        public void Crm_SoggettiInviatiDaUnProfiloImportatiNellAltro()
+        {
+            _rossi.listaCondominiAmministrati.Add(new CSoggettoFiscale("Condominio Aurora", "80012340011") { attivo = true, comune = "Roma" });
+            _rossi.listaCondominiAmministrati.Add(new CSoggettoFiscale("Condominio Borea", "80012340022") { attivo = true, comune = "Milano" });
+            _bianchi.listaCondominiAmministrati.Add(new CSoggettoFiscale("Condominio Sole", "80012340033") { attivo = true });
+            foreach (var p in new[] { _rossi, _bianchi }) p.gestoreLicenza = new CGestoreLicenze(p.codice_licenza, p.password_licenza, true);
+            ConProfili(async (finestra, uc) =>
+            {
+                Scheda(uc, "tabSoggettiFiscali");
+                var messaggi = Rispondi(No);
+                Premi(uc, "cmdInviaCrm");
+                Assert.StartsWith("Mostra preventivi", (await messaggi).Single());
+
+                Trova<RadGridView>(uc, "grdProfili").Rows[1].IsCurrent = true;
+                messaggi = Rispondi(Ok);
+                Premi(uc, "cmdImportaDaCRM");
+                Assert.Contains("Sono stati trovati 2 nuovi soggetti", (await messaggi).Single());
+                await FineElaborazione();
+            });
+
+            Assert.Equal(new[] { "80012340033", "80012340011", "80012340022" }, Salvato("Amministrazioni Bianchi").listaCondominiAmministrati.Select(s => s.cf_piva));
+        }
+
+        [Fact]
+        public void Csv_ModelloImportatoConLeRegoleDelleColonneEsportatoPerGeco()
+        {
+            string modello = Path.Combine(_cartella, "modello.csv"), esportato = Path.Combine(_cartella, "geco.csv");
+            _rossi.listaCondominiAmministrati.Add(new CSoggettoFiscale("Condominio Vecchio Nome", "80012340011") { attivo = true });
+            List<string> errori = null;
+            ConProfili(async (finestra, uc) =>
+            {
+                Scheda(uc, "tabSoggettiFiscali");
+                var messaggi = Rispondi(Si, File(modello));
+                // aprire il modello col suo programma qui (Mono) può non riuscire: conta il file scritto
+                Record.Exception(() => Premi(uc, "cmdModelloImportCSV"));
+                await messaggi;
+                System.IO.File.AppendAllLines(modello, new[]
+                {
+                    "Condominio Aurora;80012340011;;RSSMRA80A01H501U;;Via Roma;1;00100;Roma;;RM;IT",
+                    "Condominio Borea;;12345678903;RSSMRA80A01H501U;;Via Milano;2;20100;Milano;;MI;IT",
+                    "Senza codici;;;RSSMRA80A01H501U;;Via Napoli;3;80100;Napoli;;NA;IT",
+                    "Senza rappresentante;80012340044;;;;Via Bari;4;70100;Bari;;BA;IT",
+                    "Codice corto;1234567;;RSSMRA80A01H501U;;Via Torino;5;10100;Torino;;TO;IT"
+                });
+                messaggi = Rispondi(File(modello), Ok, Ok, Ok);
+                Premi(uc, "cmdImportCsv");
+                errori = await messaggi;
+
+                messaggi = Rispondi(File(esportato), Ok);
+                Premi(uc, "cmdExportPerGeco");
+                Assert.StartsWith("Esportazione dati", (await messaggi).Last());
+            });
+
+            Assert.Contains("Riga:3 - La partita iva o il codice fiscale", errori[2]);
+            Assert.Contains("Riga:4 - Il codice fiscale del legale rappresentante", errori[2]);
+            Assert.Contains("importati: 3", errori[3]);
+            var soggetti = Salvato("Studio Rossi").listaCondominiAmministrati;
+            Assert.Equal(new[] { "80012340011", "12345678903", "00001234567" }, soggetti.Select(s => s.cf_piva));
+            Assert.Equal(new[] { "Condominio Aurora", "H501" }, new[] { soggetti[0].nome, soggetti[0].codice_catastale_comune });
+            var righe = System.IO.File.ReadAllLines(esportato);
+            Assert.Equal(4, righe.Length);
+            Assert.StartsWith("codice;amministratore;", righe[0]);
+            Assert.Contains(";Condominio Borea;12345678903;Via Milano;2;20100;Milano;MI;", righe[2]);
+        }
+
+        [Fact]
+        public void Pec_MessaggioDiProvaArrivaAlServerSmtp()
+        {
+            string cartellaPec = Path.Combine(_crm.CartellaDati, "pec");
+            int inviati = Directory.Exists(cartellaPec) ? Directory.GetFiles(cartellaPec).Length : 0;
+            ConProfili(async (finestra, uc) =>
+            {
+                Scheda(uc, "tabEmailSettings");
+                Scrivi(uc, "txtSmtpServer", "127.0.0.1");
+                Scrivi(uc, "txtSmtpPort", _crm.PortaSmtp.ToString());
+                Scrivi(uc, "txtUserSmtp", "pec@rossi.it");
+                Scrivi(uc, "txtEmailMittentePec", "pec@rossi.it");
+                Scrivi(uc, "txtIndirizzoRispostaPec", "pec@rossi.it");
+                // senza password non parte
+                Premi(uc, "cmdInviaMessaggioProva");
+                Scrivi(uc, "txtPasswordSmtp", "segreta");
+                var messaggi = Rispondi(Ok);
+                Premi(uc, "cmdInviaMessaggioProva");
+                Assert.Equal("Invio email di prova: Email di prova inviata con successo.", (await messaggi).Single());
+            });
+
+            var nuovo = Directory.GetFiles(cartellaPec).OrderBy(f => f).Skip(inviati).Single();
+            Assert.Contains("Subject: Test invio email da Caronte", System.IO.File.ReadAllText(nuovo));
+        }
+
+        [Fact]
+        public void Licenza_AttivazioneRifiutataDatiCopiatiNellAnagrafica()
+        {
+            ConProfili(async (finestra, uc) =>
+            {
+                Scheda(uc, "tabLicenza");
+                var messaggi = Rispondi(Ok);
+                Premi(uc, "cmdAttivaLicenza");
+                Assert.StartsWith("Attenzione: La licenza non è valida o è scaduta", (await messaggi).Single());
+
+                Scrivi(uc, "txtRagioneSociale", "Studio Rossi Srl");
+                messaggi = Rispondi(Si);
+                Premi(uc, "cmdCopiaDaDatiLicenza");
+                await messaggi;
+                Assert.Equal("Studio Rossi Srl", Trova<TextBox>(uc, "txtRagioneSocialeAmm").Text);
+            });
+        }
+    }
+}
