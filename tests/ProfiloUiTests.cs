@@ -363,5 +363,158 @@ namespace TestScrapingLauncher.Tests
                 Assert.Equal("Studio Rossi Srl", Trova<TextBox>(uc, "txtRagioneSocialeAmm").Text);
             });
         }
+        private static T Campo<T>(object pOggetto, string pNome) => (T)pOggetto.GetType().GetField(pNome, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pOggetto);
+
+        /// <summary>
+        /// On the UI thread: the profile wizard over the main window, then pCorpo with the wizard and a
+        /// function pressing one of its buttons by text.
+        /// </summary>
+        private static void ConWizard(Func<FrmWizardProfilo, Action<string>, Task> pCorpo)
+        {
+            SupportoUi.Esegui(async () =>
+            {
+                using (var finestra = new FrmIniziale())
+                using (var wizard = new FrmWizardProfilo(finestra))
+                {
+                    finestra.GestoreUserControl = new CGestoreUserControl(finestra);
+                    finestra.Show();
+                    wizard.Show();
+                    var bottoni = CComuniStatiche.getControlliRicorsiva<Button>(Campo<RadWizard>(wizard, "wizProfilo").Controls);
+                    await pCorpo(wizard, testo => bottoni.Single(b => b.Text == testo).PerformClick());
+                }
+            });
+        }
+
+        private static WizardPage Pagina(FrmWizardProfilo pWizard) => Campo<RadWizard>(pWizard, "wizProfilo").SelectedPage;
+
+        [Fact]
+        public void Wizard_AvantiEIndietroFinoAllaLicenzaRifiutata()
+        {
+            ConWizard(async (wizard, premi) =>
+            {
+                premi("Avanti >");
+                Assert.Same(Campo<WizardPage>(wizard, "wizardPageDomandaPossiediCodici"), Pagina(wizard));
+                premi("< Indietro");
+                Assert.Same(Campo<WizardPage>(wizard, "wizardPageWelcomePage"), Pagina(wizard));
+                premi("Avanti >");
+                // senza codici resta sulla domanda (qui senza aprire la pagina di registrazione)
+                Campo<RadRadioButton>(wizard, "rdbNonPossiedo").CheckState = CheckState.Checked;
+                var messaggi = Rispondi(No);
+                premi("Avanti >");
+                Assert.StartsWith("Registrazione", (await messaggi).Single());
+                Assert.Same(Campo<WizardPage>(wizard, "wizardPageDomandaPossiediCodici"), Pagina(wizard));
+                Campo<RadRadioButton>(wizard, "rdbPossiedoCodici").CheckState = CheckState.Checked;
+                premi("Avanti >");
+                var licenza = Campo<WizardPage>(wizard, "wizardPageInserimentoCodiciLicenza");
+                Assert.Same(licenza, Pagina(wizard));
+
+                premi("Avanti >");
+                Assert.Same(licenza, Pagina(wizard));
+                Scrivi(wizard, "txtCodiceLicenza", "W0001");
+                Scrivi(wizard, "txtPasswordLicenza", "pwd");
+                Premi(wizard, "cmdVediCodice");
+                Assert.Equal('\0', Trova<TextBox>(wizard, "txtCodiceLicenza").PasswordChar);
+                Premi(wizard, "cmdVediCodice");
+                Assert.Equal('*', Trova<TextBox>(wizard, "txtCodiceLicenza").PasswordChar);
+
+                messaggi = Rispondi(Ok);
+                premi("Avanti >");
+                Assert.StartsWith("Attenzione: La licenza non è valida o è scaduta", (await messaggi).Single());
+                await FineElaborazione();
+                Assert.Same(licenza, Pagina(wizard));
+                premi("Annulla");
+                Assert.Equal(DialogResult.Cancel, wizard.Risultato);
+            });
+        }
+
+        /// <summary>
+        /// The pages behind the licence check, from the point the refused check never lets the user reach.
+        /// </summary>
+        [Fact]
+        public void Wizard_DopoLaLicenza_TipoCredenzialiENomeDelProfilo()
+        {
+            ConWizard(async (wizard, premi) =>
+            {
+                wizard.profilo = new CConfigurazioneProfiloCaronte { nome = "Studio Verdi", codice_licenza = "W0002", password_licenza = "pwd" };
+                Campo<RadWizard>(wizard, "wizProfilo").SelectedPage = Campo<WizardPage>(wizard, "wizardPageSceltaTipoProfilo");
+                Trova<ComboBox>(wizard, "cmbTipoProfilo").SelectedIndex = 1;
+                premi("Avanti >");
+                Assert.Equal(TipologiaUtenza_Enum.caf, wizard.profilo.tipologiaUtenzaEnum);
+                Campo<RadRadioButton>(wizard, "rdbSiCredenzialiAde").CheckState = CheckState.Checked;
+                premi("Avanti >");
+                var credenziali = Campo<WizardPage>(wizard, "wizardPageCredenzialiADE");
+                Assert.Same(credenziali, Pagina(wizard));
+
+                Trova<CheckBox>(wizard, "chkUsaSPID").Checked = true;
+                premi("Avanti >");
+                Assert.Same(credenziali, Pagina(wizard));
+                Scrivi(wizard, "txtLogin", "RSSMRA80A01H501U");
+                Scrivi(wizard, "txtCodiceFiscale", "RSSMRA80A01H501U");
+                // il suggerimento del codice segreto per i CAF: "No" prosegue
+                var messaggi = Rispondi(No);
+                premi("Avanti >");
+                Assert.StartsWith("Suggerimento", (await messaggi).Single());
+                var fine = Campo<WizardPage>(wizard, "wizardCompletionPage");
+                Assert.Same(fine, Pagina(wizard));
+                Assert.Equal("Studio Verdi", Trova<TextBox>(wizard, "txtNomeProfilo").Text);
+                premi("< Indietro");
+                Assert.Same(Campo<WizardPage>(wizard, "wizardPageInserimentoCodiciLicenza"), Pagina(wizard));
+                Campo<RadWizard>(wizard, "wizProfilo").SelectedPage = fine;
+
+                foreach (var nome in new[] { "", "amministrazioni bianchi" })
+                {
+                    Scrivi(wizard, "txtNomeProfilo", nome);
+                    messaggi = Rispondi(Ok);
+                    premi("Fine");
+                    Assert.StartsWith("Attenzione", (await messaggi).Single());
+                }
+                Scrivi(wizard, "txtNomeProfilo", "Studio Verdi");
+                messaggi = Rispondi(Ok);
+                premi("Fine");
+                Assert.StartsWith("Configurazione profilo", (await messaggi).Single());
+                await FineElaborazione();
+                Assert.Equal(DialogResult.OK, wizard.Risultato);
+            });
+
+            var salvato = Salvato("Studio Verdi");
+            Assert.Equal(new object[] { TipologiaUtenza_Enum.caf, true, true, "RSSMRA80A01H501U", "W0002" },
+                new object[] { salvato.tipologiaUtenzaEnum, salvato.usa_SPID, salvato.utente_registrato, salvato.utente, salvato.codice_licenza });
+        }
+
+        [Theory]
+        [InlineData("txtNome", "")]
+        [InlineData("txtCF", "12345678900")]
+        [InlineData("txtCFRappr", "")]
+        [InlineData("txtCivico", "")]
+        [InlineData("txtIBAN", "IT00X")]
+        public void SoggettoFiscale_DatoObbligatorioMancanteONonValidoRifiutato(string pCampo, string pValore)
+        {
+            var soggetto = new CSoggettoFiscale("Condominio Borea", "12345678903")
+            {
+                codice_fiscale_rappresentante = "RSSMRA80A01H501U", indirizzo = "Via Milano", civico = "2", codice_catastale_comune = "H501",
+                comune = "Roma", cap = "00100", provincia = "RM", nazione = "IT", attivo = true
+            };
+            SupportoUi.Esegui(async () =>
+            {
+                using (var finestra = new FrmIniziale())
+                {
+                    finestra.GestoreUserControl = new CGestoreUserControl(finestra);
+                    finestra.Show();
+                    var uc = new UcSoggettoFiscale(finestra, OperazioniDisponibiliEnum.nonDefinito, finestra);
+                    var attesa = uc.MostraForm(soggetto, _rossi, true, true);
+                    Application.DoEvents();
+                    var salva = Trova<Button>(uc, "cmdSalva");
+                    // nulla davanti al bottone lo copre
+                    Assert.DoesNotContain(uc.Controls.Cast<Control>().TakeWhile(c => c != salva), c => c.Visible && c.Bounds.IntersectsWith(salva.Bounds));
+                    string valido = Trova<Control>(uc, pCampo).Text;
+                    Scrivi(uc, pCampo, pValore);
+                    salva.PerformClick();
+                    Assert.False(attesa.IsCompleted);
+                    Scrivi(uc, pCampo, valido);
+                    salva.PerformClick();
+                    Assert.True(await attesa);
+                }
+            });
+        }
     }
 }
