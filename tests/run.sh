@@ -4,6 +4,8 @@
 set -eu
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
+# the browser stand-in reaches only this machine
+export WEBVIEW2_ADDITIONAL_BROWSER_ARGUMENTS='--host-resolver-rules="MAP * ~NOTFOUND, EXCLUDE 127.0.0.1"'
 dotnet build tests/TestScrapingLauncher.Tests.csproj -c Debug -nologo -v q
 # the runner goes next to the tests, so that the program's data files (Dati/) sit beside the executable
 cp -n ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.{console.exe,console.exe.config,runner.*.dll} tests/bin/Debug/net48/
