@@ -132,6 +132,7 @@ namespace TestScrapingLauncher.Tests
                     try
                     {
                         await pCorpo(finestra, finestra.RenderingZone.Controls.OfType<UcProfilo>().Single());
+                        await FineElaborazione();
                     }
                     finally
                     {
@@ -232,27 +233,19 @@ namespace TestScrapingLauncher.Tests
         public void PortaleNonRaggiungibile_CredenzialiNonVerificateSoggettiNonEstratti()
         {
             _rossi.listaCondominiAmministrati.Add(new CSoggettoFiscale("Condominio Aurora", "80012340011") { attivo = true });
-            Environment.SetEnvironmentVariable("WEBVIEW2_ADDITIONAL_BROWSER_ARGUMENTS", "--host-resolver-rules=\"MAP * ~NOTFOUND\"");
-            try
+            ConProfili(async (finestra, uc) =>
             {
-                ConProfili(async (finestra, uc) =>
-                {
-                    await finestra.InizializzaWebBrowser();
-                    Scheda(uc, "tabAutenticazione");
-                    var messaggi = Rispondi(Ok);
-                    Premi(uc, "cmdVerificaCredenziali");
-                    Assert.Matches("^Verifica credenziali: Utente RSSMRA80A01H501U non autenticato", (await messaggi).Single());
+                await finestra.InizializzaWebBrowser();
+                Scheda(uc, "tabAutenticazione");
+                var messaggi = Rispondi(Ok);
+                Premi(uc, "cmdVerificaCredenziali");
+                Assert.Matches("^Verifica credenziali: Utente RSSMRA80A01H501U non autenticato", (await messaggi).Single());
 
-                    Scheda(uc, "tabSoggettiFiscali");
-                    messaggi = Rispondi(Si, Ok);
-                    Premi(uc, "cmdEstraiCondomini");
-                    Assert.StartsWith("Attenzione: Si è verificato un errore durante l'estrazione", (await messaggi).Last());
-                });
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("WEBVIEW2_ADDITIONAL_BROWSER_ARGUMENTS", null);
-            }
+                Scheda(uc, "tabSoggettiFiscali");
+                messaggi = Rispondi(Si, Ok);
+                Premi(uc, "cmdEstraiCondomini");
+                Assert.StartsWith("Attenzione: Si è verificato un errore durante l'estrazione", (await messaggi).Last());
+            });
         }
 
         [Fact]
@@ -273,7 +266,6 @@ namespace TestScrapingLauncher.Tests
                 messaggi = Rispondi(Ok);
                 Premi(uc, "cmdImportaDaCRM");
                 Assert.Contains("Sono stati trovati 2 nuovi soggetti", (await messaggi).Single());
-                await FineElaborazione();
             });
 
             Assert.Equal(new[] { "80012340033", "80012340011", "80012340022" }, Salvato("Amministrazioni Bianchi").listaCondominiAmministrati.Select(s => s.cf_piva));
