@@ -26,6 +26,8 @@ namespace TestScrapingLauncher.Tests
         private readonly string _xdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         private readonly (CTema, CConfigurazione, CComunicazioni, bool, List<CPostalizzazioneConfig>) _sessione = (AppCaronte.Session.tema, AppCaronte.Session.settings,
             AppCaronte.Session.GestoreComunicazioni, AppCaronte.Session.attivaGestioneLicenze, AppCaronte.Session.ListaUrlPostalizzazione);
+        // la preparazione dei lanci (estrazione dei soggetti) imposta dai settings anche l'attesa del browser
+        private readonly bool _attesaDOM = CIstanzaScraping.usaAttesaDOMInveceDiCompleted;
         private readonly CConfigurazioneProfiloCaronte _rossi, _bianchi;
 
         public ProfiloUiTests(CrmServerFixture pCrm)
@@ -45,6 +47,7 @@ namespace TestScrapingLauncher.Tests
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _xdg);
+            CIstanzaScraping.usaAttesaDOMInveceDiCompleted = _attesaDOM;
             (AppCaronte.Session.tema, AppCaronte.Session.settings, AppCaronte.Session.GestoreComunicazioni, AppCaronte.Session.attivaGestioneLicenze, AppCaronte.Session.ListaUrlPostalizzazione) = _sessione;
             Directory.Delete(_cartella, true);
         }
