@@ -2,7 +2,7 @@
 // details view bound to a list of objects. Binding makes one column per public property (raising
 // ColumnCreating) and one ListViewDataItem per object; each shown cell is an element made through
 // CellCreating, Synchronize and CellFormatting, whose text (or the text of its button, which a click
-// presses) the cell shows. Check changes, also from code, raise ItemCheckedChanging (which can cancel)
+// presses) the cell shows, made again whenever the row is drawn, so it shows the current values. Check changes, also from code, raise ItemCheckedChanging (which can cancel)
 // and ItemCheckedChanged; CheckAllItems/UncheckAllItems ask ItemCheckedChanging only. The DataView
 // filter, column-click sorting and grouping by the first GroupDescriptor apply when enabled.
 using System;
@@ -228,6 +228,7 @@ namespace Telerik.WinControls.UI
         {
             View = View.Details;
             HideSelection = false;
+            OwnerDraw = true;
             Columns = new ListViewColumnCollection(this);
             ListViewElement = new RadListViewElement(this);
             RootElement.Children.Add(ListViewElement);
@@ -414,6 +415,33 @@ namespace Telerik.WinControls.UI
             pItem.Celle[pColonna] = cella;
             var pulsante = cella.Children.OfType<RadButtonElement>().FirstOrDefault(b => b.Visibility == ElementVisibility.Visible);
             return pulsante?.Text ?? cella.Text;
+        }
+
+        protected override void OnDrawItem(DrawListViewItemEventArgs e)
+        {
+            if (e.Item.Tag is ListViewDataItem item)
+            {
+                var visibili = Columns.Where(c => c.Visible).ToList();
+                for (int i = 0; i < visibili.Count && i < e.Item.SubItems.Count; i++)
+                {
+                    string testo = TestoCella(item, visibili[i]);
+                    if (e.Item.SubItems[i].Text != testo) e.Item.SubItems[i].Text = testo;
+                }
+            }
+            e.DrawDefault = true;
+            base.OnDrawItem(e);
+        }
+
+        protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e)
+        {
+            e.DrawDefault = true;
+            base.OnDrawSubItem(e);
+        }
+
+        protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
+        {
+            e.DrawDefault = true;
+            base.OnDrawColumnHeader(e);
         }
 
         protected override void OnItemCheck(ItemCheckEventArgs ice)
