@@ -86,6 +86,7 @@ namespace TestScrapingLauncher
             tipoFileFiscaleDict.Add(TipoFileFiscaleEnum.invioTelematicoDocumentiEsteri, TipoFileFiscaleEnum.invioTelematicoDocumentiEsteri.DescrizioneTipoFileFiscale());
             tipoFileFiscaleDict.Add(TipoFileFiscaleEnum.invioTelematicoMultiplo, TipoFileFiscaleEnum.invioTelematicoMultiplo.DescrizioneTipoFileFiscale());
             tipoFileFiscaleDict.Add(TipoFileFiscaleEnum.invioTelematicoRiepilogativo, TipoFileFiscaleEnum.invioTelematicoRiepilogativo.DescrizioneTipoFileFiscale());          
+            tipoFileFiscaleDict.Add(TipoFileFiscaleEnum.CU, TipoFileFiscaleEnum.CU.DescrizioneTipoFileFiscale());
             // The billing combo has no default set in MostraForm, so the first entry added here is
             // what the user sees preselected.
             tipoFatturazioneDict.Add(TipoFatturazioneEnum.fatturaAlloStudio, TipoFatturazioneEnum.fatturaAlloStudio.DescrizioneTipoFatturazione());
