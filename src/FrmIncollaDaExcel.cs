@@ -33,7 +33,6 @@ namespace TestScrapingLauncher
             InitializeComponent();
             this.Text = "Incolla da Excel";
             AcceptButton = cmdOK;
-            cmdOK.DialogResult = DialogResult.OK;
             cmdOK.Click += CmdOK_Click;
             cmdAnnulla.Click += CmdAnnulla_Click;
             errorProvider = new ErrorProvider();
@@ -61,7 +60,8 @@ namespace TestScrapingLauncher
                 DialogResult = DialogResult.Abort;
                 return;
             }
-            Close();
+            // Il risultato OK si assegna solo dopo la validazione (sotto Mono un pulsante con DialogResult chiude subito)
+            DialogResult = DialogResult.OK;
         }
 
         /// <summary>
