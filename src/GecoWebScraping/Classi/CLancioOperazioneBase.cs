@@ -391,10 +391,8 @@ namespace GecoWebScraping.Classi
                 bool manca = profilo.utente == "" || profilo.password == "" || profilo.pin == "";
                 if (ParametriLancio.RichiediCodiceFiscale)
                 {
-                    // With the tax code required, credentials count as missing only when the other
-                    // fields are missing AND the tax code is also empty. A filled tax code
-                    // therefore cancels the missing-field error.
-                    manca = manca && profilo.codice_fiscale == "";
+                    // With the tax code required, an empty tax code also counts as missing.
+                    manca = manca || profilo.codice_fiscale == "";
                     // The ", codice fiscale" text is appended after the closing "Impossibile
                     // procedere." sentence, so it shows at the end of the message.
                     campiMancanti = campiMancanti + ", codice fiscale";
