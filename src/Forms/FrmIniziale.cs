@@ -1222,10 +1222,9 @@ namespace TestScrapingLauncher.Forms
             TMaxRadButton btn = sender as TMaxRadButton;
             if (btn == null) return;
             if (!btn.OperazioneConcessa) return;
-            // The button is only enabled after a token source has been assigned (see
-            // AbilitaDisabilitaComandoInterrompi(true) in VerificaCredenziali). Before that,
-            // cancellationTokenSource is null.
-            this.cancellationTokenSource.Cancel();
+            // Esegui enables the button before it assigns a token source: until then there is
+            // nothing to stop.
+            this.cancellationTokenSource?.Cancel();
         }
 
         
