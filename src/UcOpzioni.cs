@@ -117,11 +117,13 @@ namespace TestScrapingLauncher
 
             // Built with an empty argument only to read the base address currently in use.
             CRichiestaWebService r = new CRichiestaWebService("");
+            // The address in use is shown even when it is not one of the choices
+            cmbWebService.Text = r.urlBase;
             int idx = 0;
             foreach (Object o in (cmbWebService.Items))
             {
                 // Case-insensitive match; if the current address is not in the list, no item is
-                // selected and the combo text stays empty.
+                // selected.
                 if (o.ToString().ToLower() == r.urlBase.ToLower())
                 {
                     cmbWebService.SelectedIndex = idx;
