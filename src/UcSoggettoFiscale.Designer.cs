@@ -48,6 +48,7 @@ namespace TestScrapingLauncher
             this.multitab = new Telerik.WinControls.UI.RadPageView();
             this.pagGenerale = new Telerik.WinControls.UI.RadPageViewPage();
             this.label16 = new System.Windows.Forms.Label();
+            this.lblIndirizzo = new System.Windows.Forms.Label();
             this.cmbTipoCondominio = new System.Windows.Forms.ComboBox();
             this.txtFax = new System.Windows.Forms.TextBox();
             this.label20 = new System.Windows.Forms.Label();
@@ -247,6 +248,7 @@ namespace TestScrapingLauncher
             // 
             // cmdSalva
             // 
+            this.cmdSalva.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.cmdSalva.Location = new System.Drawing.Point(600, 419);
             this.cmdSalva.Name = "cmdSalva";
             this.cmdSalva.Size = new System.Drawing.Size(103, 24);
@@ -257,7 +259,7 @@ namespace TestScrapingLauncher
             // 
             this.multitab.Controls.Add(this.pagGenerale);
             this.multitab.Controls.Add(this.pagPrivacy);
-            this.multitab.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.multitab.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.multitab.Location = new System.Drawing.Point(0, 49);
             this.multitab.Name = "multitab";
             this.multitab.RootElement.MinSize = new System.Drawing.Size(0, 10);
@@ -272,6 +274,8 @@ namespace TestScrapingLauncher
             // pagGenerale
             // 
             this.pagGenerale.Controls.Add(this.label16);
+            this.pagGenerale.Controls.Add(this.lblIndirizzo);
+            this.pagGenerale.Controls.Add(this.txtIndirizzo);
             this.pagGenerale.Controls.Add(this.cmbTipoCondominio);
             this.pagGenerale.Controls.Add(this.txtFax);
             this.pagGenerale.Controls.Add(this.label20);
@@ -306,6 +310,14 @@ namespace TestScrapingLauncher
             this.label16.Size = new System.Drawing.Size(83, 13);
             this.label16.TabIndex = 26;
             this.label16.Text = "Tipo condominio";
+            // 
+            // lblIndirizzo
+            // 
+            this.lblIndirizzo.AutoSize = true;
+            this.lblIndirizzo.Location = new System.Drawing.Point(437, 42);
+            this.lblIndirizzo.Name = "lblIndirizzo";
+            this.lblIndirizzo.Size = new System.Drawing.Size(48, 13);
+            this.lblIndirizzo.Text = "Indirizzo";
             // 
             // cmbTipoCondominio
             // 
@@ -402,7 +414,6 @@ namespace TestScrapingLauncher
             this.pnlRecapito.Controls.Add(this.label6);
             this.pnlRecapito.Controls.Add(this.label11);
             this.pnlRecapito.Controls.Add(this.txtProvincia);
-            this.pnlRecapito.Controls.Add(this.txtIndirizzo);
             this.pnlRecapito.Location = new System.Drawing.Point(3, 213);
             this.pnlRecapito.Name = "pnlRecapito";
             this.pnlRecapito.Size = new System.Drawing.Size(766, 94);
@@ -594,9 +605,9 @@ namespace TestScrapingLauncher
             // txtIndirizzo
             // 
             this.txtIndirizzo.BackColor = System.Drawing.Color.White;
-            this.txtIndirizzo.Location = new System.Drawing.Point(60, 12);
+            this.txtIndirizzo.Location = new System.Drawing.Point(490, 39);
             this.txtIndirizzo.Name = "txtIndirizzo";
-            this.txtIndirizzo.Size = new System.Drawing.Size(254, 20);
+            this.txtIndirizzo.Size = new System.Drawing.Size(285, 20);
             this.txtIndirizzo.TabIndex = 1;
             // 
             // pagPrivacy
@@ -726,6 +737,7 @@ namespace TestScrapingLauncher
         private Telerik.WinControls.UI.RadGridView grdResponsabiliPrivacy;
         private Telerik.WinControls.UI.RadButton cmdAddRespPrivacy;
         private System.Windows.Forms.Label label16;
+        private System.Windows.Forms.Label lblIndirizzo;
         private System.Windows.Forms.ComboBox cmbTipoCondominio;
         private System.Windows.Forms.TextBox txtFax;
         private System.Windows.Forms.Label label20;

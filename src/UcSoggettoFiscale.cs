@@ -156,13 +156,14 @@ namespace TestScrapingLauncher
         {
             CIstanzaScraping.ComuniItaliaImpostaSelectedItem(cmbComune, CIstanzaScraping.getComuneDaCodiceCatastale(soggettoFiscale.codice_catastale_comune));
             // Picking a municipality writes province, postal code and municipality straight into
-            // the taxpayer rather than into the text boxes. Those boxes show the new values only
-            // when the binding source refreshes them.
+            // the taxpayer rather than into the text boxes, then the binding source refreshes
+            // the boxes so they show what will be saved.
             ConfiguraComboComuni(cmbComune, (provincia, cap, codiceComune) =>
             {
                 this.soggettoFiscale.provincia = provincia;
                 this.soggettoFiscale.cap = cap;
                 this.soggettoFiscale.comune = codiceComune;
+                this.bindingSource_form.ResetBindings(false);
             });
         }
 
