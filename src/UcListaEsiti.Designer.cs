@@ -6,6 +6,8 @@ namespace TestScrapingLauncher
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
+            this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tlpPrincipale = new System.Windows.Forms.TableLayoutPanel();
             this.tlpAlto = new System.Windows.Forms.TableLayoutPanel();
             this.picIconaOperazione = new Telerik.WinControls.UI.RadPictureBox();
@@ -75,8 +77,13 @@ namespace TestScrapingLauncher
             // 
             // grdEsiti
             // 
+            this.grdEsiti.ContextMenuStrip = this.contextMenuStrip;
             this.grdEsiti.Dock = System.Windows.Forms.DockStyle.Fill;
             this.grdEsiti.Name = "grdEsiti";
+            // 
+            // contextMenuStrip
+            // 
+            this.contextMenuStrip.Name = "contextMenuStrip";
             // 
             // tlpSotto
             // 

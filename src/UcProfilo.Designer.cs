@@ -1506,6 +1506,50 @@ namespace TestScrapingLauncher
             this.cmdShowPasswordQrTime.TabStop = false;
             this.cmdShowPasswordQrTime.Click += new System.EventHandler(this.cmdShowPasswordQrTime_Click);
             // 
+            // cmdVerificaAccountVMEET
+            // 
+            this.cmdVerificaAccountVMEET = new Telerik.WinControls.UI.RadButton();
+            this.cmdVerificaAccountVMEET.Location = new System.Drawing.Point(310, 50);
+            this.cmdVerificaAccountVMEET.Name = "cmdVerificaAccountVMEET";
+            this.cmdVerificaAccountVMEET.Size = new System.Drawing.Size(160, 24);
+            this.cmdVerificaAccountVMEET.Text = "Verifica account";
+            this.tabVMEET.Controls.Add(this.cmdVerificaAccountVMEET);
+            // 
+            // cmdVerificaCredenzialiTPhone
+            // 
+            this.cmdVerificaCredenzialiTPhone = new Telerik.WinControls.UI.RadButton();
+            this.cmdVerificaCredenzialiTPhone.Location = new System.Drawing.Point(310, 50);
+            this.cmdVerificaCredenzialiTPhone.Name = "cmdVerificaCredenzialiTPhone";
+            this.cmdVerificaCredenzialiTPhone.Size = new System.Drawing.Size(160, 24);
+            this.cmdVerificaCredenzialiTPhone.Text = "Verifica credenziali";
+            this.tabTPHONE.Controls.Add(this.cmdVerificaCredenzialiTPhone);
+            // 
+            // cmdVerificaCredenzialiMrDoc
+            // 
+            this.cmdVerificaCredenzialiMrDoc = new Telerik.WinControls.UI.RadButton();
+            this.cmdVerificaCredenzialiMrDoc.Location = new System.Drawing.Point(310, 50);
+            this.cmdVerificaCredenzialiMrDoc.Name = "cmdVerificaCredenzialiMrDoc";
+            this.cmdVerificaCredenzialiMrDoc.Size = new System.Drawing.Size(160, 24);
+            this.cmdVerificaCredenzialiMrDoc.Text = "Verifica credenziali";
+            this.tabMRDOC.Controls.Add(this.cmdVerificaCredenzialiMrDoc);
+            // 
+            // cmdVerificaCredenzialiQrTime
+            // 
+            this.cmdVerificaCredenzialiQrTime = new Telerik.WinControls.UI.RadButton();
+            this.cmdVerificaCredenzialiQrTime.Location = new System.Drawing.Point(310, 50);
+            this.cmdVerificaCredenzialiQrTime.Name = "cmdVerificaCredenzialiQrTime";
+            this.cmdVerificaCredenzialiQrTime.Size = new System.Drawing.Size(160, 24);
+            this.cmdVerificaCredenzialiQrTime.Text = "Verifica credenziali";
+            this.tabQRTime.Controls.Add(this.cmdVerificaCredenzialiQrTime);
+            // 
+            // label62
+            // 
+            this.label62 = new System.Windows.Forms.Label();
+            this.label62.AutoSize = true;
+            this.label62.Location = new System.Drawing.Point(220, 279);
+            this.label62.Name = "label62";
+            this.tabEmailSettings.Controls.Add(this.label62);
+            // 
             // tabPostalizzazione
             // 
             this.tabPostalizzazione.Controls.Add(this.label11);

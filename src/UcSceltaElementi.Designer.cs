@@ -30,6 +30,9 @@ namespace TestScrapingLauncher
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
+            this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.dimensioniColonneToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.radPanel2 = new Telerik.WinControls.UI.RadPanel();
             this.picIconaOperazione = new Telerik.WinControls.UI.RadPictureBox();
             this.lblTitolo = new Telerik.WinControls.UI.RadLabel();
@@ -41,6 +44,7 @@ namespace TestScrapingLauncher
             this.cmdSelTutti = new Telerik.WinControls.UI.RadButton();
             this.cmdAnnulla = new Telerik.WinControls.UI.RadButton();
             this.cmdSalva = new Telerik.WinControls.UI.RadButton();
+            this.contextMenuStrip.SuspendLayout();
             this.radPanel2.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -98,9 +102,21 @@ namespace TestScrapingLauncher
             this.listViewElementi.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
+            this.listViewElementi.ContextMenuStrip = this.contextMenuStrip;
             this.listViewElementi.Location = new System.Drawing.Point(20, 112);
             this.listViewElementi.Name = "listViewElementi";
             this.listViewElementi.Size = new System.Drawing.Size(660, 200);
+            // 
+            // contextMenuStrip
+            // 
+            this.contextMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.dimensioniColonneToolStripMenuItem});
+            this.contextMenuStrip.Name = "contextMenuStrip";
+            // 
+            // dimensioniColonneToolStripMenuItem
+            // 
+            this.dimensioniColonneToolStripMenuItem.Name = "dimensioniColonneToolStripMenuItem";
+            this.dimensioniColonneToolStripMenuItem.Text = "Dimensioni colonne";
             // 
             // cmdSelTutti
             // 
@@ -141,6 +157,7 @@ namespace TestScrapingLauncher
             this.Controls.Add(this.radPanel2);
             this.Name = "UcSceltaElementi";
             this.Size = new System.Drawing.Size(700, 360);
+            this.contextMenuStrip.ResumeLayout(false);
             this.radPanel2.ResumeLayout(false);
             this.ResumeLayout(false);
 

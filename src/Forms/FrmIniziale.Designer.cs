@@ -170,6 +170,10 @@ namespace TestScrapingLauncher.Forms
             this.mostraColoriTemaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.rimozioneSoggettiDuplicatiToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.testToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.radButton3 = new Telerik.WinControls.UI.RadButton();
+            this.radButton4 = new Telerik.WinControls.UI.RadButton();
+            this.radButton6 = new Telerik.WinControls.UI.RadButton();
+            this.radButton8 = new Telerik.WinControls.UI.RadButton();
             this.radSplitContainerMain.SuspendLayout();
             this.splitPanelBottoni.SuspendLayout();
             this.pnlPulsantiLancio.SuspendLayout();
@@ -762,6 +766,26 @@ namespace TestScrapingLauncher.Forms
             this.testToolStripMenuItem.Text = "Test";
             this.testToolStripMenuItem.Click += new System.EventHandler(this.testToolStripMenuItem_Click);
             // 
+            // radButton3
+            // 
+            this.radButton3.Name = "radButton3";
+            this.radButton3.Visible = false;
+            // 
+            // radButton4
+            // 
+            this.radButton4.Name = "radButton4";
+            this.radButton4.Visible = false;
+            // 
+            // radButton6
+            // 
+            this.radButton6.Name = "radButton6";
+            this.radButton6.Visible = false;
+            // 
+            // radButton8
+            // 
+            this.radButton8.Name = "radButton8";
+            this.radButton8.Visible = false;
+            // 
             // FrmIniziale
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -769,6 +793,10 @@ namespace TestScrapingLauncher.Forms
             this.Controls.Add(this.radSplitContainerMain);
             this.Controls.Add(this.pnlSpiegazioni);
             this.Controls.Add(this.pnlAlto);
+            this.Controls.Add(this.radButton3);
+            this.Controls.Add(this.radButton4);
+            this.Controls.Add(this.radButton6);
+            this.Controls.Add(this.radButton8);
             this.ClientSize = new System.Drawing.Size(1280, 760);
             this.Name = "FrmIniziale";
             this.radSplitContainerMain.ResumeLayout(false);
