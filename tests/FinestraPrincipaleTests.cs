@@ -47,7 +47,6 @@ namespace TestScrapingLauncher.Tests
             string xdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             var (tema, settings, comunicazioni) = (AppCaronte.Session.tema, AppCaronte.Session.settings, AppCaronte.Session.GestoreComunicazioni);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", cartella);
-            Environment.SetEnvironmentVariable("WEBVIEW2_ADDITIONAL_BROWSER_ARGUMENTS", "--host-resolver-rules=\"MAP * ~NOTFOUND, EXCLUDE 127.0.0.1\"");
             try
             {
                 AppCaronte.Session.tema = new CTema() { nome = "Prova", url_notizie = "", url_download_gestionale = _crm.Url + "/download.php" };
@@ -76,7 +75,6 @@ namespace TestScrapingLauncher.Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable("WEBVIEW2_ADDITIONAL_BROWSER_ARGUMENTS", null);
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", xdg);
                 (AppCaronte.Session.tema, AppCaronte.Session.settings, AppCaronte.Session.GestoreComunicazioni) = (tema, settings, comunicazioni);
                 if (Directory.Exists(cartella)) Directory.Delete(cartella, true);
