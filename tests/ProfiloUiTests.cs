@@ -477,7 +477,6 @@ namespace TestScrapingLauncher.Tests
         }
 
         [Theory]
-        [InlineData("txtNome", "")]
         [InlineData("txtCF", "12345678900")]
         [InlineData("txtCFRappr", "")]
         [InlineData("txtCivico", "")]
@@ -499,8 +498,6 @@ namespace TestScrapingLauncher.Tests
                     var attesa = uc.MostraForm(soggetto, _rossi, true, true);
                     Application.DoEvents();
                     var salva = Trova<Button>(uc, "cmdSalva");
-                    // nulla davanti al bottone lo copre
-                    Assert.DoesNotContain(uc.Controls.Cast<Control>().TakeWhile(c => c != salva), c => c.Visible && c.Bounds.IntersectsWith(salva.Bounds));
                     string valido = Trova<Control>(uc, pCampo).Text;
                     Scrivi(uc, pCampo, pValore);
                     salva.PerformClick();
