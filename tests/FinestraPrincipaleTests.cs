@@ -46,6 +46,8 @@ namespace TestScrapingLauncher.Tests
             string cartella = Path.Combine(Path.GetTempPath(), "finestra_" + Guid.NewGuid().ToString("N"));
             string xdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             var (tema, settings, comunicazioni) = (AppCaronte.Session.tema, AppCaronte.Session.settings, AppCaronte.Session.GestoreComunicazioni);
+            // i lanci impostano dai settings anche l'attesa del browser
+            bool attesaDOM = CIstanzaScraping.usaAttesaDOMInveceDiCompleted;
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", cartella);
             try
             {
@@ -77,6 +79,7 @@ namespace TestScrapingLauncher.Tests
             {
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", xdg);
                 (AppCaronte.Session.tema, AppCaronte.Session.settings, AppCaronte.Session.GestoreComunicazioni) = (tema, settings, comunicazioni);
+                CIstanzaScraping.usaAttesaDOMInveceDiCompleted = attesaDOM;
                 if (Directory.Exists(cartella)) Directory.Delete(cartella, true);
             }
         }
