@@ -38,9 +38,14 @@ namespace Microsoft.Web.WebView2.Core
 
         internal Task<JObject> InviaAsync(string pMetodo, JObject pParametri = null) => devTools.InviaAsync(pMetodo, pParametri, sessione);
 
+        // 0: no navigation asked yet (the initial about:blank's load events are not raised); 1: asked, its page not
+        // yet committed (late events of the page before are not raised); 2: committed.
+        private int statoNavigazione;
+
         public void Navigate(string uri)
         {
             if (!Uri.TryCreate(uri, UriKind.Absolute, out _)) throw new ArgumentException("URI non valido", nameof(uri));
+            statoNavigazione = 1;
             _ = NavigaAsync(uri);
         }
 
@@ -106,13 +111,14 @@ namespace Microsoft.Web.WebView2.Core
                     var frame = pParametri["frame"];
                     if (frame["parentId"] != null) break;
                     Source = (string)frame["url"];
+                    if (statoNavigazione == 1) statoNavigazione = 2;
                     if (Uri.TryCreate(Source, UriKind.Absolute, out var uri) && uri.Scheme.StartsWith("http"))
                         lock (OriginiVisitate) OriginiVisitate.Add(uri.GetLeftPart(UriPartial.Authority));
                     break;
                 case "Page.domContentEventFired":
-                    posta(() => DOMContentLoaded?.Invoke(this, new CoreWebView2DOMContentLoadedEventArgs()));
+                    if (statoNavigazione == 2) posta(() => DOMContentLoaded?.Invoke(this, new CoreWebView2DOMContentLoadedEventArgs()));
                     break;
-                case "Page.loadEventFired":
+                case "Page.loadEventFired" when statoNavigazione == 2:
                     // A failed navigation (host not found, refused...) loads Chromium's error page.
                     var args = new CoreWebView2NavigationCompletedEventArgs(!Source.StartsWith("chrome-error:"));
                     posta(() => NavigationCompleted?.Invoke(this, args));
