@@ -2094,23 +2094,7 @@ namespace TestScrapingLauncher
             // Inizializzo la lista dei condomini per geco con i dati dell'utente corrente nei formati previsti da 'Geco'
             foreach (var condominio in profiloCaronteCorrente.listaCondominiAmministrati)
             {
-                // The Geco code is "C" followed by the tax code, for example tax code 01234567890
-                // becomes C01234567890. Cash box and fund names are fixed labels.
-                var condominioPerGeco = new CCondominio{
-                    codice = "C" + condominio.cf_piva,
-                    amministratore = profiloCaronteCorrente.ragsoc_amm,
-                    tipo = "",
-                    nome = condominio.nome,
-                    c_fisc = condominio.cf_piva,
-                    indirizzo = condominio.indirizzo,
-                    civico = condominio.civico,
-                    cap = condominio.cap,
-                    comune = condominio.comune,
-                    provincia = condominio.provincia,
-                    nome_cassa1 = "Cassa Contanti presso amministratore",
-                    nome_fondo1 = "Fondo Accantonamento",
-                };
-                listaCondominiPerGeco.Add(condominioPerGeco);
+                listaCondominiPerGeco.Add(CCondominio.PerGeco(condominio.cf_piva, condominio, profiloCaronteCorrente.ragsoc_amm));
             }
             // Finestra modale/dialog che permette di scegliere il file in cui esportare i dati
             var saveFileDialog = new SaveFileDialog();

@@ -1,14 +1,13 @@
 using GecoWebScraping.Classi;
-using System.Linq;
 using System.Threading.Tasks;
 
 namespace TestScrapingLauncher.Classi.Operazioni
 {
     /// <summary>
     /// Checks, for every subject in the current credentials, the SDI code associated on the
-    /// tax-agency portal; the check counterpart of CLAssociaSDIAssocia.
+    /// tax-agency portal; the check counterpart of CLAssociaSDIAssocia, whose outcome list (subject names added) it shares.
     /// </summary>
-    public class CLAssociaSDIVerifica : CLancioOperazioneBase
+    public class CLAssociaSDIVerifica : CLAssociaSDIAssocia
     {
         protected async override Task<CEsitoOperazione> OperazioneAsync(CCredenzialiCorrenti pCredenzialiCorrenti, CConfigurazioneProfiloCaronte pProfilo)
         {
@@ -33,22 +32,6 @@ namespace TestScrapingLauncher.Classi.Operazioni
             risultato = await gestoreAssociazioneSDI.VerificaSDI(pCredenzialiCorrenti.pUserName, pCredenzialiCorrenti.pPassword, pCredenzialiCorrenti.pCodPin, pCredenzialiCorrenti.listaSoggettiFiscali, cancellationTokenSource.Token, pProfilo.codice_licenza, pProfilo.password_licenza, ParametriLancio.AbilitaControlloServiziNeiGestori, ParametriLancio.MostraBrowser, progress, pProfilo.tipologiaUtenza).ConfigureAwait(false);
 
             return risultato;
-        }
-
-        protected async override void InterpretaRisultatoGenerale(CEsitoOperazione contenutoRisposta, CConfigurazioneProfiloCaronte profilo)
-        {
-            base.InterpretaRisultatoGenerale(contenutoRisposta, profilo);
-
-            // "12345678901" becomes "12345678901 - Condominio Aurora", as in CLAssociaSDIAssocia.
-            foreach (var subEsito in contenutoRisposta.listaEsitiSoggetti)
-            {
-                var nome = listaSoggettiFiscaliDaElaborare.Where(c => c.cf_piva.ToLower() == subEsito.identificativoSoggetto.ToLower()).Select(c => c.nome).FirstOrDefault();
-                if (!string.IsNullOrEmpty(nome))
-                    subEsito.identificativoSoggetto = subEsito.identificativoSoggetto + " - " + nome;
-            }
-
-            UcListaEsiti uc_form = new UcListaEsiti(this.formRef, this.TipoOperazione, this.formRef);
-            await uc_form.MostraEsiti(contenutoRisposta);
         }
 
         protected override void IstanziaParametriDefault()

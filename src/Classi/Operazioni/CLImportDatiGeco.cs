@@ -49,26 +49,12 @@ namespace TestScrapingLauncher.Classi.Operazioni
                 return risultato.AssegnaEsito(EsitoOperazioneEnum.Errore, TipoErroreEnum.NonDefinito, $"Errore nella lettura del file telematico {fileTelematico}: {ex.Message}");
             }
 
-            // Same Geco row as the profile's "export per Geco" (UcProfilo): "C" + fiscal code, fixed cash box and fund.
+            // Same Geco row as the profile's "export per Geco" (UcProfilo).
             List<CCondominio> condomini = new List<CCondominio>();
             foreach (string cf in parser.DatiCsv.Select(r => r["CodiceFiscale"]).Distinct().Where(cf => cf != "" || parametri.Opzioni.ImportaAncheAnaConCFVuoto))
             {
                 CSoggettoFiscale soggetto = pProfilo.listaCondominiAmministrati.FirstOrDefault(s => s.cf_piva == cf);
-                condomini.Add(new CCondominio
-                {
-                    codice = "C" + cf,
-                    amministratore = pProfilo.ragsoc_amm,
-                    tipo = "",
-                    nome = soggetto?.nome,
-                    c_fisc = cf,
-                    indirizzo = soggetto?.indirizzo,
-                    civico = soggetto?.civico,
-                    cap = soggetto?.cap,
-                    comune = soggetto?.comune,
-                    provincia = soggetto?.provincia,
-                    nome_cassa1 = "Cassa Contanti presso amministratore",
-                    nome_fondo1 = "Fondo Accantonamento",
-                });
+                condomini.Add(CCondominio.PerGeco(cf, soggetto, pProfilo.ragsoc_amm));
                 risultato.AggiungiEsitoSoggetto(cf, EsitoOperazioneEnum.OK, TipoErroreEnum.Nessuno, soggetto != null ? $"Importato {soggetto.nome}" : $"Importato senza dati anagrafici: soggetto non presente nel profilo {pProfilo.nome}", true);
             }
 

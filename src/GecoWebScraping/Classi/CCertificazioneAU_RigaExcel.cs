@@ -1,8 +1,5 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Reflection;
-using System.Text;
+using CodicePerDLL.Classi.Dati.ImportDati;
 
 namespace GecoWebScraping.Classi
 {
@@ -16,21 +13,7 @@ namespace GecoWebScraping.Classi
         /// </summary>
         public static string GeneraFileCsv(List<CCertificazioneAU_RigaExcel> pRighe)
         {
-            PropertyInfo[] colonne = typeof(CCertificazioneAU_RigaExcel).GetProperties(BindingFlags.Public | BindingFlags.Instance);
-            StringBuilder csv = new StringBuilder();
-            csv.AppendLine(string.Join(";", colonne.Select(c => c.Name)));
-            foreach (var riga in pRighe ?? new List<CCertificazioneAU_RigaExcel>())
-            {
-                csv.AppendLine(string.Join(";", colonne.Select(c => CampoCsv(c.GetValue(riga)))));
-            }
-            return csv.ToString();
-        }
-
-        // Un valore con separatore, virgolette o a capo va tra virgolette, con le virgolette raddoppiate
-        private static string CampoCsv(object pValore)
-        {
-            string testo = pValore is DateTime data ? data.ToString("dd/MM/yyyy") : Convert.ToString(pValore) ?? "";
-            return testo.IndexOfAny(new[] { ';', '"', '\r', '\n' }) >= 0 ? "\"" + testo.Replace("\"", "\"\"") + "\"" : testo;
+            return CGeneratoreCsvImportGeco.TestoCsv(pRighe ?? new List<CCertificazioneAU_RigaExcel>(), ";");
         }
     }
 }

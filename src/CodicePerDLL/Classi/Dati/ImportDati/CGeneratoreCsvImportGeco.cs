@@ -19,14 +19,7 @@ namespace CodicePerDLL.Classi.Dati.ImportDati
             CEsitoOperazione esito = new CEsitoOperazione(EsitoOperazioneEnum.OK, TipoErroreEnum.Nessuno, "");
             try
             {
-                PropertyInfo[] proprieta = typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance);
-                StringBuilder csv = new StringBuilder();
-                csv.AppendLine(string.Join(pSeparatore, proprieta.Select(p => p.Name)));
-                foreach (T elemento in pLista)
-                {
-                    csv.AppendLine(string.Join(pSeparatore, proprieta.Select(p => ValoreCsv(p.GetValue(elemento), pSeparatore))));
-                }
-                File.WriteAllText(pPercorsoFile, csv.ToString());
+                File.WriteAllText(pPercorsoFile, TestoCsv(pLista, pSeparatore));
                 esito.descrizione = $"Esportati {pLista.Count} elementi nel file {pPercorsoFile}";
             }
             catch (Exception ex)
@@ -34,6 +27,21 @@ namespace CodicePerDLL.Classi.Dati.ImportDati
                 esito.AssegnaEsitoDaEccezione(ex, "Generazione CSV per Geco");
             }
             return esito;
+        }
+
+        /// <summary>
+        /// Testo CSV: intestazione con i nomi delle proprietà pubbliche di T, poi una riga per elemento
+        /// </summary>
+        public static string TestoCsv<T>(IEnumerable<T> pLista, string pSeparatore)
+        {
+            PropertyInfo[] proprieta = typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance);
+            StringBuilder csv = new StringBuilder();
+            csv.AppendLine(string.Join(pSeparatore, proprieta.Select(p => p.Name)));
+            foreach (T elemento in pLista)
+            {
+                csv.AppendLine(string.Join(pSeparatore, proprieta.Select(p => ValoreCsv(p.GetValue(elemento), pSeparatore))));
+            }
+            return csv.ToString();
         }
 
         /// <summary>
