@@ -19,10 +19,8 @@ namespace CrmServer
         private static SimpleSmtpServer _server;
         private static int _numero;
 
-        public static void Avvia(string[] args)
+        public static void Avvia(int porta)
         {
-            int indice = Array.IndexOf(args, "--smtp-port");
-            int porta = indice >= 0 && indice + 1 < args.Length ? int.Parse(args[indice + 1]) : 2525;
             _server = Configuration.Configure().WithAddress(IPAddress.Loopback).WithPort(porta).Build();
             _server.MessageReceived += (s, e) => Ricevuto(e.Message.Data);
             Console.WriteLine($"Server smtp su 127.0.0.1:{porta} - messaggi in {Path.Combine(Server.CartellaDati, "pec")}");

@@ -60,11 +60,12 @@ namespace CrmServer
 
         public static void Main(string[] args)
         {
-            int porta = 8765;
+            int porta = 8765, portaSmtp = 2525;
             CartellaDati = Path.Combine(Path.GetTempPath(), "CrmServer");
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 if (args[i] == "--port") porta = int.Parse(args[i + 1]);
+                else if (args[i] == "--smtp-port") portaSmtp = int.Parse(args[i + 1]);
                 else if (args[i] == "--data") CartellaDati = Path.GetFullPath(args[i + 1]);
             }
             Directory.CreateDirectory(CartellaDati);
@@ -72,7 +73,7 @@ namespace CrmServer
             Crm.Registra();
             Portale.Registra();
             Durc.Registra();
-            Pec.Avvia(args);
+            Pec.Avvia(portaSmtp);
 
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add($"http://127.0.0.1:{porta}/");

@@ -22,8 +22,6 @@ using System.Xml.Linq;
 
 namespace AutoUpdaterDotNET
 {
-    public delegate void ApplicationExitEventHandler();
-
     public interface IPersistenceProvider
     {
         Version GetSkippedVersion();
@@ -65,7 +63,7 @@ namespace AutoUpdaterDotNET
         /// Raised when the installer has been started and the program should close; with no handler
         /// the program exits by itself.
         /// </summary>
-        public static event ApplicationExitEventHandler ApplicationExitEvent;
+        public static event Action ApplicationExitEvent;
 
         public static void Start(string appCast)
         {

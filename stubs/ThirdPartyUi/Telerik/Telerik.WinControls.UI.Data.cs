@@ -13,6 +13,4 @@ namespace Telerik.WinControls.UI.Data
 
         public int Position { get; }
     }
-
-    public delegate void PositionChangedEventHandler(object sender, PositionChangedEventArgs e);
 }

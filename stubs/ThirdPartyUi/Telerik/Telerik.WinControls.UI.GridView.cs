@@ -61,9 +61,9 @@ namespace Telerik.WinControls.UI
             get
             {
                 var allineamento = Colonna.DefaultCellStyle.Alignment;
-                return allineamento == DataGridViewContentAlignment.NotSet ? ContentAlignment.MiddleLeft : (ContentAlignment)Enum.Parse(typeof(ContentAlignment), allineamento.ToString());
+                return allineamento == DataGridViewContentAlignment.NotSet ? ContentAlignment.MiddleLeft : (ContentAlignment)allineamento;
             }
-            set { Colonna.DefaultCellStyle.Alignment = (DataGridViewContentAlignment)Enum.Parse(typeof(DataGridViewContentAlignment), value.ToString()); }
+            set { Colonna.DefaultCellStyle.Alignment = (DataGridViewContentAlignment)value; }
         }
 
         public bool WrapText
@@ -249,8 +249,6 @@ namespace Telerik.WinControls.UI
         public GridViewRowInfo Row => CellElement.RowInfo;
     }
 
-    public delegate void CellFormattingEventHandler(object sender, CellFormattingEventArgs e);
-
     public class GridViewCellEventArgs : EventArgs
     {
         internal GridViewCellEventArgs(GridViewRowInfo pRow, GridViewColumn pColumn)
@@ -262,8 +260,6 @@ namespace Telerik.WinControls.UI
         public GridViewRowInfo Row { get; }
         public GridViewColumn Column { get; }
     }
-
-    public delegate void GridViewCellEventHandler(object sender, GridViewCellEventArgs e);
 
     public class CurrentRowChangedEventArgs : EventArgs
     {
@@ -277,8 +273,6 @@ namespace Telerik.WinControls.UI
         public GridViewRowInfo CurrentRow { get; }
     }
 
-    public delegate void CurrentRowChangedEventHandler(object sender, CurrentRowChangedEventArgs e);
-
     public class CurrentRowChangingEventArgs : CancelEventArgs
     {
         internal CurrentRowChangingEventArgs(GridViewRowInfo pCurrentRow, GridViewRowInfo pNewRow)
@@ -290,8 +284,6 @@ namespace Telerik.WinControls.UI
         public GridViewRowInfo CurrentRow { get; }
         public GridViewRowInfo NewRow { get; }
     }
-
-    public delegate void CurrentRowChangingEventHandler(object sender, CurrentRowChangingEventArgs e);
 
     public class RadGridView : DataGridView
     {
@@ -364,11 +356,11 @@ namespace Telerik.WinControls.UI
             set { if (value != null) value.IsCurrent = true; else CurrentCell = null; }
         }
 
-        public new event GridViewCellEventHandler CellDoubleClick;
-        public new event CellFormattingEventHandler CellFormatting;
-        public event GridViewCellEventHandler CommandCellClick;
-        public event CurrentRowChangedEventHandler CurrentRowChanged;
-        public event CurrentRowChangingEventHandler CurrentRowChanging;
+        public new event EventHandler<GridViewCellEventArgs> CellDoubleClick;
+        public new event EventHandler<CellFormattingEventArgs> CellFormatting;
+        public event EventHandler<GridViewCellEventArgs> CommandCellClick;
+        public event EventHandler<CurrentRowChangedEventArgs> CurrentRowChanged;
+        public event EventHandler<CurrentRowChangingEventArgs> CurrentRowChanging;
 
         /// <summary>
         /// Fits each visible column as its AutoSizeMode asks: header, cells or both.
@@ -478,7 +470,7 @@ namespace Telerik.WinControls.UI
             if (!elemento.ForeColor.IsEmpty) e.CellStyle.ForeColor = elemento.ForeColor;
             if (elemento.Font != null) e.CellStyle.Font = elemento.Font;
             if (elemento.TextWrap) e.CellStyle.WrapMode = DataGridViewTriState.True;
-            e.CellStyle.Alignment = (DataGridViewContentAlignment)Enum.Parse(typeof(DataGridViewContentAlignment), elemento.TextAlignment.ToString());
+            e.CellStyle.Alignment = (DataGridViewContentAlignment)elemento.TextAlignment;
         }
 
         private GridCellElement Elemento(int pRiga, int pColonna)

@@ -156,8 +156,6 @@ namespace Telerik.WinControls.UI
         public DetailListViewCellElement CellElement { get; set; }
     }
 
-    public delegate void ListViewCellElementCreatingEventHandler(object sender, ListViewCellElementCreatingEventArgs e);
-
     public class ListViewCellFormattingEventArgs : EventArgs
     {
         internal ListViewCellFormattingEventArgs(DetailListViewCellElement pCellElement)
@@ -167,8 +165,6 @@ namespace Telerik.WinControls.UI
 
         public DetailListViewCellElement CellElement { get; }
     }
-
-    public delegate void ListViewCellFormattingEventHandler(object sender, ListViewCellFormattingEventArgs e);
 
     public class ListViewColumnCreatingEventArgs : EventArgs
     {
@@ -180,8 +176,6 @@ namespace Telerik.WinControls.UI
         public ListViewDetailColumn Column { get; }
     }
 
-    public delegate void ListViewColumnCreatingEventHandler(object sender, ListViewColumnCreatingEventArgs e);
-
     public class ListViewItemEventArgs : EventArgs
     {
         internal ListViewItemEventArgs(ListViewDataItem pItem)
@@ -192,8 +186,6 @@ namespace Telerik.WinControls.UI
         public ListViewDataItem Item { get; }
     }
 
-    public delegate void ListViewItemEventHandler(object sender, ListViewItemEventArgs e);
-
     public class ListViewItemCancelEventArgs : CancelEventArgs
     {
         internal ListViewItemCancelEventArgs(ListViewDataItem pItem)
@@ -203,8 +195,6 @@ namespace Telerik.WinControls.UI
 
         public ListViewDataItem Item { get; }
     }
-
-    public delegate void ListViewItemCancelEventHandler(object sender, ListViewItemCancelEventArgs e);
 
     public class RadListViewElement : LightVisualElement
     {
@@ -271,12 +261,12 @@ namespace Telerik.WinControls.UI
             set { Seleziona(value); }
         }
 
-        public event ListViewColumnCreatingEventHandler ColumnCreating;
-        public event ListViewCellElementCreatingEventHandler CellCreating;
-        public event ListViewCellFormattingEventHandler CellFormatting;
-        public event ListViewItemCancelEventHandler ItemCheckedChanging;
-        public event ListViewItemEventHandler ItemCheckedChanged;
-        public event ListViewItemEventHandler ItemMouseDoubleClick;
+        public event EventHandler<ListViewColumnCreatingEventArgs> ColumnCreating;
+        public event EventHandler<ListViewCellElementCreatingEventArgs> CellCreating;
+        public event EventHandler<ListViewCellFormattingEventArgs> CellFormatting;
+        public event EventHandler<ListViewItemCancelEventArgs> ItemCheckedChanging;
+        public event EventHandler<ListViewItemEventArgs> ItemCheckedChanged;
+        public event EventHandler<ListViewItemEventArgs> ItemMouseDoubleClick;
 
         public void BeginInit() { }
         public void EndInit() { }

@@ -44,8 +44,6 @@ namespace Telerik.WinControls.UI
         public WizardPage SelectedPage { get; }
     }
 
-    public delegate void SelectedPageChangedEventHandler(object sender, SelectedPageChangedEventArgs e);
-
     public class RadWizard : Panel, ISupportInitialize
     {
         private readonly Panel _testata = new Panel { Dock = DockStyle.Top, Height = 56, BackColor = Color.White };
@@ -94,7 +92,7 @@ namespace Telerik.WinControls.UI
         public event WizardCancelEventHandler Previous;
         public event EventHandler Finish;
         public event EventHandler Cancel;
-        public event SelectedPageChangedEventHandler SelectedPageChanged;
+        public event EventHandler<SelectedPageChangedEventArgs> SelectedPageChanged;
 
         public void BeginInit() { }
         public void EndInit() { }

@@ -226,7 +226,7 @@ namespace Telerik.WinControls.UI
     {
         public RootRadElement RootElement { get; } = new RootRadElement();
 
-        public new event PositionChangedEventHandler SelectedIndexChanged;
+        public new event EventHandler<PositionChangedEventArgs> SelectedIndexChanged;
 
         public void BeginInit() { }
         public void EndInit() { }
@@ -295,8 +295,6 @@ namespace Telerik.WinControls.UI
         public RadCheckedListDataItem Item { get; }
     }
 
-    public delegate void RadCheckedListDataItemEventHandler(object sender, RadCheckedListDataItemEventArgs e);
-
     /// <summary>
     /// Items of a RadCheckedDropDownList, kept in step with the combo's own list.
     /// </summary>
@@ -355,7 +353,7 @@ namespace Telerik.WinControls.UI
 
         internal ObjectCollection ListaBase => base.Items;
 
-        public event RadCheckedListDataItemEventHandler ItemCheckedChanged;
+        public event EventHandler<RadCheckedListDataItemEventArgs> ItemCheckedChanged;
 
         internal void OnItemCheckedChanged(RadListDataItem pItem)
         {
