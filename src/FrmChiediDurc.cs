@@ -34,10 +34,8 @@ namespace TestScrapingLauncher
 
             formRef = pFrmLancio;
 
-            // Enter triggers cmdOK, whose DialogResult of OK would close the dialog unless
-            // CmdOK_Click swaps it for Abort on a validation failure.
+            // Enter triggers cmdOK; CmdOK_Click sets the dialog's result.
             AcceptButton = cmdOK;
-            cmdOK.DialogResult = DialogResult.OK;
             cmdOK.Click += CmdOK_Click;
             cmdAnnulla.Click += CmdAnnulla_Click;
             // Handler name comes from another dialog; it is the close guard for this form.
@@ -98,8 +96,7 @@ namespace TestScrapingLauncher
         { Close(); }
 
         /// <summary>
-        /// Validation failure sets Abort so FormClosing cancels; on success the OK result set in
-        /// the constructor closes the dialog.
+        /// Validation failure sets Abort so FormClosing cancels; on success the OK result closes the dialog.
         /// </summary>
         private void CmdOK_Click(object sender, EventArgs e)
         {
@@ -108,7 +105,8 @@ namespace TestScrapingLauncher
                 DialogResult = DialogResult.Abort;
                 return;
             }
-            Close();
+            // Il risultato OK si assegna solo dopo la validazione (sotto Mono un pulsante con DialogResult chiude subito)
+            DialogResult = DialogResult.OK;
         }
 
         /// <summary>
