@@ -115,7 +115,7 @@ namespace TestScrapingLauncher.Tests
                 Form modale = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal);
                 if (modale == null) continue;
                 pPrima?.Invoke(modale);
-                Button bottone = Tutti(modale).OfType<Button>().First(b => b.Text.Replace("&", "") == pBottone);
+                Button bottone = CComuniStatiche.getControlliRicorsiva<Button>(modale.Controls).First(b => b.Text.Replace("&", "") == pBottone);
                 bottone.PerformClick();
                 return modale.Text;
             }
@@ -126,8 +126,6 @@ namespace TestScrapingLauncher.Tests
         /// True when a visible control above pControllo among its siblings hides part of it.
         /// </summary>
         private static bool Coperto(Control pControllo) => pControllo.Parent.Controls.Cast<Control>().TakeWhile(x => x != pControllo).Any(x => x.Visible && x.Bounds.IntersectsWith(pControllo.Bounds));
-
-        private static IEnumerable<Control> Tutti(Control pRadice) => pRadice.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Tutti(c)));
 
         /// <summary>
         /// Waits for the main window's browser to show the page ending with pFine, with pTesto in it.

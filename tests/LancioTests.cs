@@ -325,8 +325,8 @@ namespace TestScrapingLauncher.Tests
                     ("Salva un file Excel", f =>
                     {
                         // il dialogo di Mono non dà nomi ai suoi controlli: si cercano per tipo
-                        TuttiIControlli(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                        Premi(TuttiIControlli(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save"));
+                        CComuniStatiche.getControlliRicorsiva<ComboBox>(f.Controls).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                        Premi(CComuniStatiche.getControlliRicorsiva<Button>(f.Controls).First(b => b.Text.Replace("&", "") == "Save"));
                     }),
                     ("Salvataggio file", f => f.Close()),
                     ("Apri file", f => f.Close()));
@@ -339,8 +339,6 @@ namespace TestScrapingLauncher.Tests
             Assert.Equal(new[] { "Esito", "Soggetto" }, new[] { 2, 3 }.Select(c => foglio.GetRow(0).GetCell(c).StringCellValue));
             Assert.Equal("00743110157 - Condominio Borea", foglio.GetRow(2).GetCell(3).StringCellValue);
         }
-
-        private static IEnumerable<Control> TuttiIControlli(Control pControllo) => pControllo.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(TuttiIControlli(c)));
 
         [Fact]
         public void ListaFatture_LoStatoDurcDeiFornitoriSiVede()
