@@ -72,7 +72,10 @@ namespace TestScrapingLauncher
 
         private async void CmdAttivaServizi_Click(object sender, EventArgs e)
         {
+            // La scelta del profilo per l'acquisto riscrive note e abilitato degli stessi profili: al ritorno valgono quelli di questa scelta
+            var stati = listaProfili.Select(p => (profilo: p, p.abilitato, p.note)).ToList();
 		    await CComuniStatiche.RichiediAttivazioneServiziTramiteOrdine(formRef,this,null,Operazione,true);
+            stati.ForEach(s => (s.profilo.abilitato, s.profilo.note) = (s.abilitato, s.note));
         }
 
         public async Task<List<CConfigurazioneProfiloCaronte>> MostraForm(

@@ -208,26 +208,30 @@ namespace TestScrapingLauncher.Tests
         }
 
         [Fact]
-        public void SoggettiFiscali_ConDueProfiliChiedeQuale_SenzaLicenzaNonSiSceglie()
+        public void SoggettiFiscali_ConDueProfiliSiSceglieQuelloConCodiceEPassword()
         {
             var profilo = Profilo("Amministrazioni", "80098765433");
+            // licenza caricata e rifiutata dal server licenze, come all'avvio: codice e password bastano per sceglierlo
+            var studio = Profilo("Studio", "80012345676");
+            studio.gestoreLicenza = new CGestoreLicenze(studio.codice_licenza, studio.password_licenza, true);
             ConFinestra(async finestra =>
             {
+                await studio.gestoreLicenza.VerificaLicenza(false, false);
                 Trova<RadButton>(finestra, "cmdSoggettiFiscali").PerformClick();
                 await Attendi(() => Sopra(finestra) is UcSceltaProfili, "profile choice");
                 var scelta = Sopra(finestra);
                 var riga = Trova<RadListView>(scelta, "lstProfili").Items.Single(x => x.DataBoundItem == profilo);
                 riga.CheckState = ToggleState.On;
                 Assert.Equal((ToggleState.Off, "Profilo Utente senza licenza valida."), (riga.CheckState, profilo.note));
-                // nessun profilo scelto: il messaggio, poi annullando non si apre alcun elenco
+                // nessun profilo scelto: il messaggio
                 var messaggio = Rispondi("OK");
                 Trova<RadButton>(scelta, "cmdProcedi").PerformClick();
                 Assert.NotNull(await messaggio);
-                Trova<RadButton>(scelta, "cmdAnnulla").PerformClick();
-                await Attendi(() => !(Sopra(finestra) is UcSceltaProfili), "choice closed");
-                await Task.Delay(200);
-                Assert.Empty(finestra.RenderingZone.Controls.OfType<UcListaSoggettiFiscali>());
-            }, false, Profilo("Studio", "80012345676"), profilo);
+                Trova<RadListView>(scelta, "lstProfili").Items.Single(x => x.DataBoundItem == studio).CheckState = ToggleState.On;
+                Trova<RadButton>(scelta, "cmdProcedi").PerformClick();
+                await Attendi(() => Sopra(finestra) is UcListaSoggettiFiscali, "subject list");
+                Assert.Equal(new[] { studio }, ((UcListaSoggettiFiscali)Sopra(finestra)).listaProfili);
+            }, false, studio, profilo);
         }
 
         [Fact]

@@ -139,6 +139,19 @@ namespace TestScrapingLauncher.Tests
                 lista.Items.ForEach(x => x.CheckState = ToggleState.On);
                 Assert.Empty(lista.CheckedItems);
 
+                // "Attiva servizi…": per l'acquisto basta un profilo con codice e password, poi la licenza dell'operazione resta
+                Trova<RadButton>(scelta, "cmdAttivaServizi").PerformClick();
+                var perAcquisto = await Schermata<UcSceltaProfili>(frm);
+                Assert.NotSame(scelta, perAcquisto);
+                Trova<RadListView>(perAcquisto, "lstProfili").Items.ForEach(x => x.CheckState = ToggleState.On);
+                Trova<RadButton>(perAcquisto, "cmdProcedi").PerformClick();
+                var acquisto = await Schermata<UcAcquistaOperazioni>(frm);
+                Assert.Equal("Scegli le operazioni da attivare per il profilo 'Studio Rossi'", Trova<RadLabel>(acquisto, "lblTitolo").Text);
+                Trova<RadButton>(acquisto, "cmdAnnulla").PerformClick();
+                for (int i = 0; i < 100 && acquisto.Parent != null; i++) await Task.Delay(50);
+                lista.Items.ForEach(x => x.CheckState = ToggleState.On);
+                Assert.Empty(lista.CheckedItems);
+
                 Trova<RadButton>(scelta, "cmdAnnulla").PerformClick();
                 for (int i = 0; i < 100 && scelta.Parent != null; i++) await Task.Delay(50);
                 Assert.Null(scelta.Parent);

@@ -50,7 +50,10 @@ namespace TestScrapingLauncher.Tests
             Assert.NotEqual(EsitoOperazioneEnum.OK, esito.esito);
             Assert.True(gestore.datiLicenza.datiLicenzaCaricati);
             Assert.Empty(gestore.datiLicenza.lstServizi);
-            Assert.DoesNotContain(Enum.GetValues(typeof(OperazioniDisponibiliEnum)).Cast<OperazioniDisponibiliEnum>(), o => gestore.OperazioneConsentita(o, null));
+            // ogni operazione resta negata; la scelta di un profilo senza operazione chiede solo codice e password
+            var operazioni = Enum.GetValues(typeof(OperazioniDisponibiliEnum)).Cast<OperazioniDisponibiliEnum>().ToList();
+            Assert.Equal(OperazioniDisponibiliEnum.nonDefinito, Assert.Single(operazioni, o => gestore.OperazioneConsentita(o, null)));
+            Assert.False(new CGestoreLicenze("W01", "", pAttivaGestioneLicenze).OperazioneConsentita(OperazioniDisponibiliEnum.nonDefinito, null));
         }
 
         [Fact]
@@ -65,7 +68,7 @@ namespace TestScrapingLauncher.Tests
 
             Assert.False(profilo.abilitato);
             Assert.False(profilo.demo);
-            Assert.Empty(CGestoreLicenze.GetOperazioniConsentite(settings.lstProfili));
+            Assert.Equal(OperazioniDisponibiliEnum.nonDefinito, Assert.Single(CGestoreLicenze.GetOperazioniConsentite(settings.lstProfili)));
             var soggetto = new CSoggettoFiscale("Condominio Aurora", "80012340011");
             var verifica = new CLInvioCU().VerificaSoggettiAttivi(profilo, new List<CSoggettoFiscale> { soggetto });
             Assert.Equal(EsitoOperazioneEnum.WARNING, verifica.listaEsitiSoggetti.Single().esito);

@@ -126,8 +126,13 @@ namespace GecoWebScraping.Classi
             return VerificaLicenza(true, true);
         }
 
+        /// <summary>
+        /// Le scelte di profilo che non riguardano un'operazione (nonDefinito) chiedono solo codice e password
+        /// della licenza, come con un solo profilo (FrmIniziale.GetProfiloLicenziato).
+        /// </summary>
         public bool OperazioneConsentita(OperazioniDisponibiliEnum pOperazione, CConfigurazioneProfiloCaronte pProfilo)
         {
+            if (pOperazione == OperazioniDisponibiliEnum.nonDefinito) return !string.IsNullOrEmpty(codiceLicenza) && !string.IsNullOrEmpty(passwordLicenza);
             return datiLicenza.IsOk && _serviziPerOperazione.ContainsKey(pOperazione) && ServiziMancanti(pOperazione, datiLicenza).Count == 0;
         }
 
