@@ -88,11 +88,11 @@ namespace TestScrapingLauncher
 		}
 		/// <summary>
 		/// Keeps "Tutti" exclusive. Checking the item with a null Tag unchecks every other item,
-		/// and checking any real state unchecks item 0. The handler also runs on uncheck and on the
-		/// Checked changes it makes itself.
+		/// and checking any real state unchecks item 0. Unchecks, its own among them, change nothing else.
 		/// </summary>
 		private void CddFiltroStato_ItemCheckedChanged(object sender, RadCheckedListDataItemEventArgs e)
 		{
+			if (!e.Item.Checked) return;
 			// Se clicco su qualcosa di non Nullable, disattiva "tutti"
 			if (((RadListDataItem)e.Item).Tag as CStatoDurcFornitoreEnum? == null)
 			{

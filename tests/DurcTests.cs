@@ -8,6 +8,7 @@ using System.Linq;
 using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
+using Telerik.WinControls.UI;
 using TestScrapingLauncher.Classi;
 using Xunit;
 
@@ -113,6 +114,22 @@ namespace TestScrapingLauncher.Tests
             var (esitoFile, file) = gestione.GetFileDurc(new List<string> { daScaricare.CodiceFiscalePiva });
             Assert.True(esitoFile.IsOk, esitoFile.descrizione);
             Assert.StartsWith("%PDF-", File.ReadAllText(Assert.Single(file)));
+
+            // the list screen's state filter, clicked as the drop-down does: "Tutti" stays exclusive
+            SupportoUi.Esegui(async () =>
+            {
+                using var schermata = new UcListaDurc();
+                var filtro = (RadCheckedDropDownList)schermata.Controls.Find("cddFiltroStato", true).Single();
+                string Clic(string pStato)
+                {
+                    var voce = filtro.Items.Single(x => x.Text == pStato);
+                    voce.Checked = !voce.Checked;
+                    return string.Join(", ", filtro.Items.Where(x => x.Checked).Select(x => x.Text));
+                }
+                Assert.Equal("Tutti", Clic("Tutti"));
+                Assert.Equal("Nuova richiesta", Clic("Nuova richiesta"));
+                Assert.Equal("Nuova richiesta, Durc valido", Clic("Durc valido"));
+            });
         }
 
         [Fact]

@@ -1,5 +1,7 @@
 using GecoWebScraping;
 using GecoWebScraping.Classi;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -165,6 +167,40 @@ namespace TestScrapingLauncher.Tests
             File.WriteAllText(file, Record770('A', "", 0) + "\r\n" + Record770('D', "80012345678", 1).Substring(10) + "\r\n");
             Assert.Throws<FormatException>(() => parser.Parse(file));
             File.Delete(file);
+        }
+
+        [Fact]
+        public async Task CompilaPdfScriveNeiCampiIValoriDati()
+        {
+            // a template with three text fields and a check box, as a form PDF holds them
+            var modello = new PdfDocument();
+            modello.AddPage();
+            var campi = new PdfArray(modello);
+            foreach (var (nome, tipo) in new[] { ("intestatario", "/Tx"), ("codice_fiscale", "/Tx"), ("data_richiesta", "/Tx"), ("urgente", "/Btn"), ("note", "/Tx") })
+            {
+                var campo = new PdfDictionary(modello);
+                campo.Elements.SetName("/FT", tipo);
+                campo.Elements.SetString("/T", nome);
+                if (tipo == "/Tx") campo.Elements.SetString("/V", "vecchio");
+                else campo.Elements.SetName("/V", "/Off");
+                modello.Internals.AddObject(campo);
+                campi.Elements.Add(campo.Reference);
+            }
+            var form = new PdfDictionary(modello);
+            form.Elements["/Fields"] = campi;
+            modello.Internals.Catalog.Elements["/AcroForm"] = form;
+            string file = Path.GetTempFileName(), uscita = file + ".pdf";
+            modello.Save(file);
+
+            var esito = await new CCompilaPdf().CompilaPdf(file, uscita, new Dictionary<string, string>
+                { { "intestatario", "Condominio Aurora" }, { "codice_fiscale", "80012345678" }, { "data_richiesta", "14/12/2026" }, { "urgente", "si" } });
+
+            Assert.True(File.Exists(uscita), esito.descrizione);
+            var letti = PdfReader.Open(uscita, PdfDocumentOpenMode.Import).AcroForm.Elements.GetArray("/Fields").Elements;
+            Assert.Equal(new[] { "Condominio Aurora", "80012345678", "14/12/2026", "/Yes", "vecchio" },
+                Enumerable.Range(0, letti.Count).Select(i => letti.GetDictionary(i).Elements["/V"] is PdfName n ? n.Value : letti.GetDictionary(i).Elements.GetString("/V")));
+            File.Delete(file);
+            File.Delete(uscita);
         }
 
         [Fact]

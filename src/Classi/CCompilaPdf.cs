@@ -25,9 +25,7 @@ namespace TestScrapingLauncher.Classi
                 await Task.CompletedTask;
                 PdfFormatProvider provider = new PdfFormatProvider();
                 RadFixedDocument document = provider.Import(System.IO.File.ReadAllBytes(pModelloPdf));
-                // Overwrites every field of the template with fixed values, and pDati is not
-                // consulted.
-                ModifyFormFieldValues(document);
+                ModifyFormFieldValues(document, pDati);
 
                 // Deleting the file first still fails if a viewer holds it open; that error ends
                 // up in esito.
@@ -39,7 +37,7 @@ namespace TestScrapingLauncher.Classi
                 // UseShellExecute opens the file with the viewer registered for .pdf.
                 System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo() { FileName = pOutputPdf, UseShellExecute = true });
                 // Open the PDF with the default viewer
-
+                esito.esito = EsitoOperazioneEnum.OK;
             }
             catch (Exception ex)
             {
@@ -48,33 +46,37 @@ namespace TestScrapingLauncher.Classi
             return esito;
         }
 
-        private static void ModifyFormFieldValues(RadFixedDocument document)
+        private static void ModifyFormFieldValues(RadFixedDocument document, Dictionary<string, string> pDati)
         {
-            // Assumes the template has an AcroForm; field types not listed here are left
-            // unchanged.
+            // Assumes the template has an AcroForm; fields not named in pDati, and field types
+            // not listed here, are left unchanged.
             foreach (var field in document.AcroForm.FormFields)
             {
+                if (!pDati.TryGetValue(field.Name, out string valore)) continue;
                 switch (field.FieldType)
                 {
                     case FormFieldType.TextBox:
                         var textBoxField = (TextBoxField)field;
-                        ModifyTextBox(textBoxField, "Modified text value...");
+                        ModifyTextBox(textBoxField, valore);
                         break;
 
                     case FormFieldType.ListBox:
                         var listField = (ListBoxField)field;
-                        // Replaces all existing options; index 1 selects the second item. An index
-                        // outside the range leaves no selection.
-                        ModifyListBox(listField, new[] { "Modified choice 1", "Modified choice 2", "Modified choice 3" }, 1);
+                        // Keeps the field's options and selects the one with the given value. A
+                        // value with no option leaves no selection.
+                        var opzioni = listField.Options.Select(o => o.Value).ToList();
+                        ModifyListBox(listField, opzioni, opzioni.IndexOf(valore));
                         break;
 
                     case FormFieldType.RadioButton:
                         var radioField = (RadioButtonField)field;
-                        ModifyRadioButtons(radioField, "Option 3");
+                        ModifyRadioButtons(radioField, valore);
                         break;
                     case FormFieldType.CheckBox:
                         var checkBoxField = (CheckBoxField)field;
-                        ModifyCheckBox(checkBoxField, new[] { "Check Box1", "Check Box3" });
+                        // Checked unless the value says no ("", "0", "false", "no", "off").
+                        bool spuntata = !new[] { "", "0", "false", "no", "off" }.Contains((valore ?? "").Trim().ToLowerInvariant());
+                        ModifyCheckBox(checkBoxField, spuntata ? new[] { checkBoxField.Name } : new string[0]);
                         break;
                 }
             }
