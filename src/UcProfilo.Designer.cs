@@ -998,6 +998,7 @@ namespace TestScrapingLauncher
             this.tabSoggettiFiscali.Controls.Add(this.cmdExportPerGeco);
             this.tabSoggettiFiscali.Controls.Add(this.ucGridSoggettiFiscali);
             this.tabSoggettiFiscali.Name = "tabSoggettiFiscali";
+            this.tabSoggettiFiscali.Size = new System.Drawing.Size(722, 502);
             this.tabSoggettiFiscali.Text = "Soggetti fiscali";
             // 
             // cmdEstraiCondomini
