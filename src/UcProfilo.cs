@@ -336,6 +336,8 @@ namespace TestScrapingLauncher
             tabMgr.SetTabOrder(TabOrderManager.TabScheme.AcrossFirst);
 
             this.multiTab.SelectedPageChanged += MultiTab_SelectedPageChanged;
+            // Subjects changed on the tab are saved with the profile, as after the subject list (ApriPopupSoggettiFiscali).
+            this.ucGridSoggettiFiscali.SoggettiModificati += (sender, e) => SalvataggioProfilo(txtNomeProfilo.Text, false, profiloUtenteCorrente.nome);
             ((multiTab.ViewElement) as RadPageViewStripElement)!.ShowItemCloseButton = false; // Nasconde o mostra la X di chiusura delle Tab
             ((multiTab.ViewElement) as RadPageViewStripElement)!.StripButtons = StripViewButtons.Scroll;
             this.multiTab.ItemSizeMode = Telerik.WinControls.UI.PageViewItemSizeMode.EqualHeight;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -66,7 +67,15 @@ namespace TestScrapingLauncher.Tests
 
         private static T Trova<T>(Control pContenitore, string pNome) where T : Control => (T)pContenitore.Controls.Find(pNome, true).Single();
 
-        private static void Scrivi(Control pUc, string pNome, string pTesto) => Trova<Control>(pUc, pNome).Text = pTesto;
+        /// <summary>
+        /// What the user types in a field and leaves it: the text, then its bindings written.
+        /// </summary>
+        private static void Scrivi(Control pUc, string pNome, string pTesto)
+        {
+            var campo = Trova<Control>(pUc, pNome);
+            campo.Text = pTesto;
+            foreach (Binding binding in campo.DataBindings) binding.WriteValue();
+        }
 
         private static void Premi(Control pUc, string pNome) => Trova<Button>(pUc, pNome).PerformClick();
 
@@ -272,6 +281,45 @@ namespace TestScrapingLauncher.Tests
             });
 
             Assert.Equal(new[] { "80012340033", "80012340011", "80012340022" }, Salvato("Amministrazioni Bianchi").listaCondominiAmministrati.Select(s => s.cf_piva));
+        }
+
+        /// <summary>
+        /// The subjects tab: its list fits the page as the window grows, and a subject added or changed there is saved with the profile.
+        /// </summary>
+        [Fact]
+        public void SchedaSoggetti_NuovoEModificatoSalvatiColProfilo()
+        {
+            _rossi.listaCondominiAmministrati.Add(new CSoggettoFiscale("Condominio Vecchio Nome", "80012340011") { attivo = true });
+            ConProfili(async (finestra, uc) =>
+            {
+                Scheda(uc, "tabSoggettiFiscali");
+                var griglia = Trova<Control>(uc, "ucGridSoggettiFiscali");
+                Func<Size> margini = () => griglia.Parent.ClientSize - new Size(griglia.Right, griglia.Bottom);
+                var prima = margini();
+                Assert.True(prima.Width >= 0 && prima.Height >= 0, prima.ToString());
+                finestra.Size += new Size(200, 100);
+                Application.DoEvents();
+                Assert.Equal(prima, margini());
+
+                // un soggetto nuovo coi campi obbligatori, poi lo stesso riaperto col doppio clic e rinominato
+                Premi(uc, "cmdNuovo");
+                await Task.Delay(200);
+                var scheda = finestra.RenderingZone.Controls.OfType<UcSoggettoFiscale>().Single(c => c.Visible);
+                foreach (var (campo, testo) in new[] { ("txtNome", "Condominio Aurora"), ("txtCF", "12345678903"), ("txtCFRappr", "RSSMRA80A01H501U"), ("txtIndirizzo", "Via Roma"),
+                    ("txtCivico", "1"), ("cmbComune", "Roma"), ("txtCAP", "00100"), ("txtProvincia", "RM"), ("txtNazione", "IT") }) Scrivi(scheda, campo, testo);
+                Premi(scheda, "cmdSalva");
+                await Task.Delay(200);
+                var elenco = Trova<RadListView>(uc, "listViewSoggetti");
+                elenco.CurrentItem = elenco.Items.Single(i => ((CSoggettoFiscale)i.DataBoundItem).cf_piva == "12345678903");
+                typeof(ListView).GetMethod("OnItemActivate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(elenco, new object[] { EventArgs.Empty });
+                await Task.Delay(200);
+                scheda = finestra.RenderingZone.Controls.OfType<UcSoggettoFiscale>().Single(c => c.Visible);
+                Scrivi(scheda, "txtNome", "Condominio Nuovo Nome");
+                Premi(scheda, "cmdSalva");
+                await Task.Delay(200);
+            }, "Studio Rossi");
+
+            Assert.Equal(new[] { "Condominio Vecchio Nome 80012340011", "Condominio Nuovo Nome 12345678903" }, Salvato("Studio Rossi").listaCondominiAmministrati.Select(s => s.nome + " " + s.cf_piva));
         }
 
         [Fact]

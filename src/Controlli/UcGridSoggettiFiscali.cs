@@ -33,6 +33,11 @@ namespace TestScrapingLauncher.Controlli
         public List<string> listaCFSoggettiDaPreSelezionare { get; set; } = new List<string>();
         public string Titolo { get; set; } = "Soggetti fiscali";
 
+        /// <summary>
+        /// Raised after a subject is added, saved from its form or deleted in the list.
+        /// </summary>
+        public event EventHandler SoggettiModificati;
+
         private IFrmPrincipale formRef;
         private OperazioniDisponibiliEnum _operazione;
         private object _padre;
@@ -249,8 +254,9 @@ namespace TestScrapingLauncher.Controlli
                 return;
             }
             var profilo = listaProfili.FirstOrDefault(x => x.nome == soggetto.nomeProfilo);
-            await new UcSoggettoFiscale(formRef, _operazione, _padre).MostraForm(soggetto, profilo, false, ConsentiModificaSoggettiFiscali);
+            bool salvato = await new UcSoggettoFiscale(formRef, _operazione, _padre).MostraForm(soggetto, profilo, false, ConsentiModificaSoggettiFiscali);
             EffettuaDataBinding(new List<string>());
+            if (salvato) SoggettiModificati?.Invoke(this, EventArgs.Empty);
         }
 
         private void CmdSelTutti_Click(object sender, EventArgs e)
@@ -275,6 +281,7 @@ namespace TestScrapingLauncher.Controlli
                 profilo.listaCondominiAmministrati.Add(nuovo);
                 CaricaSoggetti();
                 EffettuaDataBinding(new List<string>());
+                SoggettiModificati?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -288,6 +295,7 @@ namespace TestScrapingLauncher.Controlli
             soggetto.dataora_ultima_modifica = DateTime.Now;
             CaricaSoggetti();
             EffettuaDataBinding(new List<string>());
+            SoggettiModificati?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
