@@ -980,7 +980,7 @@ namespace TestScrapingLauncher
                     CUtility.CaronteMessageBox($"Sono stati trovati {condominiAggiunti.Count.ToString()} nuovi soggetti fiscali associati al profilo utente.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     await new UcListaSoggettiFiscali(this.formRef, OperazioniDisponibiliEnum.nonDefinito, this)
-                        { AttivaSelezione = false, MostraSoloUltimiAggiunti = true, listaProfili = AppCaronte.Session.settings.lstProfili }
+                        { AttivaSelezione = false, MostraSoloUltimiAggiunti = true, listaSoggettiUltimiAggiunti = condominiAggiunti, listaProfili = AppCaronte.Session.settings.lstProfili }
                         .MostraForm();
                 }
             }

@@ -284,6 +284,37 @@ namespace TestScrapingLauncher.Tests
         }
 
         /// <summary>
+        /// On start-up the subjects the licence load brought from the CRM are listed, without being marked as new for the CRM.
+        /// </summary>
+        [Fact]
+        public void Avvio_ElencoDeiSoggettiPortatiDalCrm()
+        {
+            _rossi.listaCondominiAmministrati.Add(new CSoggettoFiscale("Condominio Borea", "80012340022") { attivo = true });
+            Directory.CreateDirectory(Path.Combine(_crm.CartellaDati, "condomini"));
+            System.IO.File.WriteAllText(Path.Combine(_crm.CartellaDati, "condomini", _rossi.codice_licenza + ".json"), "[{\"idcondominio\":1,\"cf\":\"80012340011\",\"nome\":\"Condominio Aurora\",\"attivo\":1}]");
+            SupportoUi.Esegui(async () =>
+            {
+                using (var finestra = new FrmIniziale())
+                {
+                    // come Program.Main: le inizializzazioni, i dati delle licenze, poi la finestra
+                    Assert.True(await finestra.Inizializzazioni());
+                    AppCaronte.Session.GestoreComunicazioni.urlBaseCrmTMaxLab = _crm.Url;
+                    finestra.esitoCaricaDatiLicenza = await finestra.CaricaDatiLicenza();
+                    var messaggi = Rispondi(Ok);
+                    finestra.Show();
+                    Assert.Contains("Sono stati trovati 2 nuovi soggetti", (await messaggi).Single());
+                    var lista = finestra.RenderingZone.Controls.OfType<UcListaSoggettiFiscali>().Single();
+                    var elencati = Trova<RadListView>(lista, "listViewSoggetti").Items.Select(i => (CSoggettoFiscale)i.DataBoundItem).ToList();
+                    Assert.Equal(new[] { "Studio Rossi 80012340011", "Amministrazioni Bianchi 80012340011" }, elencati.Select(s => s.nomeProfilo + " " + s.cf_piva));
+                    Assert.DoesNotContain(elencati, s => s.nuovo_soggetto);
+                    Premi(lista, "cmdAnnulla");
+                    // chiuso l'elenco, l'avvio salva la configurazione
+                    for (int i = 0; i < 100 && Salvato("Studio Rossi") == null; i++) await Task.Delay(100);
+                }
+            }, 120);
+        }
+
+        /// <summary>
         /// The subjects tab: its list fits the page as the window grows, and a subject added or changed there is saved with the profile.
         /// </summary>
         [Fact]

@@ -29,6 +29,7 @@ namespace TestScrapingLauncher.Classi
         public List<CConfigurazioneProfiloCaronte> listaProfili { get => grid.listaProfili; set => grid.listaProfili = value; }
         public bool AttivaSelezione { get => grid.AttivaSelezione; set => grid.AttivaSelezione = value; }
         public bool MostraSoloUltimiAggiunti { get => grid.MostraSoloUltimiAggiunti; set => grid.MostraSoloUltimiAggiunti = value; }
+        public List<CSoggettoFiscale> listaSoggettiUltimiAggiunti { get => grid.listaSoggettiUltimiAggiunti; set => grid.listaSoggettiUltimiAggiunti = value; }
         public bool ConsentiModificaSoggettiFiscali { get => grid.ConsentiModificaSoggettiFiscali; set => grid.ConsentiModificaSoggettiFiscali = value; }
         public bool MostraAncheRappresentanteLegale { get => grid.MostraAncheRappresentanteLegale; set => grid.MostraAncheRappresentanteLegale = value; }
         public bool DisattivaControlloServizi { get => grid.DisattivaControlloServizi; set => grid.DisattivaControlloServizi = value; }

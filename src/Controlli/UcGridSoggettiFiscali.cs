@@ -31,6 +31,10 @@ namespace TestScrapingLauncher.Controlli
         public bool AbilitaIncollaDaExcel { get; set; }
         public bool SceltaUnicoElemento { get; set; }
         public List<string> listaCFSoggettiDaPreSelezionare { get; set; } = new List<string>();
+        /// <summary>
+        /// The subjects listed with MostraSoloUltimiAggiunti: those just added to the profiles (by the licence load).
+        /// </summary>
+        public List<CSoggettoFiscale> listaSoggettiUltimiAggiunti { get; set; } = new List<CSoggettoFiscale>();
         public string Titolo { get; set; } = "Soggetti fiscali";
 
         /// <summary>
@@ -148,7 +152,7 @@ namespace TestScrapingLauncher.Controlli
             {
                 foreach (var soggetto in profilo.GetListaSoggettiFiscali(false).Where(x => !x.eliminato_logicamente))
                 {
-                    if (MostraSoloUltimiAggiunti && !soggetto.nuovo_soggetto) continue;
+                    if (MostraSoloUltimiAggiunti && !listaSoggettiUltimiAggiunti.Contains(soggetto)) continue;
                     VerificaServizi(profilo, soggetto);
                     _listaSoggetti.Add(soggetto);
                 }

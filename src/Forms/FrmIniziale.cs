@@ -459,7 +459,7 @@ namespace TestScrapingLauncher.Forms
                 if (nuoviSoggetti != null && nuoviSoggetti.Count() > 0)
                 {
                     CUtility.CaronteMessageBox("Sono stati trovati " + nuoviSoggetti.Count().ToString() + " nuovi soggetti fiscali associati ai profili utente.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                    UcListaSoggettiFiscali lista = new UcListaSoggettiFiscali(this, OperazioniDisponibiliEnum.nonDefinito, this) { AttivaSelezione = false, MostraSoloUltimiAggiunti = true, listaProfili = AppCaronte.Session.settings.lstProfili };
+                    UcListaSoggettiFiscali lista = new UcListaSoggettiFiscali(this, OperazioniDisponibiliEnum.nonDefinito, this) { AttivaSelezione = false, MostraSoloUltimiAggiunti = true, listaSoggettiUltimiAggiunti = nuoviSoggetti, listaProfili = AppCaronte.Session.settings.lstProfili };
                     await lista.MostraForm();
                     // New subjects found while loading licences are shown once, then saved so they
                     // are not reported again.
@@ -1322,7 +1322,7 @@ namespace TestScrapingLauncher.Forms
             if (nuoviSoggetti != null && nuoviSoggetti.Count() > 0)
             {
                 MessageBox.Show("Sono stati trovati " + nuoviSoggetti.Count().ToString() + " nuovi soggetti fiscali associati al profilo utente.");
-                UcListaSoggettiFiscali lista = new UcListaSoggettiFiscali(this, OperazioniDisponibiliEnum.nonDefinito, this) { AttivaSelezione = false, MostraSoloUltimiAggiunti = true, listaProfili = AppCaronte.Session.settings.lstProfili };
+                UcListaSoggettiFiscali lista = new UcListaSoggettiFiscali(this, OperazioniDisponibiliEnum.nonDefinito, this) { AttivaSelezione = false, MostraSoloUltimiAggiunti = true, listaSoggettiUltimiAggiunti = nuoviSoggetti, listaProfili = AppCaronte.Session.settings.lstProfili };
                 await lista.MostraForm();
                 CComuniStatiche.SalvaConfigurazione();
             }
