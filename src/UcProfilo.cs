@@ -1152,7 +1152,7 @@ namespace TestScrapingLauncher
                 {
                     isNuovoProfilo = true;
                     // Names are compared case-insensitively, so "Studio" and "studio" count as the
-                    // same profile. cmdCambiaNomeProfilo checks duplicates case-sensitively.
+                    // same profile, as in cmdCambiaNomeProfilo's duplicate check.
                     var profiloEsistenteConStessoNome = AppCaronte.Session.settings.lstProfili.Any(x => x.nome.ToLower() == pNomeProfiloDaSalvare.ToLower());
                     if (profiloEsistenteConStessoNome)
                     {
@@ -2034,8 +2034,8 @@ namespace TestScrapingLauncher
         }
 
         /// <summary>
-        /// Renames the current profile and saves it. Empty names and exact case-sensitive
-        /// duplicates are refused.
+        /// Renames the current profile and saves it. Empty names and duplicates, compared
+        /// case-insensitively as the save finds the profile, are refused.
         /// </summary>
         private void cmdCambiaNomeProfilo_Click(object sender, EventArgs e)
         {
@@ -2047,7 +2047,7 @@ namespace TestScrapingLauncher
                     CUtility.CaronteMessageBox("Il nome del profilo non può essere vuoto.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
-                if (AppCaronte.Session.settings.lstProfili.Any(p=> p.nome == nomeProfilo))
+                if (AppCaronte.Session.settings.lstProfili.Any(p=> p.nome.ToLower() == nomeProfilo.ToLower()))
                 {
                     CUtility.CaronteMessageBox("Il nome del profilo è già presente.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;

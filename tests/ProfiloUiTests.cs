@@ -213,6 +213,7 @@ namespace TestScrapingLauncher.Tests
         [InlineData("Studio Rossi Roma", "Studio Rossi Roma")]
         [InlineData("", "Studio Rossi")]
         [InlineData("Amministrazioni Bianchi", "Studio Rossi")]
+        [InlineData("AMMINISTRAZIONI BIANCHI", "Studio Rossi")]
         public void Rinomina_NomeVuotoODoppioRifiutato(string pNuovoNome, string pAtteso)
         {
             ConProfili(async (finestra, uc) =>
