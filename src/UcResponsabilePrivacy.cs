@@ -108,12 +108,13 @@ namespace TestScrapingLauncher
             CIstanzaScraping.ComuniItaliaImpostaSelectedItem(cmbComune, CIstanzaScraping.getComuneDaCodiceCatastale(responsabilePrivacy.CodiceCatastaleComune));
 
             // When a comune is picked, this callback overwrites the province, CAP and description
-            // on the bound record.
+            // on the bound record, then the binding source refreshes the boxes to show them.
             ConfiguraComboComuni(cmbComune, (provincia, cap, codiceComune) =>
             {
                 responsabilePrivacy.Provincia = provincia;
                 responsabilePrivacy.CAP = cap;
                 responsabilePrivacy.DescrizioneComune = codiceComune;
+                this.bindingSource_form.ResetBindings(false);
             });
 
         }
