@@ -336,6 +336,8 @@ namespace TestScrapingLauncher
             tabMgr.SetTabOrder(TabOrderManager.TabScheme.AcrossFirst);
 
             this.multiTab.SelectedPageChanged += MultiTab_SelectedPageChanged;
+            // Subjects changed on the tab are saved with the profile, as after the subject list (ApriPopupSoggettiFiscali).
+            this.ucGridSoggettiFiscali.SoggettiModificati += (sender, e) => SalvataggioProfilo(txtNomeProfilo.Text, false, profiloUtenteCorrente.nome);
             ((multiTab.ViewElement) as RadPageViewStripElement)!.ShowItemCloseButton = false; // Nasconde o mostra la X di chiusura delle Tab
             ((multiTab.ViewElement) as RadPageViewStripElement)!.StripButtons = StripViewButtons.Scroll;
             this.multiTab.ItemSizeMode = Telerik.WinControls.UI.PageViewItemSizeMode.EqualHeight;
@@ -978,7 +980,7 @@ namespace TestScrapingLauncher
                     CUtility.CaronteMessageBox($"Sono stati trovati {condominiAggiunti.Count.ToString()} nuovi soggetti fiscali associati al profilo utente.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     await new UcListaSoggettiFiscali(this.formRef, OperazioniDisponibiliEnum.nonDefinito, this)
-                        { AttivaSelezione = false, MostraSoloUltimiAggiunti = true, listaProfili = AppCaronte.Session.settings.lstProfili }
+                        { AttivaSelezione = false, MostraSoloUltimiAggiunti = true, listaSoggettiUltimiAggiunti = condominiAggiunti, listaProfili = AppCaronte.Session.settings.lstProfili }
                         .MostraForm();
                 }
             }
@@ -1150,7 +1152,7 @@ namespace TestScrapingLauncher
                 {
                     isNuovoProfilo = true;
                     // Names are compared case-insensitively, so "Studio" and "studio" count as the
-                    // same profile. cmdCambiaNomeProfilo checks duplicates case-sensitively.
+                    // same profile, as in cmdCambiaNomeProfilo's duplicate check.
                     var profiloEsistenteConStessoNome = AppCaronte.Session.settings.lstProfili.Any(x => x.nome.ToLower() == pNomeProfiloDaSalvare.ToLower());
                     if (profiloEsistenteConStessoNome)
                     {
@@ -2032,8 +2034,8 @@ namespace TestScrapingLauncher
         }
 
         /// <summary>
-        /// Renames the current profile and saves it. Empty names and exact case-sensitive
-        /// duplicates are refused.
+        /// Renames the current profile and saves it. Empty names and duplicates, compared
+        /// case-insensitively as the save finds the profile, are refused.
         /// </summary>
         private void cmdCambiaNomeProfilo_Click(object sender, EventArgs e)
         {
@@ -2045,7 +2047,7 @@ namespace TestScrapingLauncher
                     CUtility.CaronteMessageBox("Il nome del profilo non può essere vuoto.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
-                if (AppCaronte.Session.settings.lstProfili.Any(p=> p.nome == nomeProfilo))
+                if (AppCaronte.Session.settings.lstProfili.Any(p=> p.nome.ToLower() == nomeProfilo.ToLower()))
                 {
                     CUtility.CaronteMessageBox("Il nome del profilo è già presente.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;

@@ -31,7 +31,16 @@ namespace TestScrapingLauncher.Controlli
         public bool AbilitaIncollaDaExcel { get; set; }
         public bool SceltaUnicoElemento { get; set; }
         public List<string> listaCFSoggettiDaPreSelezionare { get; set; } = new List<string>();
+        /// <summary>
+        /// The subjects listed with MostraSoloUltimiAggiunti: those just added to the profiles (by the licence load).
+        /// </summary>
+        public List<CSoggettoFiscale> listaSoggettiUltimiAggiunti { get; set; } = new List<CSoggettoFiscale>();
         public string Titolo { get; set; } = "Soggetti fiscali";
+
+        /// <summary>
+        /// Raised after a subject is added, saved from its form or deleted in the list.
+        /// </summary>
+        public event EventHandler SoggettiModificati;
 
         private IFrmPrincipale formRef;
         private OperazioniDisponibiliEnum _operazione;
@@ -143,7 +152,7 @@ namespace TestScrapingLauncher.Controlli
             {
                 foreach (var soggetto in profilo.GetListaSoggettiFiscali(false).Where(x => !x.eliminato_logicamente))
                 {
-                    if (MostraSoloUltimiAggiunti && !soggetto.nuovo_soggetto) continue;
+                    if (MostraSoloUltimiAggiunti && !listaSoggettiUltimiAggiunti.Contains(soggetto)) continue;
                     VerificaServizi(profilo, soggetto);
                     _listaSoggetti.Add(soggetto);
                 }
@@ -249,8 +258,9 @@ namespace TestScrapingLauncher.Controlli
                 return;
             }
             var profilo = listaProfili.FirstOrDefault(x => x.nome == soggetto.nomeProfilo);
-            await new UcSoggettoFiscale(formRef, _operazione, _padre).MostraForm(soggetto, profilo, false, ConsentiModificaSoggettiFiscali);
+            bool salvato = await new UcSoggettoFiscale(formRef, _operazione, _padre).MostraForm(soggetto, profilo, false, ConsentiModificaSoggettiFiscali);
             EffettuaDataBinding(new List<string>());
+            if (salvato) SoggettiModificati?.Invoke(this, EventArgs.Empty);
         }
 
         private void CmdSelTutti_Click(object sender, EventArgs e)
@@ -275,6 +285,7 @@ namespace TestScrapingLauncher.Controlli
                 profilo.listaCondominiAmministrati.Add(nuovo);
                 CaricaSoggetti();
                 EffettuaDataBinding(new List<string>());
+                SoggettiModificati?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -288,6 +299,7 @@ namespace TestScrapingLauncher.Controlli
             soggetto.dataora_ultima_modifica = DateTime.Now;
             CaricaSoggetti();
             EffettuaDataBinding(new List<string>());
+            SoggettiModificati?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
