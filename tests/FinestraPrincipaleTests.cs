@@ -95,16 +95,6 @@ namespace TestScrapingLauncher.Tests
         }
 
         /// <summary>
-        /// What the user types in a field and leaves it: the text, then its bindings written.
-        /// </summary>
-        private static void Scrivi(Control pContenitore, string pNome, string pTesto)
-        {
-            Control campo = pContenitore.Controls.Find(pNome, true).Single();
-            campo.Text = pTesto;
-            foreach (Binding binding in campo.DataBindings) binding.WriteValue();
-        }
-
-        /// <summary>
         /// Waits for the next modal window, lets pPrima fill it, presses its button pBottone and returns its title.
         /// </summary>
         private static async Task<string> Rispondi(string pBottone, Action<Form> pPrima = null)
@@ -161,29 +151,29 @@ namespace TestScrapingLauncher.Tests
                 await Task.Delay(200);
                 Assert.Same(scheda, Sopra(finestra));
 
-                Scrivi(scheda, "txtNome", "Condominio Le Querce");
-                Scrivi(scheda, "txtCF", "80098765433");
-                Scrivi(scheda, "txtCFRappr", "RSSMRA80A01H501U");
-                Scrivi(scheda, "txtIndirizzo", "Via dei Tigli");
-                Scrivi(scheda, "txtCivico", "12");
-                Scrivi(scheda, "txtNazione", "IT");
-                Scrivi(scheda, "txtCAP", "20121");
+                SupportoUi.Scrivi(scheda, "txtNome", "Condominio Le Querce");
+                SupportoUi.Scrivi(scheda, "txtCF", "80098765433");
+                SupportoUi.Scrivi(scheda, "txtCFRappr", "RSSMRA80A01H501U");
+                SupportoUi.Scrivi(scheda, "txtIndirizzo", "Via dei Tigli");
+                SupportoUi.Scrivi(scheda, "txtCivico", "12");
+                SupportoUi.Scrivi(scheda, "txtNazione", "IT");
+                SupportoUi.Scrivi(scheda, "txtCAP", "20121");
                 // scelta del comune dall'elenco: provincia e cap nei campi sono quelli che saranno salvati
                 var comune = Trova<ComboBox>(scheda, "cmbComune");
                 comune.SelectedItem = comune.Items.Cast<CComune_Italia>().First(c => c.nome == "Roma");
                 typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(comune, new object[] { EventArgs.Empty });
                 Assert.Equal("RM", Trova<TextBox>(scheda, "txtProvincia").Text);
                 Assert.Equal("", Trova<TextBox>(scheda, "txtCAP").Text);
-                Scrivi(scheda, "txtCAP", "00199");
+                SupportoUi.Scrivi(scheda, "txtCAP", "00199");
 
                 // un secondo responsabile privacy oltre al principale creato dal profilo
                 Trova<RadPageView>(scheda, "multitab").SelectedPage = Trova<RadPageViewPage>(scheda, "pagPrivacy");
                 Trova<RadButton>(scheda, "cmdAddRespPrivacy").PerformClick();
                 await Attendi(() => Sopra(finestra) is UcResponsabilePrivacy, "privacy officer form");
                 var responsabile = Sopra(finestra);
-                Scrivi(responsabile, "txtRagioneSociale", "Studio Bianchi Srl");
-                Scrivi(responsabile, "txtPIVA", "01234567897");
-                Scrivi(responsabile, "txtEmail", "info@studiobianchi.example");
+                SupportoUi.Scrivi(responsabile, "txtRagioneSociale", "Studio Bianchi Srl");
+                SupportoUi.Scrivi(responsabile, "txtPIVA", "01234567897");
+                SupportoUi.Scrivi(responsabile, "txtEmail", "info@studiobianchi.example");
                 Trova<RadButton>(responsabile, "cmdSalva").PerformClick();
                 await Attendi(() => Sopra(finestra) == scheda, "back to the subject");
                 Trova<RadButton>(scheda, "cmdSalva").PerformClick();

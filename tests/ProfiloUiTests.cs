@@ -67,16 +67,6 @@ namespace TestScrapingLauncher.Tests
 
         private static T Trova<T>(Control pContenitore, string pNome) where T : Control => (T)pContenitore.Controls.Find(pNome, true).Single();
 
-        /// <summary>
-        /// What the user types in a field and leaves it: the text, then its bindings written.
-        /// </summary>
-        private static void Scrivi(Control pUc, string pNome, string pTesto)
-        {
-            var campo = Trova<Control>(pUc, pNome);
-            campo.Text = pTesto;
-            foreach (Binding binding in campo.DataBindings) binding.WriteValue();
-        }
-
         private static void Premi(Control pUc, string pNome) => Trova<Button>(pUc, pNome).PerformClick();
 
         private static void Scheda(Control pUc, string pNome) => Trova<RadPageView>(pUc, "multiTab").SelectedPage = Trova<RadPageViewPage>(pUc, pNome);
@@ -159,12 +149,12 @@ namespace TestScrapingLauncher.Tests
         {
             ConProfili(async (finestra, uc) =>
             {
-                Scrivi(uc, "txtEmailFatturazione", "amministrazione@rossi.it");
-                Scrivi(uc, "txtLoginVmeet", "rossi.vmeet");
-                Scrivi(uc, "txtPasswordVMeet", "pwdVmeet");
-                Scrivi(uc, "txtLoginQrTime", "rossi.qrtime");
+                SupportoUi.Scrivi(uc, "txtEmailFatturazione", "amministrazione@rossi.it");
+                SupportoUi.Scrivi(uc, "txtLoginVmeet", "rossi.vmeet");
+                SupportoUi.Scrivi(uc, "txtPasswordVMeet", "pwdVmeet");
+                SupportoUi.Scrivi(uc, "txtLoginQrTime", "rossi.qrtime");
                 Trova<RadDropDownList>(uc, "cmbPostalizzatore").SelectedIndex = 1;
-                Scrivi(uc, "txtLoginPostalizzazione", "rossi.posta");
+                SupportoUi.Scrivi(uc, "txtLoginPostalizzazione", "rossi.posta");
                 var messaggi = Rispondi(Ok);
                 Premi(uc, "cmdSalvaProfilo");
                 Assert.Equal("Salvataggio profilo utente", (await messaggi).Single().Split(':')[0]);
@@ -185,7 +175,7 @@ namespace TestScrapingLauncher.Tests
         {
             ConProfili(async (finestra, uc) =>
             {
-                Scrivi(uc, pCampo, pValore);
+                SupportoUi.Scrivi(uc, pCampo, pValore);
                 Premi(uc, "cmdSalvaProfilo");
                 Assert.True(Trova<Button>(uc, "cmdSalvaProfilo").Enabled);
             });
@@ -199,7 +189,7 @@ namespace TestScrapingLauncher.Tests
         {
             ConProfili(async (finestra, uc) =>
             {
-                Scrivi(uc, "txtLocalitaFatturazione", "Prati");
+                SupportoUi.Scrivi(uc, "txtLocalitaFatturazione", "Prati");
                 Assert.True(Trova<Button>(uc, "cmdAnnulla").Enabled);
                 var messaggi = Rispondi(Si);
                 Premi(uc, "cmdAnnulla");
@@ -338,7 +328,7 @@ namespace TestScrapingLauncher.Tests
                 await Task.Delay(200);
                 var scheda = finestra.RenderingZone.Controls.OfType<UcSoggettoFiscale>().Single(c => c.Visible);
                 foreach (var (campo, testo) in new[] { ("txtNome", "Condominio Aurora"), ("txtCF", "12345678903"), ("txtCFRappr", "RSSMRA80A01H501U"), ("txtIndirizzo", "Via Roma"),
-                    ("txtCivico", "1"), ("cmbComune", "Roma"), ("txtCAP", "00100"), ("txtProvincia", "RM"), ("txtNazione", "IT") }) Scrivi(scheda, campo, testo);
+                    ("txtCivico", "1"), ("cmbComune", "Roma"), ("txtCAP", "00100"), ("txtProvincia", "RM"), ("txtNazione", "IT") }) SupportoUi.Scrivi(scheda, campo, testo);
                 Premi(scheda, "cmdSalva");
                 await Task.Delay(200);
                 var elenco = Trova<RadListView>(uc, "listViewSoggetti");
@@ -346,7 +336,7 @@ namespace TestScrapingLauncher.Tests
                 typeof(ListView).GetMethod("OnItemActivate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(elenco, new object[] { EventArgs.Empty });
                 await Task.Delay(200);
                 scheda = finestra.RenderingZone.Controls.OfType<UcSoggettoFiscale>().Single(c => c.Visible);
-                Scrivi(scheda, "txtNome", "Condominio Nuovo Nome");
+                SupportoUi.Scrivi(scheda, "txtNome", "Condominio Nuovo Nome");
                 Premi(scheda, "cmdSalva");
                 await Task.Delay(200);
             }, "Studio Rossi");
@@ -404,14 +394,14 @@ namespace TestScrapingLauncher.Tests
             ConProfili(async (finestra, uc) =>
             {
                 Scheda(uc, "tabEmailSettings");
-                Scrivi(uc, "txtSmtpServer", "127.0.0.1");
-                Scrivi(uc, "txtSmtpPort", _crm.PortaSmtp.ToString());
-                Scrivi(uc, "txtUserSmtp", "pec@rossi.it");
-                Scrivi(uc, "txtEmailMittentePec", "pec@rossi.it");
-                Scrivi(uc, "txtIndirizzoRispostaPec", "pec@rossi.it");
+                SupportoUi.Scrivi(uc, "txtSmtpServer", "127.0.0.1");
+                SupportoUi.Scrivi(uc, "txtSmtpPort", _crm.PortaSmtp.ToString());
+                SupportoUi.Scrivi(uc, "txtUserSmtp", "pec@rossi.it");
+                SupportoUi.Scrivi(uc, "txtEmailMittentePec", "pec@rossi.it");
+                SupportoUi.Scrivi(uc, "txtIndirizzoRispostaPec", "pec@rossi.it");
                 // senza password non parte
                 Premi(uc, "cmdInviaMessaggioProva");
-                Scrivi(uc, "txtPasswordSmtp", "segreta");
+                SupportoUi.Scrivi(uc, "txtPasswordSmtp", "segreta");
                 var messaggi = Rispondi(Ok);
                 Premi(uc, "cmdInviaMessaggioProva");
                 Assert.Equal("Invio email di prova: Email di prova inviata con successo.", (await messaggi).Single());
@@ -431,7 +421,7 @@ namespace TestScrapingLauncher.Tests
                 Premi(uc, "cmdAttivaLicenza");
                 Assert.StartsWith("Attenzione: La licenza non è valida o è scaduta", (await messaggi).Single());
 
-                Scrivi(uc, "txtRagioneSociale", "Studio Rossi Srl");
+                SupportoUi.Scrivi(uc, "txtRagioneSociale", "Studio Rossi Srl");
                 messaggi = Rispondi(Si);
                 Premi(uc, "cmdCopiaDaDatiLicenza");
                 await messaggi;
@@ -485,8 +475,8 @@ namespace TestScrapingLauncher.Tests
 
                 premi("Avanti >");
                 Assert.Same(licenza, Pagina(wizard));
-                Scrivi(wizard, "txtCodiceLicenza", "W0001");
-                Scrivi(wizard, "txtPasswordLicenza", "pwd");
+                SupportoUi.Scrivi(wizard, "txtCodiceLicenza", "W0001");
+                SupportoUi.Scrivi(wizard, "txtPasswordLicenza", "pwd");
                 Premi(wizard, "cmdVediCodice");
                 Assert.Equal('\0', Trova<TextBox>(wizard, "txtCodiceLicenza").PasswordChar);
                 Premi(wizard, "cmdVediCodice");
@@ -523,8 +513,8 @@ namespace TestScrapingLauncher.Tests
                 Trova<CheckBox>(wizard, "chkUsaSPID").Checked = true;
                 premi("Avanti >");
                 Assert.Same(credenziali, Pagina(wizard));
-                Scrivi(wizard, "txtLogin", "RSSMRA80A01H501U");
-                Scrivi(wizard, "txtCodiceFiscale", "RSSMRA80A01H501U");
+                SupportoUi.Scrivi(wizard, "txtLogin", "RSSMRA80A01H501U");
+                SupportoUi.Scrivi(wizard, "txtCodiceFiscale", "RSSMRA80A01H501U");
                 // il suggerimento del codice segreto per i CAF: "No" prosegue
                 var messaggi = Rispondi(No);
                 premi("Avanti >");
@@ -538,12 +528,12 @@ namespace TestScrapingLauncher.Tests
 
                 foreach (var nome in new[] { "", "amministrazioni bianchi" })
                 {
-                    Scrivi(wizard, "txtNomeProfilo", nome);
+                    SupportoUi.Scrivi(wizard, "txtNomeProfilo", nome);
                     messaggi = Rispondi(Ok);
                     premi("Fine");
                     Assert.StartsWith("Attenzione", (await messaggi).Single());
                 }
-                Scrivi(wizard, "txtNomeProfilo", "Studio Verdi");
+                SupportoUi.Scrivi(wizard, "txtNomeProfilo", "Studio Verdi");
                 messaggi = Rispondi(Ok);
                 premi("Fine");
                 Assert.StartsWith("Configurazione profilo", (await messaggi).Single());
@@ -579,10 +569,10 @@ namespace TestScrapingLauncher.Tests
                     Application.DoEvents();
                     var salva = Trova<Button>(uc, "cmdSalva");
                     string valido = Trova<Control>(uc, pCampo).Text;
-                    Scrivi(uc, pCampo, pValore);
+                    SupportoUi.Scrivi(uc, pCampo, pValore);
                     salva.PerformClick();
                     Assert.False(attesa.IsCompleted);
-                    Scrivi(uc, pCampo, valido);
+                    SupportoUi.Scrivi(uc, pCampo, valido);
                     salva.PerformClick();
                     Assert.True(await attesa);
                 }

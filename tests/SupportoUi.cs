@@ -34,6 +34,16 @@ namespace TestScrapingLauncher.Tests
         });
 
         /// <summary>
+        /// What the user types in a field and leaves it: the text, then its bindings written.
+        /// </summary>
+        public static void Scrivi(Control pContenitore, string pNome, string pTesto)
+        {
+            Control campo = pContenitore.Controls.Find(pNome, true).Single();
+            campo.Text = pTesto;
+            foreach (Binding binding in campo.DataBindings) binding.WriteValue();
+        }
+
+        /// <summary>
         /// Runs pCorpo on the UI thread and rethrows what it throws.
         /// </summary>
         public static void Esegui(Func<Task> pCorpo, int pSecondi = 60)
