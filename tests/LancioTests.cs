@@ -30,7 +30,8 @@ namespace TestScrapingLauncher.Tests
         private readonly CrmServerFixture _crm;
         private readonly string _cartella = Path.Combine(Path.GetTempPath(), "lancio_" + Guid.NewGuid().ToString("N"));
         private readonly string _xdgPrecedente = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        private readonly (CTema, CConfigurazione, CComunicazioni) _sessione = (AppCaronte.Session.tema, AppCaronte.Session.settings, AppCaronte.Session.GestoreComunicazioni);
+        // i lanci impostano dai settings anche l'attesa del browser
+        private readonly (CTema, CConfigurazione, CComunicazioni, bool) _sessione = (AppCaronte.Session.tema, AppCaronte.Session.settings, AppCaronte.Session.GestoreComunicazioni, CIstanzaScraping.usaAttesaDOMInveceDiCompleted);
 
         public LancioTests(CrmServerFixture pCrm)
         {
@@ -43,7 +44,7 @@ namespace TestScrapingLauncher.Tests
 
         public void Dispose()
         {
-            (AppCaronte.Session.tema, AppCaronte.Session.settings, AppCaronte.Session.GestoreComunicazioni) = _sessione;
+            (AppCaronte.Session.tema, AppCaronte.Session.settings, AppCaronte.Session.GestoreComunicazioni, CIstanzaScraping.usaAttesaDOMInveceDiCompleted) = _sessione;
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _xdgPrecedente);
             Directory.Delete(_cartella, true);
         }
@@ -302,13 +303,14 @@ namespace TestScrapingLauncher.Tests
         /// A profile with missing AdE credentials is skipped (the outcome Esegui tests), with the message that says so.
         /// </summary>
         [Theory]
-        [InlineData(OperazioniDisponibiliEnum.downloadFattureElettroniche, "pin")]
-        [InlineData(OperazioniDisponibiliEnum.attivazioneSoggettiFiscali, "pin")] // codice fiscale richiesto e presente
-        [InlineData(OperazioniDisponibiliEnum.attivazioneSoggettiFiscali, "codice_fiscale")]
-        public void CredenzialiMancanti_IlProfiloESaltato(OperazioniDisponibiliEnum pTipo, string pCampo)
+        [InlineData(OperazioniDisponibiliEnum.downloadFattureElettroniche, "pin", "")]
+        [InlineData(OperazioniDisponibiliEnum.downloadFattureElettroniche, "password", null)] // mai scritta nel profilo
+        [InlineData(OperazioniDisponibiliEnum.attivazioneSoggettiFiscali, "pin", "")] // codice fiscale richiesto e presente
+        [InlineData(OperazioniDisponibiliEnum.attivazioneSoggettiFiscali, "codice_fiscale", "")]
+        public void CredenzialiMancanti_IlProfiloESaltato(OperazioniDisponibiliEnum pTipo, string pCampo, string pValore)
         {
             var profilo = Profilo("Studio Rossi", "12345678903");
-            typeof(CConfigurazioneProfiloCaronte).GetProperty(pCampo).SetValue(profilo, "");
+            typeof(CConfigurazioneProfiloCaronte).GetProperty(pCampo).SetValue(profilo, pValore);
             ConFinestra(async frm =>
             {
                 var operazione = Operazione(frm, pTipo, profilo);
@@ -318,6 +320,77 @@ namespace TestScrapingLauncher.Tests
                 Assert.Equal("Non presenti credenziali AdE", await messaggio);
                 Assert.NotEqual(EsitoOperazioneEnum.Successo, credenziali.Esito.esito);
                 Assert.False(credenziali.Valide);
+            });
+        }
+
+        /// <summary>
+        /// An operation behind its profile choice (the licence step): the choice gives its profiles, or none
+        /// (cancelled), or throws; each profile's job claims a slot as the real jobs do.
+        /// </summary>
+        private class OperazioneDopoLaScelta : CLancioOperazioneBase
+        {
+            private readonly Func<List<CConfigurazioneProfiloCaronte>> _scelta;
+            public List<EsitoOperazioneEnum> Lavori { get; } = new List<EsitoOperazioneEnum>();
+            public int Chiusure;
+
+            public OperazioneDopoLaScelta(FrmIniziale pFrm, Func<List<CConfigurazioneProfiloCaronte>> pScelta)
+            {
+                formRef = pFrm;
+                settings = AppCaronte.Session.settings;
+                _scelta = pScelta;
+                SetParametriLancio(new CParametriLancioOperazioneBase { AbilitaSceltaCondomini = false, RichiedeCredenzialiAde = false });
+                Chiusura += (o, a) => System.Threading.Interlocked.Increment(ref Chiusure);
+            }
+
+            protected override Task<bool> SceltaProfili()
+            {
+                profiliDaElaborare = _scelta();
+                return Task.FromResult(profiliDaElaborare.Count > 0);
+            }
+
+            protected override async Task<CEsitoOperazione> OperazioneAsync(CCredenzialiCorrenti pCredenzialiCorrenti, CConfigurazioneProfiloCaronte pProfilo)
+            {
+                await Task.Yield();
+                CEsitoOperazione esito = CheckOperazioneInCorso();
+                Lavori.Add(esito.esito);
+                return esito;
+            }
+        }
+
+        [Fact]
+        public void Esegui_UnaChiusuraPerLancio_ContatoreOperazioniInPari_ErroreImprevistoNonESuccesso()
+        {
+            FieldInfo contatore = typeof(CLancioOperazioneBase).GetField("OperazioniInEsecuzione", BindingFlags.NonPublic | BindingFlags.Static);
+            int prima = (int)contatore.GetValue(null);
+            ConFinestra(async frm =>
+            {
+                var annullata = new OperazioneDopoLaScelta(frm, () => new List<CConfigurazioneProfiloCaronte>());
+                await annullata.Esegui();
+
+                var dueProfili = new OperazioneDopoLaScelta(frm, () => new List<CConfigurazioneProfiloCaronte> { Profilo("Studio Rossi"), Profilo("Studio Bianchi") });
+                await dueProfili.Esegui();
+                Assert.Equal(new[] { EsitoOperazioneEnum.Successo, EsitoOperazioneEnum.Successo }, dueProfili.Lavori.ToArray());
+                Assert.Equal(prima, (int)contatore.GetValue(null));
+
+                // un'altra operazione in corso: il lavoro è rifiutato e il posto dell'altra resta preso
+                typeof(CLancioOperazioneBase).GetMethod("IncrementaNrOperazioneInEsecuzione", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                try
+                {
+                    var rifiutata = new OperazioneDopoLaScelta(frm, () => new List<CConfigurazioneProfiloCaronte> { Profilo("Studio Rossi") });
+                    await rifiutata.Esegui();
+                    Assert.Equal(new[] { EsitoOperazioneEnum.Errore }, rifiutata.Lavori.ToArray());
+                    Assert.Equal(prima + 1, (int)contatore.GetValue(null));
+                }
+                finally { contatore.SetValue(null, prima); }
+
+                var imprevisto = new OperazioneDopoLaScelta(frm, () => throw new InvalidOperationException("scelta"));
+                var messaggio = SupportoUi.ChiudiMessaggio();
+                Assert.Equal(EsitoOperazioneEnum.Errore, (await imprevisto.Esegui()).esito);
+                Assert.Equal("Errore", await messaggio);
+
+                await Task.Delay(500); // Chiusura arriva da un thread del pool
+                Assert.Equal((1, 1, 1), (annullata.Chiusure, dueProfili.Chiusure, imprevisto.Chiusure));
+                Assert.Equal(prima, (int)contatore.GetValue(null));
             });
         }
 

@@ -115,7 +115,7 @@ namespace TestScrapingLauncher.Tests
             }
             finally
             {
-                // Esegui's closing decrements what CheckOperazioneInCorso counted
+                // Esegui's loop releases the slot the job's CheckOperazioneInCorso claimed
                 typeof(CLancioOperazioneBase).GetField("OperazioniInEsecuzione", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
             }
         }

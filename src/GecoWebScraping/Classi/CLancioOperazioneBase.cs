@@ -92,7 +92,7 @@ namespace GecoWebScraping.Classi
             switch (pTipoOperazione)
             {
                 case OperazioniDisponibiliEnum.nonDefinito:
-                    throw new ArgumentNullException("Non è stato specificato il tipo di operazione da eseguire!");
+                    throw new ArgumentNullException(nameof(pTipoOperazione), "Non è stato specificato il tipo di operazione da eseguire!");
                 case OperazioniDisponibiliEnum.downloadFattureElettroniche:
                     operazione = new CLFatture();
                     break;
@@ -387,15 +387,14 @@ namespace GecoWebScraping.Classi
                             "\n\nIn particolare: codice fiscale o nome utente, password e codice pin" +
                             "\n\nImpossibile procedere.";
                 // Without SPID or CAF access, the login needs user name, password and PIN. Any one
-                // empty string counts as missing. Null values are not treated as empty here.
-                bool manca = profilo.utente == "" || profilo.password == "" || profilo.pin == "";
+                // empty or null counts as missing.
+                bool manca = string.IsNullOrEmpty(profilo.utente) || string.IsNullOrEmpty(profilo.password) || string.IsNullOrEmpty(profilo.pin);
                 if (ParametriLancio.RichiediCodiceFiscale)
                 {
                     // With the tax code required, an empty tax code also counts as missing.
-                    manca = manca || profilo.codice_fiscale == "";
-                    // The ", codice fiscale" text is appended after the closing "Impossibile
-                    // procedere." sentence, so it shows at the end of the message.
-                    campiMancanti = campiMancanti + ", codice fiscale";
+                    manca = manca || string.IsNullOrEmpty(profilo.codice_fiscale);
+                    // ", codice fiscale" joins the list of fields, before the closing sentence.
+                    campiMancanti = campiMancanti.Replace("\n\nImpossibile procedere.", ", codice fiscale\n\nImpossibile procedere.");
                 }
 
                 if (manca == true)
@@ -502,8 +501,6 @@ namespace GecoWebScraping.Classi
             MostraNascondiSpinner(false);
             formRef.AbilitaDisabilitaComandoInterrompi(false);
             formRef.ResettaProgressoElaborazione();
-            // One decrement per close, matching the one increment from CheckOperazioneInCorso.
-            CLancioOperazioneBase.DecrementaNrOperazioneInEsecuzione();
             // Subscribers are invoked asynchronously on a thread-pool thread via BeginInvoke, not
             // on the UI thread. This works on .NET Framework but not on .NET Core delegates.
             if (Chiusura != null) Chiusura.BeginInvoke(this, EventArgs.Empty, null, null);
@@ -618,10 +615,7 @@ namespace GecoWebScraping.Classi
 
                 if (!await SceltaProfili())
                 {
-                    // OnChiusura runs here and again in the outer finally, so the operation
-                    // counter is decremented twice on this path; the finally alone already covers
-                    // the return.
-                    OnChiusura();
+                    // The outer finally closes the operation.
                     return esitoGenerale;
                 }
 
@@ -635,7 +629,6 @@ namespace GecoWebScraping.Classi
                 // Scelta dei soggetti fiscali su cui operare (opzionale)
                 if (!await SceltaSoggettiFiscali())
                 {
-                    OnChiusura();
                     return esitoGenerale;
                 }
 
@@ -646,7 +639,6 @@ namespace GecoWebScraping.Classi
                 // parameter form. Nothing is saved as last parameters in that case.
                 if (parametriLancioAggiuntivi == null)
                 {
-                    OnChiusura();
                     return esitoGenerale;
                 }
                 // This runs only after every choice has been confirmed, so a cancelled launch
@@ -738,6 +730,7 @@ namespace GecoWebScraping.Classi
                         MostraNascondiSpinner(true);
                         formRef.AbilitaDisabilitaComandoInterrompi(true);
                         IstanziaOggettoProgress();
+                        int operazioniInEsecuzionePrima = OperazioniInEsecuzione;
 
                         try
                         {
@@ -788,10 +781,11 @@ namespace GecoWebScraping.Classi
                             MostraNascondiSpinner(false);
                             formRef.AbilitaDisabilitaComandoInterrompi(false);
                             formRef.ResettaProgressoElaborazione();
-                            // The counter is decremented once per executed profile and again in
-                            // OnChiusura. Nothing in Esegui increments it, so the increment only
-                            // happens if a subclass calls CheckOperazioneInCorso.
-                            CLancioOperazioneBase.DecrementaNrOperazioneInEsecuzione();
+                            // Releases the slot this profile's job claimed (CheckOperazioneInCorso or
+                            // IncrementaNrOperazioneInEsecuzione). A job that claimed none, or was
+                            // refused because another operation runs, leaves the counter alone.
+                            if (OperazioniInEsecuzione > operazioniInEsecuzionePrima)
+                                CLancioOperazioneBase.DecrementaNrOperazioneInEsecuzione();
                         }
                         formRef.Logga("Fine lavoro. Tempo trascorso = " + (DateTime.Now - timer).TotalSeconds.ToString(), System.Drawing.Color.Green);
                     }
@@ -799,6 +793,8 @@ namespace GecoWebScraping.Classi
             }
             catch (Exception e)
             {
+                esitoGenerale = esitoGenerale ?? new CEsitoOperazione();
+                esitoGenerale.esito = EsitoOperazioneEnum.Errore;
                 esitoGenerale.codiceErrore = TipoErroreEnum.NonDefinito;
                 esitoGenerale.descrizione = "Errore imprevisto in operazione " + NomeOperazione + ". Dettagli " + e.Message + " " + e.StackTrace;
                 string errore = "Errore imprevisto nel lancio dell'operazione\n\n" +
