@@ -130,6 +130,13 @@ namespace TestScrapingLauncher.Tests
             var borea = Assert.Single(aggiunti);
             Assert.Equal(new[] { "80012340022", "Condominio Borea", "Milano" }, new[] { borea.cf_piva, borea.nome, borea.comune });
             Assert.Equal(2, profilo.listaCondominiAmministrati.Count);
+
+            // sent without the update flag, the subjects sent replace those of the licence
+            invio.condomini.RemoveAt(0);
+            using (var fs = File.Create(xml)) new System.Xml.Serialization.XmlSerializer(typeof(AttivazioneLicenzeXML)).Serialize(fs, invio);
+            Assert.True((await AppCaronte.Session.GestoreComunicazioni.InviaSoggettiFiscali("S01", "pwdS01", xml, false)).IsOk);
+            var lista = await AppCaronte.Session.GestoreComunicazioni.GetListaCondominiDaCrm("S01", "pwdS01");
+            Assert.Equal(new[] { "80012340022" }, lista.datoAggiuntivo.condomini.Select(c => c.cf));
         }
 
         [Fact]

@@ -6,6 +6,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Telerik.WinControls.UI;
@@ -72,6 +74,29 @@ namespace TestScrapingLauncher.Tests
             var file = gestione.GetFileDurc("01234567897");
             Assert.True(file.IsOk, file.descrizione);
             Assert.StartsWith("%PDF-", File.ReadAllText((string)file.datoAggiuntivo));
+
+            // a reply with suppliers without request data: a new one is stored as never requested, a stored one keeps its state
+            var porta = new TcpListener(IPAddress.Loopback, 0);
+            porta.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)porta.LocalEndpoint).Port;
+            porta.Stop();
+            using var servizio = new HttpListener();
+            servizio.Prefixes.Add(url + "/");
+            servizio.Start();
+            _ = Task.Run(async () =>
+            {
+                var ctx = await servizio.GetContextAsync();
+                var dati = Encoding.UTF8.GetBytes("{\"richiedenti\":[{\"cf\":\"01234567897\"},{\"cf\":\"04567890126\"},{\"cf\":\"RSSMRA80A01H501U\",\"richiesta\":{\"esito\":2}}]}");
+                ctx.Response.OutputStream.Write(dati, 0, dati.Length);
+                ctx.Response.Close();
+            });
+            AppCaronte.Session.settings.url_api_durc = url;
+            esito = await gestione.RichiediInfoDurcAPI(new List<CInfoFornitore> { new CInfoFornitore("04567890126", "Pulizie Bianchi") }, Profilo());
+            Assert.True(esito.IsOk, esito.descrizione);
+            Assert.Equal(CStatoDurcFornitoreEnum.RegolareInCorsoDiValidita, ((CDurcFornitori)gestione.getInfoDurc("01234567897").datoAggiuntivo).Stato);
+            var nuovo = (CDurcFornitori)gestione.getInfoDurc("04567890126").datoAggiuntivo;
+            Assert.Equal((CStatoDurcFornitoreEnum.Durc_Mai_Richiesto, "Pulizie Bianchi"), (nuovo.Stato, nuovo.Descrizione));
+            Assert.Equal(CStatoDurcFornitoreEnum.Durc_In_Lavorazione, ((CDurcFornitori)gestione.getInfoDurc("RSSMRA80A01H501U").datoAggiuntivo).Stato);
         }
 
         [Fact]
@@ -114,6 +139,12 @@ namespace TestScrapingLauncher.Tests
             var (esitoFile, file) = gestione.GetFileDurc(new List<string> { daScaricare.CodiceFiscalePiva });
             Assert.True(esitoFile.IsOk, esitoFile.descrizione);
             Assert.StartsWith("%PDF-", File.ReadAllText(Assert.Single(file)));
+            // a file that can't be written (a folder in its place) is not listed as downloaded
+            File.Delete(file[0]);
+            Directory.CreateDirectory(file[0]);
+            (esitoFile, file) = gestione.GetFileDurc(new List<string> { daScaricare.CodiceFiscalePiva });
+            Assert.Equal(EsitoOperazioneEnum.Avviso, esitoFile.esito);
+            Assert.Empty(file);
 
             // the list screen's state filter, clicked as the drop-down does: "Tutti" stays exclusive
             SupportoUi.Esegui(async () =>
@@ -139,6 +170,11 @@ namespace TestScrapingLauncher.Tests
             var gestione = new CGestioneDurc();
             Assert.True((await gestione.RichiediInfoDurcAPI(new List<CInfoFornitore> { new CInfoFornitore("03456789019", "Idraulica Verdi") }, profilo)).IsOk);
             var fattura = new CDatiFattura { CodiceSoggettoFiscale = "80012340011", IdentificativoFornitore = "03456789019" };
+            // a send that fails (nothing on the SMTP port) records no request
+            var senzaServer = Profilo();
+            senzaServer.porta_smtp = 9;
+            Assert.False((await gestione.inviaRichiestaDurcViaPEC(senzaServer, new List<CDatiFattura> { fattura })).IsOk);
+            Assert.NotEqual(DateTime.Today, ((CDurcFornitori)gestione.getInfoDurc("03456789019").datoAggiuntivo).DataUltimaRichiesta.Date);
 
             var esito = await gestione.inviaRichiestaDurcViaPEC(profilo, new List<CDatiFattura> { fattura, fattura });
 

@@ -100,6 +100,8 @@ namespace TestScrapingLauncher.Tests
             Assert.True(esitoLista.IsOk, esitoLista.descrizione);
             var c = Assert.Single(esitoLista.datoAggiuntivo.condomini);
             Assert.Equal(new object[] { "80012340044", "Condominio Ulivo", "Bari", 1 }, new object[] { c.cf, c.nome, c.comune, c.attivo });
+            // a list the launcher fails to get (no licence code) is an error, not an empty success
+            Assert.False((await _com.GetListaCondominiDaCrm("", "")).IsOk);
         }
 
         [Fact]

@@ -167,6 +167,8 @@ namespace TestScrapingLauncher.Tests
                 Soggetto("Sole", "80098765432"), Soggetto("Aurora mai inviato", "80012345678"));
             var altro = Profilo("Altro", Soggetto("Aurora", "80012345678"));
             AppCaronte.Session.settings.lstProfili.AddRange(new[] { profilo, altro });
+            // each double once, all but the last sent
+            Assert.Equal(new[] { "Aurora", "Aurora mai inviato" }, CComuniStatiche.TrovaDuplicati().Select(s => s.nome));
 
             new CGestoreMigrations(null).EliminaEventualiSoggettiDoppi();
 

@@ -272,17 +272,14 @@ namespace TestScrapingLauncher.Classi
             foreach (CConfigurazioneProfiloCaronte profilo in AppCaronte.Session.settings.lstProfili)
             {
                 // For each entry whose tax code appears more than once, the most recently sent
-                // entry is kept and the second most recent is returned. A code present three times
-                // is visited three times and the same second entry is added three times, so the
-                // list can contain repeats.
+                // entry is kept and each of the others is returned once.
                 foreach (CSoggettoFiscale duplicato in profilo.listaCondominiAmministrati.Where(x => profilo.listaCondominiAmministrati.Count(y => y.cf_piva == x.cf_piva ) > 1).ToList())
                 {
-                    // Ordering by last CRM send date descending and skipping one leaves out the
-                    // most recent entry.
-                    CSoggettoFiscale condomino = profilo.listaCondominiAmministrati.Where(x => x.cf_piva == duplicato.cf_piva).OrderByDescending(x => x.dataora_ultimo_invio_crm).Skip(1).FirstOrDefault();
+                    // Ordering by last CRM send date descending puts the most recent entry first.
+                    CSoggettoFiscale condomino = profilo.listaCondominiAmministrati.Where(x => x.cf_piva == duplicato.cf_piva).OrderByDescending(x => x.dataora_ultimo_invio_crm).FirstOrDefault();
 
-                    if (condomino != null) {
-                        soggettiElaborati.Add(condomino);
+                    if (condomino != duplicato) {
+                        soggettiElaborati.Add(duplicato);
                     }
                 }
             }

@@ -169,7 +169,7 @@ namespace TestScrapingLauncher.Classi
                     //lanciato dall'app
                     CRichiestaWebService w = new CRichiestaWebService("/api/filexml_condomini.php");
                     w.AggiungiParametro("file",pPercorsoFile, TipoParametroEnum.file);
-					w.AggiungiParametro("aggiorna", "1", TipoParametroEnum.normale);
+					w.AggiungiParametro("aggiorna", pAggiorna ? "1" : "0", TipoParametroEnum.normale);
 
 					if (CIstanzaScraping.modalitaDebug) { w.MostraParametri(); };
                     string rispostaJson = await w.PostXMLSoggettiAsync(pPercorsoFile);
@@ -603,11 +603,9 @@ namespace TestScrapingLauncher.Classi
                     };
 
                     var esito = await _npClient.InviaMessaggioEAttendiRisposta<CMessaggioRispostaGetCondomini>(request, _timeoutInSecondiInvioNamedPipes);
-                    // If the pipe exchange fails, the method still returns OK, with the result
-                    // object as it was created and with no condomini filled in.
                     if (!esito.IsOk)
                     {
-                        return CEsitoOperazione<CRispostaJsonApiCrmCondomini>.CreaEsitoOK(risultato);
+                        return CEsitoOperazione<CRispostaJsonApiCrmCondomini>.CreaEsitoErrore(esito.descrizione);
                     }
                     else
                     {

@@ -65,10 +65,8 @@ namespace TestScrapingLauncher.Classi
                             durcFornitore.Descrizione = pListaFornitori.Where(x => x.codiceFiscale == ric.cf).FirstOrDefault()?.descrizione ?? "";
                             durcFornitore.DataUltimaRichiesta = CUtility.String2DateTime(ric.richiesta?.data_richiesta);
                             durcFornitore.DataScadenza = CUtility.String2DateTime(ric.richiesta?.durc?.data_scadenza);
-                            // The cast runs even when richiesta is null; a null esito cannot be
-                            // converted to the enum, so the exception ends the whole loop and the
-                            // records already written stay saved.
-                            durcFornitore.Stato = (CStatoDurcFornitoreEnum)ric.richiesta?.esito;
+                            // A supplier without request data is stored as never requested.
+                            durcFornitore.Stato = (CStatoDurcFornitoreEnum)(ric.richiesta?.esito ?? (int)CStatoDurcFornitoreEnum.Durc_Mai_Richiesto);
                             // The name has the form "<cf>_<nome_file>"; when nome_file is null the
                             // result ends with an underscore.
                             durcFornitore.NomeFile = string.Format("{0}_{1}", ric.cf, ric.richiesta?.durc?.nome_file);
@@ -78,14 +76,15 @@ namespace TestScrapingLauncher.Classi
                         }
                         else
                         {
-                            // The dates are overwritten only when the response carries them, so a
-                            // reply without a new request or expiry keeps the stored values
+                            // The dates and the state are overwritten only when the response carries
+                            // them, so a reply without a new request or expiry keeps the stored values
                             // instead of resetting them to the empty date.
                             if(ric.richiesta?.data_richiesta != null)
                                 fornitore.DataUltimaRichiesta = CUtility.String2DateTime(ric.richiesta?.data_richiesta);
                             if(ric.richiesta?.durc?.data_scadenza != null)
                                 fornitore.DataScadenza = CUtility.String2DateTime(ric.richiesta?.durc?.data_scadenza);
-                            fornitore.Stato = (CStatoDurcFornitoreEnum)ric.richiesta?.esito;
+                            if(ric.richiesta?.esito != null)
+                                fornitore.Stato = (CStatoDurcFornitoreEnum)ric.richiesta.esito;
                             fornitore.Descrizione = pListaFornitori.Where(x => x.codiceFiscale == ric.cf).FirstOrDefault()?.descrizione ?? "";
 
                             collection.Update(fornitore);
@@ -246,11 +245,12 @@ Siamo a richiedere, per conto del condomino indicato, il DURC ( Documento Unico 
                                             pProfilo.porta_smtp.ToString(), pProfilo.usa_tls_smtp, pProfilo.utente_smtp,
                                             pProfilo.password_smtp, AppCaronte.Session.settings.subject_richieste_durc, corpoMessaggio);
 
-                    // A failed send is recorded per subject and the loop continues; the last
-                    // request date below is updated even when the send failed.
+                    // A failed send is recorded per subject and the loop continues with the next
+                    // supplier; the last request date below is updated only when the send succeeded.
                     if(esitoInvio.esito != EsitoOperazioneEnum.OK)
                     {
                         esito.AggiungiEsitoSoggetto(item.CodiceSoggettoFiscale, EsitoOperazioneEnum.ErroreGestito, TipoErroreEnum.Nessuno, $"Errore durante l'invio della richiesta Durc via PEC da {pProfilo.nome_mittente_smtp} a {identificativo_richiesta} per il fornitore {item.CodiceSoggettoFiscale} {item.IdentificativoFornitore}");
+                        continue;
                     }
                     //Salvo la data di effettuazione della richiesta DURC
                     using (var db = CLiteDB.getLiteDBConnection())
@@ -402,9 +402,9 @@ Siamo a richiedere, per conto del condomino indicato, il DURC ( Documento Unico 
                                 esito.AggiungiEsitoSoggetto(cfFornitore, EsitoOperazioneEnum.Avviso, TipoErroreEnum.Nessuno, "Nome file durc non valido");
                                 continue;
                             }
-                            // The path is added before SaveAs, so it stays in the list even if
-                            // saving fails; a failure other than a locked file adds no
-                            // per-supplier note.
+                            // The path is added before SaveAs, so it stays in the list when the
+                            // file is locked (the copy already there is open); any other failure
+                            // takes it out and adds a per-supplier note.
                             listaNuovePosizioniFile.Add(pathFileDurc);
 
                             try
@@ -417,6 +417,11 @@ Siamo a richiedere, per conto del condomino indicato, il DURC ( Documento Unico 
                                 if (ex.Message.Contains(" processo non può accedere al file"))
                                 {
                                     esito.AggiungiEsitoSoggetto(cfFornitore, EsitoOperazioneEnum.Avviso, TipoErroreEnum.Nessuno, string.Format("Il file durc {0} è già aperto da un'altra applicazione.", pathFileDurc));
+                                }
+                                else
+                                {
+                                    listaNuovePosizioniFile.Remove(pathFileDurc);
+                                    esito.AggiungiEsitoSoggetto(cfFornitore, EsitoOperazioneEnum.Avviso, TipoErroreEnum.Nessuno, string.Format("Impossibile scrivere il file durc {0}. Errore: {1}", pathFileDurc, ex.Message));
                                 }
                             }
                         }

@@ -42,7 +42,7 @@ namespace TestScrapingLauncher.Classi.Migrations
         public void EliminaEventualiSoggettiDoppi()
         {
             int eliminati = 0;
-            // TrovaDuplicati restituisce un solo doppio per codice a ogni giro
+            // TrovaDuplicati restituisce tutti i doppi di ogni codice, tranne l'ultimo inviato
             for (List<CSoggettoFiscale> duplicati = CComuniStatiche.TrovaDuplicati(); duplicati.Count > 0; duplicati = CComuniStatiche.TrovaDuplicati())
             {
                 foreach (CSoggettoFiscale duplicato in duplicati)
