@@ -257,8 +257,8 @@ namespace TestScrapingLauncher.Classi
             CEsitoOperazione esitoGestioneLicenza = ControlloPossibilitàLancioSoggettoFiscale(pProfilo, pCredenzialiCorrenti.listaSoggettiFiscali);
             if (esitoGestioneLicenza.esito != EsitoOperazioneEnum.Ok)
             {
-                // Per-subject licence errors are copied into the result, but the result is then
-                // replaced by the download outcome below.
+                // Per-subject licence errors are copied into the result; after the download below
+                // they are copied into its outcome as well.
                 foreach (CEsitoSoggetto es in esitoGestioneLicenza.listaEsitiSoggetti)
                 {
                     result.AggiungiEsitoSoggetto(es);
@@ -293,6 +293,13 @@ namespace TestScrapingLauncher.Classi
                 , parCertCU.MostraBrowser
                 , parametriLancioAggiuntivi.DownloadFile
                 , OttieniPercorsoCartella(pProfilo), progress).ConfigureAwait(false);
+
+            // The excluded subjects keep their licence errors; the overall outcome stays the
+            // download's, so the file of the downloaded subjects is still written.
+            foreach (CEsitoSoggetto es in esitoGestioneLicenza.listaEsitiSoggetti)
+            {
+                result.AggiungiEsitoSoggetto(es.identificativoSoggetto, es.esito, es.codiceErrore, es.descrizione, false, es.percorsoFile);
+            }
 
             return result;
         }

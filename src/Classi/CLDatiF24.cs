@@ -110,9 +110,12 @@ namespace TestScrapingLauncher.Classi
             };
 
             CParametriLancioOperazioneDatiF24 parametriLancioLocale = ParametriLancio as CParametriLancioOperazioneDatiF24;
-            // Only the first fiscal subject of the credentials is processed here, and an empty
-            // subject list makes First() throw. The asynchronous path below checks for this and
-            // returns an error result instead.
+            // Only the first fiscal subject of the credentials is processed here; an empty
+            // subject list returns an error result, as on the asynchronous path below.
+            if (pCredenzialiCorrenti.listaSoggettiFiscali.Count == 0)
+            {
+                return new CEsitoOperazione(EsitoOperazioneEnum.Errore, TipoErroreEnum.Nessuno, string.Format("Impossibile eseguire l'operazione {0}", NomeOperazione));
+            }
             return formRef.FinestraBrowser.OttieniFileF24Sync(pCredenzialiCorrenti.pUserName, pCredenzialiCorrenti.pPassword, pCredenzialiCorrenti.pCodPin, pCredenzialiCorrenti.listaSoggettiFiscali.First().cf_piva, "", this.parametriLancioAggiuntivi.dallaData, this.parametriLancioAggiuntivi.allaData, this.parametriLancioAggiuntivi.tipoFileF24, parametriLancioLocale.FormatoRisultato, cancellationTokenSource, pProfilo.codice_licenza, pProfilo.password_licenza, parametriLancioLocale.AbilitaControlloServiziNeiGestori, pCredenzialiCorrenti.tipoLogin, parametriLancioLocale.MostraBrowser, true);
         }
 

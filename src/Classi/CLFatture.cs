@@ -135,7 +135,7 @@ namespace TestScrapingLauncher.Classi
                     , parametriLancioAggiuntivi.dallaData, parametriLancioAggiuntivi.allaData, pCredenzialiCorrenti.listaCFPivaSoggettiFiscali
                     , mDatiSugeco, mRegistraPrimaNota, cancellationTokenSource
                     , pProfilo.codice_licenza, pProfilo.password_licenza, false, settings.timeout, mNomiFilesDaElaborare, settings.mostra_browser, true
-                    , pProfilo.escludi_sdi_tmax,
+                    , parametriLancioAggiuntivi.EscludiSDITmax || pProfilo.escludi_sdi_tmax,
                     false, parametriLancioAggiuntivi.CreaCartellaPerSoggetto, pCredenzialiCorrenti.tipoLogin,
                      parametriLancioAggiuntivi.Cartella, true, mFlagFattureEmesse);
         }
@@ -173,9 +173,9 @@ namespace TestScrapingLauncher.Classi
             List<string> mDatiSugeco = new List<string>();
             List<string> mNomiFilesDaElaborare = new List<string>();
             List<string> mRegistraPrimaNota = new List<string>();
-            // Exclusion is forced off here regardless of the profile's escludi_sdi_tmax, which
-            // only the synchronous path passes.
-            gestore.escludiSDITMax = false;
+            // Exclusion follows the launch form's choice or the profile's escludi_sdi_tmax, as on
+            // the synchronous path.
+            gestore.escludiSDITMax = parametriLancioAggiuntivi.EscludiSDITmax || pProfilo.escludi_sdi_tmax;
 
                 // ConfigureAwait(false) means the lines after this await may run off the UI
                 // thread; they only assign fields, with no UI access.
