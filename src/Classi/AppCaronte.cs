@@ -225,9 +225,8 @@ namespace TestScrapingLauncher.Classi
                 }
                 else if (File.Exists(filePathPNG))
                 {
-                    // The file stays locked while originalImage lives, because it is never
-                    // disposed here.
-                    System.Drawing.Image originalImage = System.Drawing.Image.FromFile(filePathPNG);
+                    // originalImage is disposed once scaled, which releases the file.
+                    using System.Drawing.Image originalImage = System.Drawing.Image.FromFile(filePathPNG);
 
                     // Calcola l'altezza proporzionale basata sulla larghezza desiderata e il rapporto d'aspetto originale
                     int altezzaProporzionale = GetAltezzaProporzionale(originalImage.Size, larghezzaDesiderata);
@@ -279,7 +278,7 @@ namespace TestScrapingLauncher.Classi
                 }
                 else if (File.Exists(filePathPNG))
                 {
-                    System.Drawing.Image originalImage = System.Drawing.Image.FromFile(filePathPNG);
+                    using System.Drawing.Image originalImage = System.Drawing.Image.FromFile(filePathPNG);
 
                     // Crea una semplice immagine dal percorso
                     Image image = new Bitmap(originalImage, new Size(pBottone.Width, pBottone.Height));
@@ -445,10 +444,9 @@ namespace TestScrapingLauncher.Classi
         /// <returns>Inidica se la conversione ha avuto esito positivo oppure se è fallita.</returns>
         public static bool ConvertToIcon(string inputPath, string outputPath, int size = 16, bool preserveAspectRatio = false)
         {
-            // OpenOrCreate does not truncate, so a longer existing output file keeps trailing
-            // bytes after the new icon.
+            // Create truncates an existing output file, so no old bytes remain after the new icon.
             using (FileStream inputStream = new FileStream(inputPath, FileMode.Open))
-            using (FileStream outputStream = new FileStream(outputPath, FileMode.OpenOrCreate))
+            using (FileStream outputStream = new FileStream(outputPath, FileMode.Create))
             {
                 return ConvertToIcon(inputStream, outputStream, size, preserveAspectRatio);
             }
@@ -466,7 +464,7 @@ namespace TestScrapingLauncher.Classi
         {
             // The cast throws for a non-bitmap image, and FromStream throws on invalid data, so
             // failures surface as exceptions rather than a false return.
-            System.Drawing.Bitmap inputBitmap = (System.Drawing.Bitmap)System.Drawing.Image.FromStream(input);
+            using System.Drawing.Bitmap inputBitmap = (System.Drawing.Bitmap)System.Drawing.Image.FromStream(input);
             if (inputBitmap != null)
             {
                 int width, height;
@@ -480,7 +478,7 @@ namespace TestScrapingLauncher.Classi
                 {
                     width = height = size;
                 }
-                System.Drawing.Bitmap scaledBMp = new System.Drawing.Bitmap(inputBitmap, new System.Drawing.Size(width, height));
+                using System.Drawing.Bitmap scaledBMp = new System.Drawing.Bitmap(inputBitmap, new System.Drawing.Size(width, height));
                 if (scaledBMp != null)
                 {
                     using (MemoryStream scaledStream = new MemoryStream())
@@ -495,9 +493,9 @@ namespace TestScrapingLauncher.Classi
                             iconWriter.Write((short)1);
                             iconWriter.Write((short)1);
 
-                            // Scrittura voce icona.
-                            iconWriter.Write((byte)width);
-                            iconWriter.Write((byte)height);
+                            // Scrittura voce icona (0 vale 256 o più pixel).
+                            iconWriter.Write((byte)(width >= 256 ? 0 : width));
+                            iconWriter.Write((byte)(height >= 256 ? 0 : height));
                             // Colour count 0 and a reserved byte follow, then planes 0 and 32 bits
                             // per pixel.
                             iconWriter.Write((byte)0);

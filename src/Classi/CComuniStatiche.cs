@@ -84,10 +84,11 @@ namespace TestScrapingLauncher.Classi
                     return;
                 }
 
-                AutoUpdater.Start(urlAutoUpdater);
-                // The exit handler is attached after Start; only network errors are caught here,
-                // and any other exception reaches the caller.
+                // The exit handler is attached once, before the blocking Start; only network
+                // errors are caught here, and any other exception reaches the caller.
+                AutoUpdater.ApplicationExitEvent -= AutoUpdater_ApplicationExitEvent;
                 AutoUpdater.ApplicationExitEvent += AutoUpdater_ApplicationExitEvent;
+                AutoUpdater.Start(urlAutoUpdater);
             }
             catch (System.Net.WebException e)
             {
@@ -213,18 +214,18 @@ namespace TestScrapingLauncher.Classi
 
         public static Image getIconaDaEsitoSoggetto(CEsitoSoggetto pEsitoSoggetto, int pLarghezza = 16, int pAltezza = 16)
         {
-            // Each call returns a new Bitmap that the caller owns; not-defined and unknown
-            // outcomes give no icon.
+            // Each call returns a new Bitmap that the caller owns, scaled from a resource bitmap
+            // that is disposed here; not-defined and unknown outcomes give no icon.
             switch (pEsitoSoggetto.esito)
             {
                 case EsitoOperazioneEnum.nonDefinito:
                     return null;
                 case EsitoOperazioneEnum.OK:
-                    return new Bitmap(Properties.Resources.icons8_ok_30, new Size(pLarghezza, pAltezza));
+                    using (Bitmap icona = Properties.Resources.icons8_ok_30) return new Bitmap(icona, new Size(pLarghezza, pAltezza));
                 case EsitoOperazioneEnum.Avviso:
-                    return new Bitmap(Properties.Resources.icons8_warning_64, new Size(pLarghezza, pAltezza));
+                    using (Bitmap icona = Properties.Resources.icons8_warning_64) return new Bitmap(icona, new Size(pLarghezza, pAltezza));
                 case EsitoOperazioneEnum.KO:
-                    return new Bitmap(Properties.Resources.icons8_error_32, new Size(pLarghezza, pAltezza));
+                    using (Bitmap icona = Properties.Resources.icons8_error_32) return new Bitmap(icona, new Size(pLarghezza, pAltezza));
                 default:
                     return null;
             }

@@ -32,7 +32,7 @@ namespace TestScrapingLauncher.Classi
             string setupWebView2 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MicrosoftEdgeWebview2Setup.exe");
             if (File.Exists(setupWebView2))
             {
-                Process process = new Process();
+                using Process process = new Process();
                 process.StartInfo.FileName = setupWebView2;
                 process.Start();
             } else

@@ -83,8 +83,7 @@ namespace TestScrapingLauncher.Classi
         }
 
         /// <summary>
-        /// Drops every row for the given tax code. Rows with fewer than four fields are also
-        /// dropped, even though rows with two or three fields were accepted as requests.
+        /// Drops every row for the given tax code and keeps all the other rows unchanged.
         /// </summary>
         private string[] Rimuovi(string[] origine, string cf)
         {
@@ -92,19 +91,16 @@ namespace TestScrapingLauncher.Classi
             foreach (var item in origine)
             {
                 var split = item.Split('$');
-                if (split.Length >= 4)
+                if (split[0] != cf)
                 {
-                    if (split[0] != cf)
-                    {
-                        risultato.Add(item);
-                    }
+                    risultato.Add(item);
                 }
             }
             return risultato.ToArray();
         }
         /// <summary>
-        /// Sets the fourth field of the given tax code's rows to "f" and keeps the other rows
-        /// unchanged. Rows with fewer than four fields are dropped here too.
+        /// Sets the fourth field of the given tax code's rows to "f" (a row with two or three
+        /// fields gets the missing ones) and keeps the other rows unchanged.
         /// </summary>
         private string[] SegnaComeNonTrovato(string[] origine, string cf)
         {
@@ -112,17 +108,15 @@ namespace TestScrapingLauncher.Classi
             foreach (var item in origine)
             {
                 var split = item.Split('$');
-                if (split.Length >= 4)
+                if (split[0] != cf)
                 {
-                    if (split[0] != cf)
-                    {
-                        risultato.Add(item);
-                    }
-                    else
-                    {
-                        split[3] = "f";
-                        risultato.Add(string.Join("$", split));
-                    }
+                    risultato.Add(item);
+                }
+                else
+                {
+                    if (split.Length < 4) Array.Resize(ref split, 4);
+                    split[3] = "f";
+                    risultato.Add(string.Join("$", split));
                 }
             }
             return risultato.ToArray();

@@ -39,6 +39,7 @@ namespace TestScrapingLauncher.Classi
                     if (!await formRef.FinestraBrowser.WaitForVisibility("input[type='submit']", 30))
                     {
                         risultato.AssegnaEsito(EsitoOperazioneEnum.Errore, TipoErroreEnum.ErroreLoginPortale, "Impossibile accedere all'area riservata / crm", "");
+                        return risultato;
                     }
                     await formRef.FinestraBrowser.ImpostaTestoCampoForm("username", profilo.codice_licenza);
                     await formRef.FinestraBrowser.ImpostaTestoCampoForm("pwd", profilo.password_licenza);

@@ -32,11 +32,12 @@ namespace TestScrapingLauncher.Classi
                         formRef.FinestraBrowser.SetCancellationToken(cancellationTokenSource);
 
                         // Waits up to 30 for the submit button; when it is missing an error is
-                        // recorded but the form is still filled in afterwards.
+                        // recorded and the form is not filled in.
                         if (!await formRef.FinestraBrowser.WaitForVisibility("button[type='submit']", 30))
                         {
                             risultato.AssegnaEsito(EsitoOperazioneEnum.ERRORE,
                                 TipoErroreEnum.PAGINA_NON_TROVATA, "Impossibile accedere all'area di login t-phone del proprio profilo utente");
+                            return risultato;
                         }
 
                         await formRef.FinestraBrowser.ImpostaTestoCampoForm("username", profilo.login_tphone);

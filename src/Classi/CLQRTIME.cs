@@ -35,6 +35,7 @@ namespace TestScrapingLauncher.Classi
 					if (!await this.formRef.FinestraBrowser.WaitForVisibility("input[type='submit']", 30))
 					{
 						risultato.AssegnaEsito(EsitoOperazioneEnum.KO, TipoErroreEnum.PortaleNonDisponibilePerMaintenance, "Impossibile accedere all'area di login QRTime del proprio profilo utente");
+						return risultato;
 					}
 
 					// This form's fields are edit-name and edit-pass, unlike the username and pwd

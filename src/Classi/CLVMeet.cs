@@ -35,6 +35,7 @@ namespace TestScrapingLauncher.Classi
 					if (!await this.formRef.FinestraBrowser.WaitForVisibility("input[type='submit']", 30))
 					{
 						risultato.AssegnaEsito(EsitoOperazioneEnum.KO, TipoErroreEnum.PortaleNonDisponibilePerMaintenance, "Impossibile accedere all'area di login v-meet del proprio profilo utente");
+						return risultato;
 					}
 
 					// The fields on this form are session_email and session_password.

@@ -13,7 +13,7 @@ namespace TestScrapingLauncher.Classi
         /// </summary>
         public static string ShowDialog(string text, string caption, string defaultValue)
         {
-            Form prompt = new Form()
+            using Form prompt = new Form()
             {
                 Width = 500,
                 Height = 150,
