@@ -43,9 +43,11 @@ namespace TestScrapingLauncher
             loadingForm.MostraNascondiSpinner(true, pTestoProgress);
             loadingForm.Show();
 
-            // An exception from the job propagates to the caller and the spinner window is never
-            // closed. This differs from MostraForm, which turns the exception into a result.
-            var esito = await pElaborazioneAsincrona(pOggetto, loadingForm._progress);
+            // An exception from the job closes the spinner window and propagates to the caller.
+            // This differs from MostraForm, which turns the exception into a result.
+            CEsitoOperazione esito;
+            try { esito = await pElaborazioneAsincrona(pOggetto, loadingForm._progress); }
+            catch { loadingForm.Close(); throw; }
 
             loadingForm.Close();
             loadingForm.MostraNascondiSpinner(false, "");
@@ -71,12 +73,13 @@ namespace TestScrapingLauncher
         public async static Task<CEsitoOperazione> MostraForm(string pTitolo, string pTestoProgress, Form pPadre
              , Func<Task<CEsitoOperazione>> pElaborazioneAsincrona)
         {
-            // Any exception, including one thrown by the job, becomes a CEsitoOperazione. If the
-            // job throws, the spinner window stays open because Close is skipped.
+            // Any exception, including one thrown by the job, becomes a CEsitoOperazione, and the
+            // spinner window is closed.
             CEsitoOperazione risultato = new CEsitoOperazione();
+            FrmProgress loadingForm = null;
             try
             {
-                FrmProgress loadingForm = new FrmProgress(pPadre);
+                loadingForm = new FrmProgress(pPadre);
                 loadingForm.MostraNascondiSpinner(true, pTestoProgress);
                 loadingForm.Show();
 
@@ -88,6 +91,7 @@ namespace TestScrapingLauncher
             }
             catch (Exception ex)
             {
+                loadingForm?.Close();
                 risultato.AssegnaEsitoDaEccezione(ex, "");
             }
 

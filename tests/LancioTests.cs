@@ -393,6 +393,13 @@ namespace TestScrapingLauncher.Tests
                 });
                 Assert.Equal(("Elaborati 1 di 2", "dato"), (testoDurante, esito.descrizione));
                 Assert.Empty(Application.OpenForms.OfType<FrmProgress>().Where(f => f.Visible));
+
+                // un errore del lavoro chiude comunque la finestra: MostraForm lo rende come esito, l'altra lo rilancia
+                Func<Task<CEsitoOperazione>> guasto = async () => { await Task.Delay(200); throw new InvalidOperationException("guasto"); };
+                Assert.Equal("Errore imprevisto - guasto", (await FrmProgress.MostraForm("", "Attendere...", frm, guasto)).descrizione);
+                Assert.Empty(Application.OpenForms.OfType<FrmProgress>().Where(f => f.Visible));
+                await Assert.ThrowsAsync<InvalidOperationException>(() => FrmProgress.MostraFormConParametroOggetto("", "Attendere...", frm, "dato", (dato, avanzamento) => guasto()));
+                Assert.Empty(Application.OpenForms.OfType<FrmProgress>().Where(f => f.Visible));
             });
         }
     }

@@ -264,6 +264,11 @@ namespace TestScrapingLauncher.Tests
                 var messaggi = Rispondi(No);
                 Premi(uc, "cmdInviaCrm");
                 Assert.StartsWith("Mostra preventivi", (await messaggi).Single());
+                // l'invio riuscito ha esito ok (il soggetto così inviato è già dell'altro profilo: non è tra i nuovi importati)
+                await FineElaborazione();
+                messaggi = Rispondi(No);
+                Assert.True((await finestra.InviaSoggettiACrm(_bianchi)).IsOk);
+                Assert.StartsWith("Mostra preventivi", (await messaggi).Single());
 
                 Trova<RadGridView>(uc, "grdProfili").Rows[1].IsCurrent = true;
                 messaggi = Rispondi(Ok);

@@ -503,14 +503,15 @@ namespace TestScrapingLauncher.Forms
             try
             {
                 IstanziaBrowser();
-                // An initialisation failure returns a new error esito. Exceptions are only logged
-                // in debug mode and still return ok.
+                // An initialisation failure returns a new error esito. Exceptions are logged in
+                // debug mode and return an error esito.
                 if (!(await this.FinestraBrowser.InizializzaWebBrowser()).IsOk) return new CEsitoOperazione(EsitoOperazioneEnum.errore, TipoErroreEnum.nessuno);
                 await this.FinestraBrowser.NavigaEAttendiPagina("https://portale.agenziaentrate.gov.it/PortaleWeb/home".ToString(), 30);
             }
             catch (Exception ex)
             {
                 if (CIstanzaScraping.modalitaDebug) this.Logga(String.Format("Errore imprevisto in InizializzaWebBrowser. Dettaglio errore: {0}", ex), Color.Red);
+                esito.AssegnaEsitoDaEccezione(ex, "InizializzaWebBrowser");
             }
             return esito;
         }
@@ -665,7 +666,7 @@ namespace TestScrapingLauncher.Forms
 
         public void ApplicaTemaGrafico()
         {
-            AppCaronte.Session.tema.ConfigurazioneGrafica(this, null);
+            AppCaronte.Session.tema?.ConfigurazioneGrafica(this, null);
             var tema = AppCaronte.Session.tema;
 
             if (CIstanzaScraping.modalitaDebug && tema == null)
@@ -862,8 +863,7 @@ namespace TestScrapingLauncher.Forms
 
         public async Task<CEsitoOperazione> InviaSoggettiACrm(CConfigurazioneProfiloCaronte profilo, IProgress<CProgressoElaborazione>? progress = null)
         {
-            // esito starts as an error and nothing below changes it to ok, so even a successful
-            // send returns esito = errore.
+            // esito starts as an error; only a completed send sets it to ok.
             CEsitoOperazione esito = new CEsitoOperazione() { codiceErrore = TipoErroreEnum.nessuno, esito = EsitoOperazioneEnum.errore, descrizione = "" };
             DateTime dataInvioCrm = DateTime.Now;
 
@@ -927,6 +927,7 @@ namespace TestScrapingLauncher.Forms
             // Rende il profilo non più nuovo
             ImpostaCondominiComeInviati(profilo, dataInvioCrm);
 
+            esito.esito = EsitoOperazioneEnum.ok;
             return esito;
         }
 
