@@ -110,8 +110,7 @@ namespace TestScrapingLauncher
         }
 
         /// <summary>
-        /// Always returns the initial OK outcome; nothing done inside the dialog, including cancel,
-        /// changes it.
+        /// Returns the initial OK outcome when the dialog is closed with OK, Annullata otherwise.
         /// </summary>
         public CEsitoOperazione MostraForm(OperazioniDisponibiliEnum pOperazione, CConfigurazioneProfiloCaronte pProfilo)
         {
@@ -122,7 +121,8 @@ namespace TestScrapingLauncher
                                      "Verifica Durc completata con successo");
             profilo = pProfilo;
             StartPosition = FormStartPosition.CenterParent;
-            ShowDialog();
+            if (ShowDialog() != DialogResult.OK)
+                myEO = new CEsitoOperazione(EsitoOperazioneEnum.Annullata, TipoErroreEnum.None, "Verifica Durc annullata");
 
             return myEO;
         }

@@ -313,7 +313,7 @@ namespace TestScrapingLauncher.Forms
                 return;
             }
 
-            if (wizProfilo.SelectedPage == wizardPageDomandaPossiediCodici)
+            if (wizProfilo.SelectedPage == wizardPageDomandaPossiediCodici || wizProfilo.SelectedPage == wizardPageSceltaCliGartevia)
             {
                 wizProfilo.SelectedPage = (WizardPage)wizardPageWelcomePage;
                 return;
@@ -325,10 +325,11 @@ namespace TestScrapingLauncher.Forms
                 return;
             }
 
-            if (wizProfilo.SelectedPage == wizardCompletionPage)
+            if (wizProfilo.SelectedPage == wizardCompletionPage || wizProfilo.SelectedPage == wizardPageCredenzialiADE
+                || wizProfilo.SelectedPage == wizardPageDomandaVuoiInserireCredenzialiAde || wizProfilo.SelectedPage == wizardPageSceltaTipoProfilo)
             {
-                // For this brand, going back from the completion page returns to the client
-                // choice, whichever pages came in between.
+                // For this brand, going back from the completion page or the pages before it returns
+                // to the client choice, whichever pages came in between.
                 if (AppCaronte.Session.Brand == EnumBrandSoftware.Gartevia) {
                     wizProfilo.SelectedPage = wizardPageSceltaCliGartevia;
                 }
@@ -341,9 +342,8 @@ namespace TestScrapingLauncher.Forms
 
         private void WizProfilo_Finish(object? sender, EventArgs e)
         {
-            // An empty name is rejected. A name made only of spaces passes this check but is
-            // trimmed for the duplicate test below.
-            if (string.IsNullOrEmpty(txtNomeProfilo.Text))
+            // An empty name, or one made only of spaces, is rejected.
+            if (string.IsNullOrWhiteSpace(txtNomeProfilo.Text))
             {
                 CUtility.CaronteMessageBox("Il nome del profilo è obbligatorio", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;

@@ -377,7 +377,7 @@ namespace TestScrapingLauncher.Forms.Controlli
 				case RadGridStringId.ExpressionFormTooltipNotEqual:
 					return "Non uguale";
 				case RadGridStringId.ExpressionFormTooltipLess:
-					return "Meno";
+					return "Minore";
 				case RadGridStringId.ExpressionFormTooltipLessOrEqual:
 					return "Meno o uguale";
 				case RadGridStringId.ExpressionFormTooltipGreaterOrEqual:

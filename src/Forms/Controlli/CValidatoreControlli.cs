@@ -158,7 +158,7 @@ namespace TestScrapingLauncher.Forms.Controlli
 			}
 		}
 		/// <summary>
-		/// Each call creates a new ToolTip and hides any errors still shown.
+		/// Each call creates a new ToolTip, disposing the previous one, and hides any errors still shown.
 		/// </summary>
 		public void MostraErrori(Control pControlloPerTooltip)
 		{
@@ -172,6 +172,7 @@ namespace TestScrapingLauncher.Forms.Controlli
 			var vMessaggiErrore = GetErrori();
 			if (!String.IsNullOrEmpty(vMessaggiErrore))
 			{
+				toolTip?.Dispose();
 				toolTip = new ToolTip();
 				toolTip.Active = true;
 				toolTip.AutoPopDelay = 4000;//tempo in ms prima che il ToolTip disappaia
@@ -197,6 +198,7 @@ namespace TestScrapingLauncher.Forms.Controlli
 				toolTip.Hide(parentControlRef);
 				return;
 			}
+			toolTip?.Dispose();
 			toolTip = new ToolTip();
 			toolTip.Active = true;
 			toolTip.AutoPopDelay = 4000;//tempo in ms prima che il ToolTip disappaia
@@ -207,7 +209,7 @@ namespace TestScrapingLauncher.Forms.Controlli
 			// appears over that control.
 			toolTip.Show(pTestoHelp, parentControlRef, parentControlRef.PointToClient(pControlloPerTooltip.PointToScreen(new Point(0, 0))), pDuration);
 			ErroriVisibili = true;
-			await delayedWork(30);
+			await delayedWork(pDuration / 1000);
 		}
 		void SetTooltipIconDaTipo(EsitoOperazioneEnum pTipoErrore)
 		{
