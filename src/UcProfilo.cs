@@ -2121,8 +2121,8 @@ namespace TestScrapingLauncher
 
         /// <summary>
         /// Saving requires a profile name, registration and complete licence and administrator
-        /// data. Each helper below reinitialises the shared validatore, so the final state reflects
-        /// the last set of checks run.
+        /// data. Each helper below reinitialises the shared validatore, so a missing name or
+        /// registration stops the save before the helper runs.
         /// </summary>
         protected override bool Validazione(bool pSpostaInMultitab = true)
         {
@@ -2132,6 +2132,11 @@ namespace TestScrapingLauncher
             validatore.ResettaStatoErrori();
             if (string.IsNullOrEmpty(this.txtNomeProfilo.Text.Trim())) validatore.SetError(this.txtNomeProfilo, "Inserire il nome del profilo", EsitoOperazioneEnum.KO);
             if (!this.chkUtenteRegistrato.Checked) validatore.SetError(this.txtNomeProfilo, "E' necessario registrarsi.", EsitoOperazioneEnum.KO);
+            if (validatore.StatoErrore == EsitoOperazioneEnum.KO)
+            {
+                validatore.MostraErrori(this.cmdSalvaProfilo);
+                return false;
+            }
 
             if (this.ValidazioneDatiLicenzaEUtente(false).IsOk == false)
             {

@@ -171,8 +171,10 @@ namespace TestScrapingLauncher.Tests
         [InlineData("txtTelefonoAmm", "")]
         [InlineData("txtCF_PivaAmm", "12345678900")]
         [InlineData("txtEmailFatturazione", "fatture@")]
-        public void Salvataggio_DatoObbligatorioMancanteONonValidoRifiutato(string pCampo, string pValore)
+        [InlineData("txtEmailUtente", "nuova@example.it", false)]
+        public void Salvataggio_DatoObbligatorioMancanteONonValidoRifiutato(string pCampo, string pValore, bool pRegistrato = true)
         {
+            _rossi.utente_registrato = pRegistrato;
             ConProfili(async (finestra, uc) =>
             {
                 SupportoUi.Scrivi(uc, pCampo, pValore);
