@@ -486,7 +486,7 @@ namespace TestScrapingLauncher
 
         /// <summary>
         /// Runs before the row changes. With unsaved edits it asks whether to save. Cancel keeps
-        /// the current row, Yes saves and lets the change go ahead, No discards the edits.
+        /// the current row, Yes saves and lets the change go ahead once saved, No discards the edits.
         /// </summary>
         private void GrdProfili_CurrentRowChanging(object? sender, CurrentRowChangingEventArgs e)
         {
@@ -506,8 +506,8 @@ namespace TestScrapingLauncher
 				{
 					// The form holds the outgoing profile's data, and txtNomeProfilo names it. The
 					// third argument is the row being left, so after the save and rebind that row
-					// is reselected.
-					SalvataggioProfilo(txtNomeProfilo.Text, false, profiloSelezionato!.nome, false);
+					// is reselected. A save that fails keeps the current row and its edits.
+					if (SalvataggioProfilo(txtNomeProfilo.Text, false, profiloSelezionato!.nome, false).esito != EsitoOperazioneEnum.OK) e.Cancel = true;
                     return;
 				}
 

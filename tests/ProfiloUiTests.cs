@@ -180,6 +180,11 @@ namespace TestScrapingLauncher.Tests
                 SupportoUi.Scrivi(uc, pCampo, pValore);
                 Premi(uc, "cmdSalvaProfilo");
                 Assert.True(Trova<Button>(uc, "cmdSalvaProfilo").Enabled);
+                // passando all'altro profilo con "Sì" il salvataggio è rifiutato: restano il profilo e la modifica
+                var messaggi = Rispondi(Si);
+                Trova<RadGridView>(uc, "grdProfili").Rows[1].IsCurrent = true;
+                await messaggi;
+                Assert.Equal(("Studio Rossi", pValore), (Trova<TextBox>(uc, "txtNomeProfilo").Text, Trova<Control>(uc, pCampo).Text));
             });
 
             Assert.Null(Salvato("Studio Rossi"));
