@@ -1546,12 +1546,11 @@ namespace TestScrapingLauncher
                             // Splitto la riga nei suoi campi
                             var campi = riga.Split(';');
                             var nuovaRiga = dt.NewRow();
-                            // A data row with more fields than header columns throws. A shorter
-                            // row leaves the remaining cells DBNull, and Trim() on those then
-                            // throws.
-                            for(int i = 0; i < campi.Count(); i++)
+                            // Fields beyond the header's columns are ignored; a shorter row
+                            // leaves the remaining cells empty.
+                            for(int i = 0; i < dt.Columns.Count; i++)
                             {
-                                nuovaRiga[i] = campi[i];
+                                nuovaRiga[i] = i < campi.Count() ? campi[i] : "";
                             }
                             dt.Rows.Add(nuovaRiga);
                         }

@@ -370,7 +370,10 @@ namespace TestScrapingLauncher.Tests
                     "Condominio Borea;;12345678903;RSSMRA80A01H501U;;Via Milano;2;20100;Milano;;MI;IT",
                     "Senza codici;;;RSSMRA80A01H501U;;Via Napoli;3;80100;Napoli;;NA;IT",
                     "Senza rappresentante;80012340044;;;;Via Bari;4;70100;Bari;;BA;IT",
-                    "Codice corto;1234567;;RSSMRA80A01H501U;;Via Torino;5;10100;Torino;;TO;IT"
+                    "Codice corto;1234567;;RSSMRA80A01H501U;;Via Torino;5;10100;Torino;;TO;IT",
+                    // un campo in più (il separatore finale) e campi in meno dell'intestazione
+                    "Campo in piu;80012340055;;RSSMRA80A01H501U;;Via Roma;9;00100;Roma;;RM;IT;",
+                    "Campi in meno;80012340066;;RSSMRA80A01H501U"
                 });
                 messaggi = Rispondi(File(modello), Ok, Ok, Ok);
                 Premi(uc, "cmdImportCsv");
@@ -383,12 +386,12 @@ namespace TestScrapingLauncher.Tests
 
             Assert.Contains("Riga:3 - La partita iva o il codice fiscale", errori[2]);
             Assert.Contains("Riga:4 - Il codice fiscale del legale rappresentante", errori[2]);
-            Assert.Contains("importati: 3", errori[3]);
+            Assert.Contains("importati: 5", errori[3]);
             var soggetti = Salvato("Studio Rossi").listaCondominiAmministrati;
-            Assert.Equal(new[] { "80012340011", "12345678903", "00001234567" }, soggetti.Select(s => s.cf_piva));
+            Assert.Equal(new[] { "80012340011", "12345678903", "00001234567", "80012340055", "80012340066" }, soggetti.Select(s => s.cf_piva));
             Assert.Equal(new[] { "Condominio Aurora", "H501" }, new[] { soggetti[0].nome, soggetti[0].codice_catastale_comune });
             var righe = System.IO.File.ReadAllLines(esportato);
-            Assert.Equal(4, righe.Length);
+            Assert.Equal(6, righe.Length);
             Assert.StartsWith("codice;amministratore;", righe[0]);
             Assert.Contains(";Condominio Borea;12345678903;Via Milano;2;20100;Milano;MI;", righe[2]);
         }
