@@ -143,12 +143,13 @@ namespace TestScrapingLauncher
             // selection set before the bindings are added, so the bound SelectedValue finds an
             // item to match.
             this.CaricaComboComuni();
-            // The change handlers are attached before binding, so the values written in by data
-            // binding also raise them and mark the form as modified.
+            // The change handlers are attached before binding; the values written in by data
+            // binding raise them too, so the form is marked unmodified once they are loaded.
             this.ImpostaEventiCambioCampi();
             // Inizializzo il responsabile privacy dal codice fiscale...
             this._profilo.CreaResponsabilePrivacySeNonEsiste(this.soggettoFiscale);
             EffettuaBinding();
+            this.Modificato = false;
             txtNome.Focus();
         }
 

@@ -561,12 +561,14 @@ namespace TestScrapingLauncher.Tests
         [InlineData("txtCFRappr", "")]
         [InlineData("txtCivico", "")]
         [InlineData("txtIBAN", "IT00X")]
+        [InlineData("txtNome", null)]
         public void SoggettoFiscale_DatoObbligatorioMancanteONonValidoRifiutato(string pCampo, string pValore)
         {
+            var modificato = new DateTime(2020, 1, 2);
             var soggetto = new CSoggettoFiscale("Condominio Borea", "12345678903")
             {
                 codice_fiscale_rappresentante = "RSSMRA80A01H501U", indirizzo = "Via Milano", civico = "2", codice_catastale_comune = "H501",
-                comune = "Roma", cap = "00100", provincia = "RM", nazione = "IT", attivo = true
+                comune = "Roma", cap = "00100", provincia = "RM", nazione = "IT", attivo = true, dataora_ultima_modifica = modificato
             };
             SupportoUi.Esegui(async () =>
             {
@@ -579,14 +581,19 @@ namespace TestScrapingLauncher.Tests
                     Application.DoEvents();
                     var salva = Trova<Button>(uc, "cmdSalva");
                     string valido = Trova<Control>(uc, pCampo).Text;
-                    SupportoUi.Scrivi(uc, pCampo, pValore);
-                    salva.PerformClick();
-                    Assert.False(attesa.IsCompleted);
-                    SupportoUi.Scrivi(uc, pCampo, valido);
+                    // senza valore: salvato senza modifiche, la data dell'ultima modifica resta
+                    if (pValore != null)
+                    {
+                        SupportoUi.Scrivi(uc, pCampo, pValore);
+                        salva.PerformClick();
+                        Assert.False(attesa.IsCompleted);
+                        SupportoUi.Scrivi(uc, pCampo, valido);
+                    }
                     salva.PerformClick();
                     Assert.True(await attesa);
                 }
             });
+            Assert.Equal(pValore == null, soggetto.dataora_ultima_modifica == modificato);
         }
     }
 }
