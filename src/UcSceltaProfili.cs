@@ -363,8 +363,8 @@ namespace TestScrapingLauncher
         // Evento che forza il check se ho selezionato solo un elemento
         private void LstProfili_ItemCheckedChanged(object sender, Telerik.WinControls.UI.ListViewItemEventArgs e)
         {
-            // Controlla se deve permettere la selezione di un solo item
-            if (SceltaUnicoElemento)
+            // Controlla se deve permettere la selezione di un solo item (un check tolto non tocca gli altri)
+            if (SceltaUnicoElemento && e.Item.CheckState == Telerik.WinControls.Enumerations.ToggleState.On)
             { 
                 // De seleziona tutti gli item non selezionati
                 foreach (Telerik.WinControls.UI.ListViewDataItem elemento in lstProfili.Items)

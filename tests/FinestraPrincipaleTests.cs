@@ -204,6 +204,8 @@ namespace TestScrapingLauncher.Tests
             // licenza caricata e rifiutata dal server licenze, come all'avvio: codice e password bastano per sceglierlo
             var studio = Profilo("Studio", "80012345676");
             studio.gestoreLicenza = new CGestoreLicenze(studio.codice_licenza, studio.password_licenza, true);
+            var altro = Profilo("Altro studio");
+            altro.gestoreLicenza = new CGestoreLicenze(altro.codice_licenza, altro.password_licenza, true);
             ConFinestra(async finestra =>
             {
                 await studio.gestoreLicenza.VerificaLicenza(false, false);
@@ -217,11 +219,14 @@ namespace TestScrapingLauncher.Tests
                 var messaggio = Rispondi("OK");
                 Trova<RadButton>(scelta, "cmdProcedi").PerformClick();
                 Assert.NotNull(await messaggio);
+                // scelta unica: il secondo profilo spuntato toglie il primo e resta
+                Trova<RadListView>(scelta, "lstProfili").Items.Single(x => x.DataBoundItem == altro).CheckState = ToggleState.On;
                 Trova<RadListView>(scelta, "lstProfili").Items.Single(x => x.DataBoundItem == studio).CheckState = ToggleState.On;
+                Assert.Equal(new object[] { studio }, Trova<RadListView>(scelta, "lstProfili").CheckedItems.Select(x => x.DataBoundItem));
                 Trova<RadButton>(scelta, "cmdProcedi").PerformClick();
                 await Attendi(() => Sopra(finestra) is UcListaSoggettiFiscali, "subject list");
                 Assert.Equal(new[] { studio }, ((UcListaSoggettiFiscali)Sopra(finestra)).listaProfili);
-            }, false, studio, profilo);
+            }, false, studio, profilo, altro);
         }
 
         [Fact]
