@@ -73,8 +73,8 @@ namespace TestScrapingLauncher
         private string _sottoTitolo = "Seleziona elementi";
 
         /// <summary>
-        /// Kept in step with the check boxes by ItemCheckedChanged and SelezionaDeselezionaTutti;
-        /// emptied when the dialog is not confirmed.
+        /// Kept in step with the check boxes by ItemCheckedChanged and SelezionaDeselezionaTutti
+        /// (without check boxes, the highlighted row on OK); emptied when the dialog is not confirmed.
         /// </summary>
         public List<T> SelectedItems { get; private set; }
 
@@ -248,6 +248,8 @@ namespace TestScrapingLauncher
         private void btnOK_Click(object sender, EventArgs e)
         { 
         
+            // Without check boxes the highlighted row is the choice.
+            if (!AttivaSelezione && listViewElementi.SelectedItem?.DataBoundItem is T scelto) SelectedItems = new List<T> { scelto };
             // The wait in MostraForm completes only when validation passes, so the dialog stays
             // open while nothing is selected.
             if (Validazione() == true)

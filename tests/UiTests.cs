@@ -144,6 +144,21 @@ namespace TestScrapingLauncher.Tests
         }
 
         [Fact]
+        public void SceltaElementi_SenzaCaselleOkRestituisceLaRigaEvidenziata()
+        {
+            EseguiInSta(async finestra =>
+            {
+                var elementi = new List<CSelezionabileInElenco> { new CSelezionabileInElenco { Codice = "80000000001" }, new CSelezionabileInElenco { Codice = "80000000002" } };
+                var scelta = new UcSceltaElementi<CSelezionabileInElenco>(finestra, OperazioniDisponibiliEnum.nonDefinito, finestra);
+                var attesa = scelta.MostraForm(finestra, elementi, "Scegli", false, false);
+                var lista = Trova<RadListView>(scelta, "listViewElementi");
+                lista.SelectedItem = lista.Items[1];
+                Trova<RadButton>(scelta, "cmdSalva").PerformClick();
+                Assert.Equal(new[] { "80000000002" }, (await attesa).Select(x => x.Codice));
+            });
+        }
+
+        [Fact]
         public void SchermataSenzaRisultatoProprio_SiChiudeConIlBottoneDiChiusura()
         {
             EseguiInSta(async finestra =>
