@@ -157,7 +157,8 @@ namespace TestScrapingLauncher
 
         /// <summary>
         /// The list is cleared first and refilled only on select, so it never keeps duplicates from
-        /// earlier checks; rows whose bound object is not a T are skipped.
+        /// earlier checks; an item the check event already added is not added again, and rows whose
+        /// bound object is not a T are skipped.
         /// </summary>
         public void SelezionaDeselezionaTutti(Boolean pSeleziona)
         {
@@ -181,7 +182,7 @@ namespace TestScrapingLauncher
                 {
                     item.CheckState = pSeleziona ? Telerik.WinControls.Enumerations.ToggleState.On : Telerik.WinControls.Enumerations.ToggleState.Off;
 
-                    if ( pSeleziona)
+                    if ( pSeleziona && !SelectedItems.Contains(itemObj))
                         SelectedItems.Add(itemObj);
                 }
             }
