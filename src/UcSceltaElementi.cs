@@ -209,6 +209,8 @@ namespace TestScrapingLauncher
 
             listViewElementi.MultiSelect = false;
             if (AbilitaSelezioneMultipla) listViewElementi.MultiSelect = true;
+            // select all only with multiple selection
+            cmdSelTutti.Enabled = AbilitaSelezioneMultipla;
 
             // abilito l'ordinamento delle colonne cliccandoci sopra
             listViewElementi.EnableColumnSort = true;
@@ -293,17 +295,21 @@ namespace TestScrapingLauncher
         {
 
             items = pElementi;
-            Titolo = pTitolo;
             SottoTitolo = pSottoTitolo;
             AbilitaSelezioneMultipla = pSelezioneMultipla;
             AttivaSelezione = pAbilitaCheckBox;
             pIcona = pIcona ?? Properties.Resources.icons8_question_64;
             // The icon is scaled to 24x24; a null icon falls back to the question-mark resource.
+            // The previous scaled copy is released.
+            var iconaPrecedente = picIconaOperazione.Image;
             picIconaOperazione.Image = new Bitmap(pIcona, new Size(24, 24));
+            iconaPrecedente?.Dispose();
 
 
             ConfiguraListView();
             EffettuaDataBinding();
+            // the title counts the rows just bound
+            Titolo = pTitolo;
 
             if (await this.ShowIntoPanelAsync(formRef.RenderingZone) != DialogResult.OK)
                 SelectedItems.Clear();
