@@ -463,6 +463,8 @@ namespace TestScrapingLauncher
                 e.CellElement.BackColor = ColorTranslator.FromHtml("#ebe771");
                 e.CellElement.Text = profilo.nome + " (Demo)";
             }
+            // reused cell elements lose the demo colour (the grid sets the text from the value)
+            else e.CellElement.ResetValue(VisualElement.BackColorProperty, ValueResetFlags.Local);
         }
 
         /// <summary>
@@ -1840,8 +1842,7 @@ namespace TestScrapingLauncher
 
         /// <summary>
         /// Pulls new tax entities from the CRM into the current profile when licence management is
-        /// active, saves and refreshes the grid. Exceptions are shown only in debug mode, and the
-        /// method returns OK regardless.
+        /// active, saves and refreshes the grid. An exception is shown and returned as an error.
         /// </summary>
         public async Task<CEsitoOperazione> CaricaListaSoggettiDaCrm()
         {
@@ -1867,7 +1868,8 @@ namespace TestScrapingLauncher
             }
             catch (Exception excp)
             {
-                if (CIstanzaScraping.modalitaDebug) CUtility.CaronteMessageBox(excp.Message, "Errore imprevisto in CaricaListaSoggettiDaCrm", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                esito.AssegnaEsitoDaEccezione(excp);
+                CUtility.CaronteMessageBox(excp.Message, "Errore imprevisto in CaricaListaSoggettiDaCrm", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return esito;
         }

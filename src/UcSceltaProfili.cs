@@ -382,8 +382,8 @@ namespace TestScrapingLauncher
         private void LstProfili_ItemMouseDoubleClick(object sender, Telerik.WinControls.UI.ListViewItemEventArgs e)
         {
             
-            // Cambia check in riga 
-            e.Item.CheckState = (e.Item.CheckState == Telerik.WinControls.Enumerations.ToggleState.On)? Telerik.WinControls.Enumerations.ToggleState.Off: Telerik.WinControls.Enumerations.ToggleState.On;
+            // Spunta la riga (già spuntata resta spuntata)
+            e.Item.CheckState = Telerik.WinControls.Enumerations.ToggleState.On;
 
             // Effettua il lancio solo se la riga è attiva 
             if (lstProfili.SelectedItem != null)

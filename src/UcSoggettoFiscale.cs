@@ -32,6 +32,7 @@ namespace TestScrapingLauncher
         private bool modificabile { get; set; } = false;
         private bool inserimento;
         private bool Modificato { get; set; } = false;
+        private Font fontGrassetto;
 
         private System.Windows.Forms.BindingSource bindingSource_form = new System.Windows.Forms.BindingSource();
         private Dictionary<string, string> tipoSoggettoFiscale = new Dictionary<string, string>();
@@ -294,12 +295,14 @@ namespace TestScrapingLauncher
             grdResponsabiliPrivacy.CellFormatting += (sender, e) =>
             {
                 var datoCorrente = e.CellElement.RowInfo.DataBoundItem as CodicePerDLL.Classi.Dati.CResponsabilePrivacy;
-                // Only the owner-type officer row is shown in bold. Other rows keep the default
-                // font.
+                // Only the owner-type officer row is shown in bold, with one bold font kept for the
+                // grid. Other rows, whose reused cell elements may have been bold, get the default
+                // font back.
                 if(datoCorrente != null && datoCorrente.TipoResponsabile == TipoResponsabilePrivacy_Enum.Titolare)
                 {
-                    e.CellElement.Font = new Font(e.CellElement.Font, FontStyle.Bold);
+                    e.CellElement.Font = fontGrassetto ?? (fontGrassetto = new Font(e.CellElement.Font, FontStyle.Bold));
                 }
+                else e.CellElement.ResetValue(Telerik.WinControls.VisualElement.FontProperty, Telerik.WinControls.ValueResetFlags.Local);
             };
 
             // Aggiungo le colonne
@@ -394,9 +397,9 @@ namespace TestScrapingLauncher
 
         private async void GrdResponsabiliPrivacy_CellDoubleClick(object sender, Telerik.WinControls.UI.GridViewCellEventArgs e)
         {
-            // This reads the grid's current row rather than the clicked cell's row. Header or
-            // empty-area double clicks give no bound item and are ignored by the null check.
-            var rigaSelezionata = this.grdResponsabiliPrivacy.CurrentRow.DataBoundItem as CodicePerDLL.Classi.Dati.CResponsabilePrivacy;
+            // This reads the clicked cell's row. Header or empty-area double clicks give no bound
+            // item and are ignored by the null check.
+            var rigaSelezionata = e.Row?.DataBoundItem as CodicePerDLL.Classi.Dati.CResponsabilePrivacy;
             if (rigaSelezionata != null)
             {
                 var frmDettRespPrivacy = new UcResponsabilePrivacy(this.formRef, this._operazione, this);
@@ -554,13 +557,13 @@ namespace TestScrapingLauncher
                 validatore.MostraErrori(cmdSalva);
             }
 
-            // The duplicate check runs after the errors have been shown, so an existing tax code
-            // only blocks saving through the final return. It compares the raw text, without
-            // trimming, against the tax codes of the administered condominiums in the profile, and
-            // only when inserting.
+            // The duplicate check runs after the other errors have been shown, so it shows them
+            // again with its own. It compares the raw text, without trimming, against the tax codes
+            // of the administered condominiums in the profile, and only when inserting.
             if (this.inserimento && this._profilo.listaCondominiAmministrati.Any(x => x.cf_piva == this.txtCF.Text))
             {
                 validatore.SetError(this.txtCF, "Esiste già un soggetto fiscale con lo stesso codice fiscale.", EsitoOperazioneEnum.KO);
+                validatore.MostraErrori(cmdSalva);
             }
 
             return (validatore.StatoErrore == EsitoOperazioneEnum.OK);
