@@ -463,6 +463,8 @@ namespace TestScrapingLauncher
                 e.CellElement.BackColor = ColorTranslator.FromHtml("#ebe771");
                 e.CellElement.Text = profilo.nome + " (Demo)";
             }
+            // reused cell elements lose the demo colour (the grid sets the text from the value)
+            else e.CellElement.ResetValue(VisualElement.BackColorProperty, ValueResetFlags.Local);
         }
 
         /// <summary>
@@ -486,7 +488,7 @@ namespace TestScrapingLauncher
 
         /// <summary>
         /// Runs before the row changes. With unsaved edits it asks whether to save. Cancel keeps
-        /// the current row, Yes saves and lets the change go ahead, No discards the edits.
+        /// the current row, Yes saves and lets the change go ahead once saved, No discards the edits.
         /// </summary>
         private void GrdProfili_CurrentRowChanging(object? sender, CurrentRowChangingEventArgs e)
         {
@@ -506,8 +508,8 @@ namespace TestScrapingLauncher
 				{
 					// The form holds the outgoing profile's data, and txtNomeProfilo names it. The
 					// third argument is the row being left, so after the save and rebind that row
-					// is reselected.
-					SalvataggioProfilo(txtNomeProfilo.Text, false, profiloSelezionato!.nome, false);
+					// is reselected. A save that fails keeps the current row and its edits.
+					if (SalvataggioProfilo(txtNomeProfilo.Text, false, profiloSelezionato!.nome, false).esito != EsitoOperazioneEnum.OK) e.Cancel = true;
                     return;
 				}
 
@@ -1546,12 +1548,11 @@ namespace TestScrapingLauncher
                             // Splitto la riga nei suoi campi
                             var campi = riga.Split(';');
                             var nuovaRiga = dt.NewRow();
-                            // A data row with more fields than header columns throws. A shorter
-                            // row leaves the remaining cells DBNull, and Trim() on those then
-                            // throws.
-                            for(int i = 0; i < campi.Count(); i++)
+                            // Fields beyond the header's columns are ignored; a shorter row
+                            // leaves the remaining cells empty.
+                            for(int i = 0; i < dt.Columns.Count; i++)
                             {
-                                nuovaRiga[i] = campi[i];
+                                nuovaRiga[i] = i < campi.Count() ? campi[i] : "";
                             }
                             dt.Rows.Add(nuovaRiga);
                         }
@@ -1841,8 +1842,7 @@ namespace TestScrapingLauncher
 
         /// <summary>
         /// Pulls new tax entities from the CRM into the current profile when licence management is
-        /// active, saves and refreshes the grid. Exceptions are shown only in debug mode, and the
-        /// method returns OK regardless.
+        /// active, saves and refreshes the grid. An exception is shown and returned as an error.
         /// </summary>
         public async Task<CEsitoOperazione> CaricaListaSoggettiDaCrm()
         {
@@ -1868,7 +1868,8 @@ namespace TestScrapingLauncher
             }
             catch (Exception excp)
             {
-                if (CIstanzaScraping.modalitaDebug) CUtility.CaronteMessageBox(excp.Message, "Errore imprevisto in CaricaListaSoggettiDaCrm", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                esito.AssegnaEsitoDaEccezione(excp);
+                CUtility.CaronteMessageBox(excp.Message, "Errore imprevisto in CaricaListaSoggettiDaCrm", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return esito;
         }
@@ -2121,8 +2122,8 @@ namespace TestScrapingLauncher
 
         /// <summary>
         /// Saving requires a profile name, registration and complete licence and administrator
-        /// data. Each helper below reinitialises the shared validatore, so the final state reflects
-        /// the last set of checks run.
+        /// data. Each helper below reinitialises the shared validatore, so a missing name or
+        /// registration stops the save before the helper runs.
         /// </summary>
         protected override bool Validazione(bool pSpostaInMultitab = true)
         {
@@ -2132,6 +2133,11 @@ namespace TestScrapingLauncher
             validatore.ResettaStatoErrori();
             if (string.IsNullOrEmpty(this.txtNomeProfilo.Text.Trim())) validatore.SetError(this.txtNomeProfilo, "Inserire il nome del profilo", EsitoOperazioneEnum.KO);
             if (!this.chkUtenteRegistrato.Checked) validatore.SetError(this.txtNomeProfilo, "E' necessario registrarsi.", EsitoOperazioneEnum.KO);
+            if (validatore.StatoErrore == EsitoOperazioneEnum.KO)
+            {
+                validatore.MostraErrori(this.cmdSalvaProfilo);
+                return false;
+            }
 
             if (this.ValidazioneDatiLicenzaEUtente(false).IsOk == false)
             {

@@ -73,8 +73,8 @@ namespace TestScrapingLauncher
         private string _sottoTitolo = "Seleziona elementi";
 
         /// <summary>
-        /// Kept in step with the check boxes by ItemCheckedChanged and SelezionaDeselezionaTutti;
-        /// emptied when the dialog is not confirmed.
+        /// Kept in step with the check boxes by ItemCheckedChanged and SelezionaDeselezionaTutti
+        /// (without check boxes, the highlighted row on OK); emptied when the dialog is not confirmed.
         /// </summary>
         public List<T> SelectedItems { get; private set; }
 
@@ -157,7 +157,8 @@ namespace TestScrapingLauncher
 
         /// <summary>
         /// The list is cleared first and refilled only on select, so it never keeps duplicates from
-        /// earlier checks; rows whose bound object is not a T are skipped.
+        /// earlier checks; an item the check event already added is not added again, and rows whose
+        /// bound object is not a T are skipped.
         /// </summary>
         public void SelezionaDeselezionaTutti(Boolean pSeleziona)
         {
@@ -181,7 +182,7 @@ namespace TestScrapingLauncher
                 {
                     item.CheckState = pSeleziona ? Telerik.WinControls.Enumerations.ToggleState.On : Telerik.WinControls.Enumerations.ToggleState.Off;
 
-                    if ( pSeleziona)
+                    if ( pSeleziona && !SelectedItems.Contains(itemObj))
                         SelectedItems.Add(itemObj);
                 }
             }
@@ -208,6 +209,8 @@ namespace TestScrapingLauncher
 
             listViewElementi.MultiSelect = false;
             if (AbilitaSelezioneMultipla) listViewElementi.MultiSelect = true;
+            // select all only with multiple selection
+            cmdSelTutti.Enabled = AbilitaSelezioneMultipla;
 
             // abilito l'ordinamento delle colonne cliccandoci sopra
             listViewElementi.EnableColumnSort = true;
@@ -248,6 +251,8 @@ namespace TestScrapingLauncher
         private void btnOK_Click(object sender, EventArgs e)
         { 
         
+            // Without check boxes the highlighted row is the choice.
+            if (!AttivaSelezione && listViewElementi.SelectedItem?.DataBoundItem is T scelto) SelectedItems = new List<T> { scelto };
             // The wait in MostraForm completes only when validation passes, so the dialog stays
             // open while nothing is selected.
             if (Validazione() == true)
@@ -290,17 +295,21 @@ namespace TestScrapingLauncher
         {
 
             items = pElementi;
-            Titolo = pTitolo;
             SottoTitolo = pSottoTitolo;
             AbilitaSelezioneMultipla = pSelezioneMultipla;
             AttivaSelezione = pAbilitaCheckBox;
             pIcona = pIcona ?? Properties.Resources.icons8_question_64;
             // The icon is scaled to 24x24; a null icon falls back to the question-mark resource.
+            // The previous scaled copy is released.
+            var iconaPrecedente = picIconaOperazione.Image;
             picIconaOperazione.Image = new Bitmap(pIcona, new Size(24, 24));
+            iconaPrecedente?.Dispose();
 
 
             ConfiguraListView();
             EffettuaDataBinding();
+            // the title counts the rows just bound
+            Titolo = pTitolo;
 
             if (await this.ShowIntoPanelAsync(formRef.RenderingZone) != DialogResult.OK)
                 SelectedItems.Clear();

@@ -363,8 +363,8 @@ namespace TestScrapingLauncher
         // Evento che forza il check se ho selezionato solo un elemento
         private void LstProfili_ItemCheckedChanged(object sender, Telerik.WinControls.UI.ListViewItemEventArgs e)
         {
-            // Controlla se deve permettere la selezione di un solo item
-            if (SceltaUnicoElemento)
+            // Controlla se deve permettere la selezione di un solo item (un check tolto non tocca gli altri)
+            if (SceltaUnicoElemento && e.Item.CheckState == Telerik.WinControls.Enumerations.ToggleState.On)
             { 
                 // De seleziona tutti gli item non selezionati
                 foreach (Telerik.WinControls.UI.ListViewDataItem elemento in lstProfili.Items)
@@ -382,8 +382,8 @@ namespace TestScrapingLauncher
         private void LstProfili_ItemMouseDoubleClick(object sender, Telerik.WinControls.UI.ListViewItemEventArgs e)
         {
             
-            // Cambia check in riga 
-            e.Item.CheckState = (e.Item.CheckState == Telerik.WinControls.Enumerations.ToggleState.On)? Telerik.WinControls.Enumerations.ToggleState.Off: Telerik.WinControls.Enumerations.ToggleState.On;
+            // Spunta la riga (già spuntata resta spuntata)
+            e.Item.CheckState = Telerik.WinControls.Enumerations.ToggleState.On;
 
             // Effettua il lancio solo se la riga è attiva 
             if (lstProfili.SelectedItem != null)

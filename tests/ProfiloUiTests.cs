@@ -171,13 +171,20 @@ namespace TestScrapingLauncher.Tests
         [InlineData("txtTelefonoAmm", "")]
         [InlineData("txtCF_PivaAmm", "12345678900")]
         [InlineData("txtEmailFatturazione", "fatture@")]
-        public void Salvataggio_DatoObbligatorioMancanteONonValidoRifiutato(string pCampo, string pValore)
+        [InlineData("txtEmailUtente", "nuova@example.it", false)]
+        public void Salvataggio_DatoObbligatorioMancanteONonValidoRifiutato(string pCampo, string pValore, bool pRegistrato = true)
         {
+            _rossi.utente_registrato = pRegistrato;
             ConProfili(async (finestra, uc) =>
             {
                 SupportoUi.Scrivi(uc, pCampo, pValore);
                 Premi(uc, "cmdSalvaProfilo");
                 Assert.True(Trova<Button>(uc, "cmdSalvaProfilo").Enabled);
+                // passando all'altro profilo con "Sì" il salvataggio è rifiutato: restano il profilo e la modifica
+                var messaggi = Rispondi(Si);
+                Trova<RadGridView>(uc, "grdProfili").Rows[1].IsCurrent = true;
+                await messaggi;
+                Assert.Equal(("Studio Rossi", pValore), (Trova<TextBox>(uc, "txtNomeProfilo").Text, Trova<Control>(uc, pCampo).Text));
             });
 
             Assert.Null(Salvato("Studio Rossi"));
@@ -368,7 +375,10 @@ namespace TestScrapingLauncher.Tests
                     "Condominio Borea;;12345678903;RSSMRA80A01H501U;;Via Milano;2;20100;Milano;;MI;IT",
                     "Senza codici;;;RSSMRA80A01H501U;;Via Napoli;3;80100;Napoli;;NA;IT",
                     "Senza rappresentante;80012340044;;;;Via Bari;4;70100;Bari;;BA;IT",
-                    "Codice corto;1234567;;RSSMRA80A01H501U;;Via Torino;5;10100;Torino;;TO;IT"
+                    "Codice corto;1234567;;RSSMRA80A01H501U;;Via Torino;5;10100;Torino;;TO;IT",
+                    // un campo in più (il separatore finale) e campi in meno dell'intestazione
+                    "Campo in piu;80012340055;;RSSMRA80A01H501U;;Via Roma;9;00100;Roma;;RM;IT;",
+                    "Campi in meno;80012340066;;RSSMRA80A01H501U"
                 });
                 messaggi = Rispondi(File(modello), Ok, Ok, Ok);
                 Premi(uc, "cmdImportCsv");
@@ -381,12 +391,12 @@ namespace TestScrapingLauncher.Tests
 
             Assert.Contains("Riga:3 - La partita iva o il codice fiscale", errori[2]);
             Assert.Contains("Riga:4 - Il codice fiscale del legale rappresentante", errori[2]);
-            Assert.Contains("importati: 3", errori[3]);
+            Assert.Contains("importati: 5", errori[3]);
             var soggetti = Salvato("Studio Rossi").listaCondominiAmministrati;
-            Assert.Equal(new[] { "80012340011", "12345678903", "00001234567" }, soggetti.Select(s => s.cf_piva));
+            Assert.Equal(new[] { "80012340011", "12345678903", "00001234567", "80012340055", "80012340066" }, soggetti.Select(s => s.cf_piva));
             Assert.Equal(new[] { "Condominio Aurora", "H501" }, new[] { soggetti[0].nome, soggetti[0].codice_catastale_comune });
             var righe = System.IO.File.ReadAllLines(esportato);
-            Assert.Equal(4, righe.Length);
+            Assert.Equal(6, righe.Length);
             Assert.StartsWith("codice;amministratore;", righe[0]);
             Assert.Contains(";Condominio Borea;12345678903;Via Milano;2;20100;Milano;MI;", righe[2]);
         }
@@ -556,12 +566,14 @@ namespace TestScrapingLauncher.Tests
         [InlineData("txtCFRappr", "")]
         [InlineData("txtCivico", "")]
         [InlineData("txtIBAN", "IT00X")]
+        [InlineData("txtNome", null)]
         public void SoggettoFiscale_DatoObbligatorioMancanteONonValidoRifiutato(string pCampo, string pValore)
         {
+            var modificato = new DateTime(2020, 1, 2);
             var soggetto = new CSoggettoFiscale("Condominio Borea", "12345678903")
             {
                 codice_fiscale_rappresentante = "RSSMRA80A01H501U", indirizzo = "Via Milano", civico = "2", codice_catastale_comune = "H501",
-                comune = "Roma", cap = "00100", provincia = "RM", nazione = "IT", attivo = true
+                comune = "Roma", cap = "00100", provincia = "RM", nazione = "IT", attivo = true, dataora_ultima_modifica = modificato
             };
             SupportoUi.Esegui(async () =>
             {
@@ -574,14 +586,19 @@ namespace TestScrapingLauncher.Tests
                     Application.DoEvents();
                     var salva = Trova<Button>(uc, "cmdSalva");
                     string valido = Trova<Control>(uc, pCampo).Text;
-                    SupportoUi.Scrivi(uc, pCampo, pValore);
-                    salva.PerformClick();
-                    Assert.False(attesa.IsCompleted);
-                    SupportoUi.Scrivi(uc, pCampo, valido);
+                    // senza valore: salvato senza modifiche, la data dell'ultima modifica resta
+                    if (pValore != null)
+                    {
+                        SupportoUi.Scrivi(uc, pCampo, pValore);
+                        salva.PerformClick();
+                        Assert.False(attesa.IsCompleted);
+                        SupportoUi.Scrivi(uc, pCampo, valido);
+                    }
                     salva.PerformClick();
                     Assert.True(await attesa);
                 }
             });
+            Assert.Equal(pValore == null, soggetto.dataora_ultima_modifica == modificato);
         }
     }
 }
