@@ -210,14 +210,16 @@ namespace TestScrapingLauncher
 		private void CompletaDatiFornitori(List<CInfoFornitore> distinctFornitori)
 		{
 
-			// Passes an empty list to getInfoFornitori and throws if the result is not noErr.
-			// Because EffettuaDataBinding is async void, that exception is not returned to any
-			// caller.
+			// Passes an empty list to getInfoFornitori and shows the error if the result is not
+			// noErr; EffettuaDataBinding then binds the list all the same.
 			CGestioneDurc gestione = new CGestioneDurc();
 			// Ottieni tutti i fornitori su DURC + completamento
 			(CEsitoOperazione esitoFornitore, List<CInfoFornitore> Fornitori) resultFornitori = gestione.getInfoFornitori(new List<string>());
 			if (resultFornitori.esitoFornitore.esito != EsitoOperazioneEnum.noErr)
-				throw new Exception("Errore durante la richiesta info fornitori. Errore: " + resultFornitori.esitoFornitore.descrizione);
+			{
+				CUtility.CaronteMessageBox("Errore durante la richiesta info fornitori. Errore: " + resultFornitori.esitoFornitore.descrizione, Titolo, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
 
 			foreach (var fornitore in distinctFornitori)
 			{
@@ -252,7 +254,12 @@ namespace TestScrapingLauncher
 			richiesta.password = _profilo.password_licenza;
 			richiesta.stati = this.OttieniFiltroStati();
 
-			List<CDurcFornitori> listaDaGrid = (await gestioneDurc.getTuttiInfoDurcAPI(richiesta)).Item2;
+			(CEsitoOperazione esitoLista, List<CDurcFornitori> listaDaGrid) = await gestioneDurc.getTuttiInfoDurcAPI(richiesta);
+			if (esitoLista.esito != EsitoOperazioneEnum.noErr)
+			{
+				CUtility.CaronteMessageBox(esitoLista.descrizione, Titolo, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
 
 
 			// The list is filtered by search text before suppliers are collected, so only the
@@ -337,16 +344,16 @@ namespace TestScrapingLauncher
 		{
 			grdDurc.Columns.Clear();
 
-			// Column names matter: cmdDownload_Click reads the cell "colCodiceSoggetto". FieldName
+			// Column names matter: cmdDownload_Click reads the cells "colCodiceSoggetto" and "colNomeFile". FieldName
 			// must match the CDurcFornitori properties.
-			grdDurc.Columns.Add(new Telerik.WinControls.UI.GridViewTextBoxColumn(Name = "colStato") { HeaderText = "Stato", FieldName = "Stato", Width = 150 });
-			grdDurc.Columns.Add(new Telerik.WinControls.UI.GridViewTextBoxColumn(Name = "colCodiceSoggetto") { HeaderText = "Codice soggetto", FieldName = "CodiceFiscalePiva", Width = 150 });
-			grdDurc.Columns.Add(new Telerik.WinControls.UI.GridViewTextBoxColumn(Name = "colDescrizione") { HeaderText = "Ragione sociale", FieldName = "Descrizione", Width = 350 });
-			grdDurc.Columns.Add(new Telerik.WinControls.UI.GridViewTextBoxColumn(Name = "colSoggettoRichiedente") { HeaderText = "Soggetto richiedente", FieldName = "SoggettoRichiedente", Width = 150 });
-			grdDurc.Columns.Add(new Telerik.WinControls.UI.GridViewDateTimeColumn(Name = "colDataScadenza") { HeaderText = "Data scadenza", FieldName = "DataScadenza" , FormatString = "{0:dd/MM/yyyy}", Width = 100 });
-			grdDurc.Columns.Add(new Telerik.WinControls.UI.GridViewDateTimeColumn(Name = "colDataUltimaRichiesta") { HeaderText = "Data ultima richiesta", FieldName = "DataUltimaRichiesta" , FormatString = "{0:dd/MM/yyyy}", Width = 150 });
-			grdDurc.Columns.Add(new Telerik.WinControls.UI.GridViewTextBoxColumn(Name = "colNomeFile") { HeaderText = "Nome file", FieldName = "NomeFile", Width = 150, IsVisible = false });
-			grdDurc.Columns.Add(new Telerik.WinControls.UI.GridViewTextBoxColumn(Name = "colPecMittente") { HeaderText = "Pec mittente", FieldName = "PecMittente", Width = 200 });
+			grdDurc.Columns.Add(new Telerik.WinControls.UI.GridViewTextBoxColumn("colStato") { HeaderText = "Stato", FieldName = "Stato", Width = 150 });
+			grdDurc.Columns.Add(new Telerik.WinControls.UI.GridViewTextBoxColumn("colCodiceSoggetto") { HeaderText = "Codice soggetto", FieldName = "CodiceFiscalePiva", Width = 150 });
+			grdDurc.Columns.Add(new Telerik.WinControls.UI.GridViewTextBoxColumn("colDescrizione") { HeaderText = "Ragione sociale", FieldName = "Descrizione", Width = 350 });
+			grdDurc.Columns.Add(new Telerik.WinControls.UI.GridViewTextBoxColumn("colSoggettoRichiedente") { HeaderText = "Soggetto richiedente", FieldName = "SoggettoRichiedente", Width = 150 });
+			grdDurc.Columns.Add(new Telerik.WinControls.UI.GridViewDateTimeColumn("colDataScadenza") { HeaderText = "Data scadenza", FieldName = "DataScadenza" , FormatString = "{0:dd/MM/yyyy}", Width = 100 });
+			grdDurc.Columns.Add(new Telerik.WinControls.UI.GridViewDateTimeColumn("colDataUltimaRichiesta") { HeaderText = "Data ultima richiesta", FieldName = "DataUltimaRichiesta" , FormatString = "{0:dd/MM/yyyy}", Width = 150 });
+			grdDurc.Columns.Add(new Telerik.WinControls.UI.GridViewTextBoxColumn("colNomeFile") { HeaderText = "Nome file", FieldName = "NomeFile", Width = 150, IsVisible = false });
+			grdDurc.Columns.Add(new Telerik.WinControls.UI.GridViewTextBoxColumn("colPecMittente") { HeaderText = "Pec mittente", FieldName = "PecMittente", Width = 200 });
 		}
 
 		protected override void AfterShown()
@@ -437,8 +444,8 @@ namespace TestScrapingLauncher
 				// Ottieni info completa per il suo codice durc...
 				CGestioneDurc gestioneDurc = new CGestioneDurc();
 				// Fetches the full list with no filter once for each selected row, then takes the
-				// first entry whose CodiceFiscalePiva matches.
-				CDurcFornitori durcElement = (await gestioneDurc.getTuttiInfoDurcAPI(new CRichiestaListaDurcAPI { cod_cliente = _profilo.codice_licenza, password = _profilo.password_licenza })).Item2.FirstOrDefault(x => x.CodiceFiscalePiva == codice_durc);
+				// first entry whose CodiceFiscalePiva and NomeFile match the selected row.
+				CDurcFornitori durcElement = (await gestioneDurc.getTuttiInfoDurcAPI(new CRichiestaListaDurcAPI { cod_cliente = _profilo.codice_licenza, password = _profilo.password_licenza })).Item2.FirstOrDefault(x => x.CodiceFiscalePiva == codice_durc && x.NomeFile == (string)row.Cells["colNomeFile"].Value);
 
 				// Rows that have no IdRichiesta are skipped without any message. A row that is
 				// missing or has no NomeFile shows a tray error instead.
@@ -453,7 +460,7 @@ namespace TestScrapingLauncher
 				}
 
 				// Prepara il download del DURC
-				formRef.StartThread(OperazioniDisponibiliEnum.downloadDurc, durcElement, formRef.DatiConnessioneCaronte.profili.FirstOrDefault());
+				formRef.StartThread(OperazioniDisponibiliEnum.downloadDurc, durcElement, _profilo);
 			}
 
 			// The message is reported even if every row was skipped.

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Telerik.WinControls.UI;
@@ -129,6 +130,14 @@ namespace TestScrapingLauncher.Tests
                 Assert.Equal("Tutti", Clic("Tutti"));
                 Assert.Equal("Nuova richiesta", Clic("Nuova richiesta"));
                 Assert.Equal("Nuova richiesta, Durc valido", Clic("Durc valido"));
+
+                // a list request the DURC service refuses shows its error
+                var rifiutato = Profilo();
+                rifiutato.password_licenza = "";
+                typeof(UcListaDurc).GetField("_profilo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(schermata, rifiutato);
+                var messaggio = SupportoUi.ChiudiMessaggio();
+                schermata.EffettuaDataBinding();
+                Assert.Equal("Elenco Durc", await messaggio);
             });
         }
 
