@@ -179,10 +179,11 @@ namespace TestScrapingLauncher
                 chkMostraTutti.Enabled = false;
             }
 
-            // Checked items are added to _listaSelezionati before the rebind. Entries from earlier
-            // calls stay until SelezionaDeselezionaTutti clears the list.
+            // _listaSelezionati is filled again with the checked items before the rebind, so an item
+            // unchecked since the last rebind is not checked again.
             if (pMantieniSelezione)
             {
+                _listaSelezionati.Clear();
                 foreach (ListViewDataItem item in listViewDocumenti.Items)
                 {
                     if (item.CheckState == ToggleState.On && item.DataBoundItem is CDatiFattura)
@@ -209,6 +210,7 @@ namespace TestScrapingLauncher
                 listViewDocumenti.ShowGroups = true;
                 GroupDescriptor descriptor = new GroupDescriptor(new SortDescriptor[] {
                 new SortDescriptor("TipoDocumento", ListSortDirection.Descending)});
+                listViewDocumenti.GroupDescriptors.Clear();
                 listViewDocumenti.GroupDescriptors.Add(descriptor);
             }
 
@@ -245,6 +247,7 @@ namespace TestScrapingLauncher
             if (profilo == null)
             {
                 CUtility.CaronteMessageBox("Non è stato possibile identificare per quale profilo utente richiedere i Durc.", "Richiedi Durc", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error, -1);
+                return;
             }
 
             CEsitoOperazione EsitoDurcGestione;
@@ -853,11 +856,18 @@ namespace TestScrapingLauncher
                 {
                     button.Text = "Pdf...";
                     button.Image = null;
+                    button.Visibility = ElementVisibility.Visible;
                     // The old handler is removed before a new one is added. A recycled cell
                     // otherwise fires once per earlier binding and could open the PDF of a
                     // previous row.
                     AssegnaRimuoviEventHandler(false, fattura);
                     AssegnaRimuoviEventHandler(true, fattura);
+                }
+                else
+                {
+                    // A cell reused for a row without a PDF hides the button and drops the other row's handler.
+                    button.Visibility = ElementVisibility.Collapsed;
+                    AssegnaRimuoviEventHandler(false, fattura);
                 }
             }
 

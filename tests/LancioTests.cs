@@ -363,7 +363,7 @@ namespace TestScrapingLauncher.Tests
                 .Select(f => new CDatiFattura { IdentificativoFornitore = f.Item1, NomeFornitore = f.Item2, NumeroFattura = "1", TipoDocumento = "TD01", DataEmissione = DateTime.Today }).ToList();
             ConFinestra(async frm =>
             {
-                var uc = new UcListaFatture(frm, OperazioniDisponibiliEnum.downloadFattureElettroniche, frm);
+                var uc = new UcListaFatture(frm, OperazioniDisponibiliEnum.downloadFattureElettroniche, frm) { listaProfili = new List<CConfigurazioneProfiloCaronte> { profilo, Profilo("Studio Bianchi") }, AttivaSelezione = true };
                 var chiusura = uc.MostraForm(fatture, true, profilo.nome);
                 ListView lista = Trova<RadListView>(uc, "listViewDocumenti");
                 string[] StatiMostrati() => lista.Items.Cast<ListViewItem>().Select(x => x.SubItems[0].Text).OrderBy(x => x).ToArray();
@@ -373,6 +373,26 @@ namespace TestScrapingLauncher.Tests
                     await Task.Delay(50);
                 }
                 Assert.Equal(new[] { "Durc valido", "Mai richiesto" }, StatiMostrati());
+
+                // a document checked, then unchecked, stays unchecked after the rebinds of "Mostra tutti", grouped once
+                var documenti = (RadListView)lista;
+                var mostraTutti = Trova<RadCheckBox>(uc, "chkMostraTutti");
+                documenti.Items[0].CheckState = ToggleState.On;
+                mostraTutti.CheckState = mostraTutti.Checked ? CheckState.Unchecked : CheckState.Checked; // un clic
+                documenti.Items[0].CheckState = ToggleState.Off;
+                mostraTutti.CheckState = mostraTutti.Checked ? CheckState.Unchecked : CheckState.Checked; // un clic
+                Assert.DoesNotContain(documenti.Items, i => i.CheckState == ToggleState.On);
+                Assert.Single(documenti.GroupDescriptors);
+                Trova<RadButton>(uc, "cmdAnnulla").PerformClick();
+                await chiusura;
+
+                // no profile of that name: its error, and no DURC state is asked
+                var senzaProfilo = fatture.Select(f => new CDatiFattura { IdentificativoFornitore = f.IdentificativoFornitore, NomeFornitore = f.NomeFornitore }).ToList();
+                uc = new UcListaFatture(frm, OperazioniDisponibiliEnum.downloadFattureElettroniche, frm);
+                var messaggio = SupportoUi.ChiudiMessaggio();
+                chiusura = uc.MostraForm(senzaProfilo, true, "Studio Verdi");
+                Assert.Equal("Richiedi Durc", await messaggio);
+                Assert.All(senzaProfilo, f => Assert.Null(f.InfoDurc));
                 Trova<RadButton>(uc, "cmdAnnulla").PerformClick();
                 await chiusura;
             });
