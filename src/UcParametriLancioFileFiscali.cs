@@ -138,7 +138,8 @@ namespace TestScrapingLauncher
 
             // When pTipoFileF24 is null the selection stays on whatever the binding picked,
             // usually the first item; pTipoFatturazione is not applied to any control.
-            cmbServizio.SelectedValue = pTipoFileFiscale;
+            if (pTipoFileFiscale != null)
+                cmbServizio.SelectedValue = pTipoFileFiscale;
 
   
 
@@ -257,7 +258,7 @@ namespace TestScrapingLauncher
         public async Task<string> ApriFileConDialogoAsync()
         {
             var tcsFile = new TaskCompletionSource<string>();
-            OpenFileDialog pickerHome = new OpenFileDialog();
+            using OpenFileDialog pickerHome = new OpenFileDialog();
             
             // No filter on extension, so any file can be chosen and only emptiness is checked
             // later.

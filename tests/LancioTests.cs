@@ -260,6 +260,13 @@ namespace TestScrapingLauncher.Tests
                 Trova<RadButton>(schermata, "cmdOK").PerformClick();
                 var risposta = await parametri;
                 Assert.Equal((TipoFileFiscaleEnum.CU, TipoFatturazioneEnum.fatturaAlCondominio, "/tmp/cu.txt"), (risposta.tipoFileFiscale, risposta.tipoFatturazione, risposta.FileTelematico));
+
+                // no file type given: the combo keeps its first type
+                schermata = new UcParametriLancioFileFiscali(frm, OperazioniDisponibiliEnum.invioTelematicoCU, frm);
+                parametri = schermata.MostraForm(OperazioniDisponibiliEnum.invioTelematicoCU);
+                Trova<TextBox>(schermata, "txtFileTelematico").Text = "/tmp/cu.txt";
+                Trova<RadButton>(schermata, "cmdOK").PerformClick();
+                Assert.Equal(TipoFileFiscaleEnum.invioTelematicoDocumenti, (await parametri).tipoFileFiscale);
             });
         }
 
