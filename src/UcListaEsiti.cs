@@ -65,7 +65,7 @@ namespace TestScrapingLauncher
 
         private void CmdEsporta_Click(object sender, EventArgs e)
         {
-            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            using SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Filter = "Excel files (*.xlsx)|*.xlsx";
             saveFileDialog.Title = "Salva un file Excel";
 

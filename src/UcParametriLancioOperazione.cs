@@ -335,7 +335,7 @@ namespace TestScrapingLauncher
         private void cmdCartella_Click(object sender, EventArgs e)
         {
 
-            RadOpenFolderDialog radFolderDialog = new RadOpenFolderDialog();
+            using RadOpenFolderDialog radFolderDialog = new RadOpenFolderDialog();
 
             // Starting from the current text lets the dialog open on the folder already chosen.
             radFolderDialog.FileName = txtCartella.Text;

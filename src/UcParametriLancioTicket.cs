@@ -362,7 +362,7 @@ namespace TestScrapingLauncher
         {
             TaskCompletionSource<string> tcsNomeFile = new TaskCompletionSource<string>();
 
-            OpenFileDialog openFileDialog = new OpenFileDialog();
+            using OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = "All Files (*.*)|*.*";
             openFileDialog.FilterIndex = 1;
 
