@@ -311,7 +311,9 @@ namespace TestScrapingLauncher.Tests
                     Assert.Equal(new[] { "Studio Rossi 80012340011", "Amministrazioni Bianchi 80012340011" }, elencati.Select(s => s.nomeProfilo + " " + s.cf_piva));
                     Assert.DoesNotContain(elencati, s => s.nuovo_soggetto);
                     Premi(lista, "cmdAnnulla");
-                    // chiuso l'elenco, l'avvio salva la configurazione
+                    // chiuso l'elenco, l'avvio salva la configurazione: il seguito del clic passa dal ciclo dei messaggi
+                    // (il profilo è già nel file dal caricamento delle licenze), e la cartella si cancella dopo
+                    await Task.Delay(200);
                     for (int i = 0; i < 100 && Salvato("Studio Rossi") == null; i++) await Task.Delay(100);
                 }
             }, 120);
