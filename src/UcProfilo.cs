@@ -977,7 +977,11 @@ namespace TestScrapingLauncher
                 formRef.MostraNascondiSpinner(true, "Aggiorna Lista Condomini...");
                 var condominiAggiunti = await profiloUtenteCorrente.gestoreLicenza.AggiornaListaCondominiDaCrm(profiloUtenteCorrente);
                 formRef.MostraNascondiSpinner(false, "");
-                if (condominiAggiunti != null && condominiAggiunti.Count() > 0)
+                if (condominiAggiunti == null)
+                {
+                    CUtility.CaronteMessageBox("Impossibile ottenere dal Crm la lista dei soggetti fiscali.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else if (condominiAggiunti.Count() > 0)
                 {
                     CUtility.CaronteMessageBox($"Sono stati trovati {condominiAggiunti.Count.ToString()} nuovi soggetti fiscali associati al profilo utente.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
@@ -1842,7 +1846,8 @@ namespace TestScrapingLauncher
 
         /// <summary>
         /// Pulls new tax entities from the CRM into the current profile when licence management is
-        /// active, saves and refreshes the grid. An exception is shown and returned as an error.
+        /// active, saves and refreshes the grid. A list the CRM does not give, or an exception, is shown
+        /// and returned as an error.
         /// </summary>
         public async Task<CEsitoOperazione> CaricaListaSoggettiDaCrm()
         {
@@ -1858,7 +1863,12 @@ namespace TestScrapingLauncher
                     this.formRef.MostraNascondiSpinner(true, "Aggiorna Lista Condomini...");
                     var condominiAggiunti = await profiloUtenteCorrente.gestoreLicenza.AggiornaListaCondominiDaCrm(profiloUtenteCorrente);
                     this.formRef.MostraNascondiSpinner(false, "");
-                    if (condominiAggiunti != null && condominiAggiunti.Count() > 0)
+                    if (condominiAggiunti == null)
+                    {
+                        esito = new CEsitoOperazione(EsitoOperazioneEnum.Errore, TipoErroreEnum.NonDefinito, "Impossibile ottenere dal Crm la lista dei soggetti fiscali.");
+                        CUtility.CaronteMessageBox(esito.descrizione, "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    else if (condominiAggiunti.Count() > 0)
                     {
                         CUtility.CaronteMessageBox($"Sono stati trovati {condominiAggiunti.Count.ToString()} nuovi soggetti fiscali associati al profilo utente.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }

@@ -230,11 +230,13 @@ namespace TestScrapingLauncher.Tests
         }
 
         [Fact]
-        public void ParametriCU_AnnoDownloadECartella()
+        public void ParametriCU_AnnoDownloadECartella_EsclusiDallaLicenzaMostratiColFile()
         {
+            var profilo = Profilo("Studio Rossi");
             ConFinestra(async frm =>
             {
-                var parametri = Passo<CRispostaParametriLancio>(Operazione(frm, OperazioniDisponibiliEnum.certificazioniAU, Profilo("Studio Rossi")), "OttieniParametriAggiuntivi");
+                var operazione = Operazione(frm, OperazioniDisponibiliEnum.certificazioniAU, profilo);
+                var parametri = Passo<CRispostaParametriLancio>(operazione, "OttieniParametriAggiuntivi");
                 var schermata = await Schermata<UcSceltaAnno>(frm);
                 Trova<RadButton>(schermata, "cmdOK").PerformClick();
                 Assert.False(parametri.IsCompleted); // cartella vuota
@@ -244,6 +246,19 @@ namespace TestScrapingLauncher.Tests
                 Trova<RadButton>(schermata, "cmdOK").PerformClick();
                 var risposta = await parametri;
                 Assert.Equal((2024, true, _cartella), (risposta.Anno, risposta.DownloadFile, risposta.Cartella));
+
+                // a download that succeeds for one subject writes its file, and the subject the licence excluded is shown with its error
+                typeof(CLancioOperazioneBase).GetField("parametriLancioAggiuntivi", NP).SetValue(operazione, risposta);
+                var scaricato = new CEsitoOperazione(EsitoOperazioneEnum.OK, TipoErroreEnum.NESSUNO, "Certificazioni") { datoAggiuntivo = new List<CCertificazioneAU_RigaExcel> { new CCertificazioneAU_RigaExcel() } };
+                scaricato.AggiungiEsitoSoggetto("90011112222", EsitoOperazioneEnum.OK, TipoErroreEnum.NESSUNO, "Scaricato", false, "");
+                scaricato.AggiungiEsitoSoggetto("90033334444", EsitoOperazioneEnum.Errore, TipoErroreEnum.Verificato, "Servizio non attivo", false, "");
+                var cartellaAperta = SupportoUi.ChiudiMessaggio();
+                typeof(CLCertificazioniCU).GetMethod("InterpretaRisultatoGenerale", NP).Invoke(operazione, new object[] { scaricato, profilo });
+                Assert.Equal("Prova", await cartellaAperta);
+                Assert.True(File.Exists(Path.Combine(_cartella, "Studio_Rossi", "certificazioniAU.csv")));
+                var esiti = await Schermata<UcListaEsiti>(frm);
+                Assert.EndsWith("( 2 esiti di cui: 1 OK, 0 Avvisi, 1 Errori)", Trova<RadLabel>(esiti, "lblTitolo").Text);
+                Trova<RadButton>(esiti, "cmdSalva").PerformClick();
             });
         }
 

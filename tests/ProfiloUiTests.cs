@@ -281,6 +281,13 @@ namespace TestScrapingLauncher.Tests
                 messaggi = Rispondi(Ok);
                 Premi(uc, "cmdImportaDaCRM");
                 Assert.Contains("Sono stati trovati 2 nuovi soggetti", (await messaggi).Single());
+                await FineElaborazione();
+
+                // the CRM out of reach: the import says so and is not OK
+                AppCaronte.Session.GestoreComunicazioni.urlBaseCrmTMaxLab = "http://localhost:1";
+                messaggi = Rispondi(Ok);
+                Assert.False((await uc.CaricaListaSoggettiDaCrm()).IsOk);
+                Assert.Equal("Attenzione: Impossibile ottenere dal Crm la lista dei soggetti fiscali.", (await messaggi).Single());
             });
 
             Assert.Equal(new[] { "80012340033", "80012340011", "80012340022" }, Salvato("Amministrazioni Bianchi").listaCondominiAmministrati.Select(s => s.cf_piva));

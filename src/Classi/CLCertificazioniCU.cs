@@ -361,6 +361,11 @@ namespace TestScrapingLauncher.Classi
                     Logga("File certificazioni AU generato in " + System.IO.Path.GetFileName(pathDestinazione), Color.Green);
                 }
 
+                // The subjects excluded by the licence check are shown with their errors.
+                if (contenutoRisposta.listaEsitiSoggetti.Any(es => es.esito > EsitoOperazioneEnum.Ok))
+                {
+                    await new UcListaEsiti(formRef, TipoOperazione, formRef).MostraEsiti(contenutoRisposta);
+                }
             }
             else
             {

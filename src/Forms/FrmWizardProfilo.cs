@@ -414,7 +414,7 @@ namespace TestScrapingLauncher.Forms
                 }
                 // aggiornamento clienti/condomini dal Crm
                 var lstCondomini = await this.profilo.gestoreLicenza.AggiornaListaCondominiDaCrm(this.profilo);
-                if (lstCondomini.Count > 0)
+                if (lstCondomini?.Count > 0)
                 {
                     CUtility.CaronteMessageBox($"Sono stati trovati {lstCondomini.Count} soggetti fiscali già presenti nel Crm.\n" +
                         $"Questi soggetti saranno automaticamente importati nel tuo profilo utente."

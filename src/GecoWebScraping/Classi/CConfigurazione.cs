@@ -97,10 +97,10 @@ namespace GecoWebScraping.Classi
                     // another. The WhenAll at the end finds these tasks already finished.
                     await tsk;
 
-                    // Runs after the licence info has loaded for this profile. An empty result
-                    // adds nothing.
+                    // Runs after the licence info has loaded for this profile. An empty result,
+                    // or none when the CRM list cannot be had, adds nothing.
                     var l_nuoviCondomini = await profilo.gestoreLicenza.AggiornaListaCondominiDaCrm(profilo);
-                    if (l_nuoviCondomini.Count > 0)
+                    if (l_nuoviCondomini?.Count > 0)
                     {
                         nuoviCondomini.AddRange(l_nuoviCondomini);
                     }

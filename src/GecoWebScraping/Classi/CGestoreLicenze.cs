@@ -181,13 +181,14 @@ namespace GecoWebScraping.Classi
 
         /// <summary>
         /// Aggiunge al profilo i soggetti della licenza presenti nel crm e non ancora nel profilo (per cf/piva),
-        /// segnandoli come già inviati al crm; restituisce quelli aggiunti.
+        /// segnandoli come già inviati al crm; restituisce quelli aggiunti, o null se la lista del crm non si ottiene.
         /// </summary>
         public async Task<List<CSoggettoFiscale>> AggiornaListaCondominiDaCrm(CConfigurazioneProfiloCaronte pProfilo)
         {
             List<CSoggettoFiscale> aggiunti = new List<CSoggettoFiscale>();
             var esito = await AppCaronte.Session.GestoreComunicazioni.GetListaCondominiDaCrm(codiceLicenza, passwordLicenza);
-            if (!esito.IsOk || esito.datoAggiuntivo?.condomini == null) return aggiunti;
+            if (!esito.IsOk) return null;
+            if (esito.datoAggiuntivo?.condomini == null) return aggiunti;
 
             foreach (CCondominiDaCrm c in esito.datoAggiuntivo.condomini.Where(c => c.archiviato == 0 && !string.IsNullOrEmpty(c.cf)))
             {
