@@ -16,7 +16,7 @@ namespace TestScrapingLauncher.Classi {
             string percorsoCartellaUtenteWindows = CUtility.GetPercorsoCartellaUtenteWindows();
 
             // Nome del file del database
-            string nomeFileDatabase = $"caronte.db";
+            string nomeFileDatabase = "caronte.db";
 
             // Percorso completo del database
             string percorsoCompleto = Path.Combine(percorsoCartellaUtenteWindows, nomeFileDatabase);
@@ -40,28 +40,28 @@ namespace TestScrapingLauncher.Classi {
         public static void SalvaConfigurazioneNelDB(CConfigurazione pConfigurazione) {
             using (var db = getLiteDBConnection()) {
                 var mapper = CAutomapperConfig.getAutomapperConf().CreateMapper();
-                var custRow = mapper.Map<CConfigurazione, CConfigurazioneDTO>(pConfigurazione);
+                var rigaConfigurazione = mapper.Map<CConfigurazione, CConfigurazioneDTO>(pConfigurazione);
                 var col = db.GetCollection<CConfigurazioneDTO>("configurazione");
                 // Because every DTO uses Id 1, Upsert overwrites the single row instead of adding
                 // one.
-                col.Upsert(custRow);
+                col.Upsert(rigaConfigurazione);
                 col.EnsureIndex(x => x.Id);
             }
         }
 
         /// <summary>
-        /// With an empty collection custRow is null, and what comes back is whatever the mapper
+        /// With an empty collection rigaConfigurazione is null, and what comes back is whatever the mapper
         /// produces from a null source.
         /// </summary>
         public static CConfigurazione CaricaConfigurazioneDaDB() {
             using (var db = getLiteDBConnection()) {
-                // prendi il primo custRow che trovi (sarà il primo visto che ci sarà sempre una riga sola
+                // prendi la prima riga che trovi (sarà la prima visto che ci sarà sempre una riga sola
                 var col = db.GetCollection<CConfigurazioneDTO>("configurazione");
-                var custRow = col.Query().FirstOrDefault();
+                var rigaConfigurazione = col.Query().FirstOrDefault();
 
                 // Mappatura DTO -> Entity
                 var mapper = CAutomapperConfig.getAutomapperConf().CreateMapper();
-                var config = mapper.Map<CConfigurazioneDTO, CConfigurazione>(custRow);
+                var config = mapper.Map<CConfigurazioneDTO, CConfigurazione>(rigaConfigurazione);
 
                 return config;
             }
