@@ -207,10 +207,10 @@ namespace TestScrapingLauncher.Classi
 
                 //verifico responsabili presenti e gli assegno responsabile interno se ce ne sono di piu altrimenti
                 //quello nuovo diventa responsabile esterno
-                CResponsabilePrivacy responsabileInterno = soggettoFiscale.responsabili_privacy.FirstOrDefault(x => x.TipoResponsabile == TipoResponsabilePrivacy_Enum.Esterno);
+                CResponsabilePrivacy responsabileEsterno = soggettoFiscale.responsabili_privacy.FirstOrDefault(x => x.TipoResponsabile == TipoResponsabilePrivacy_Enum.Esterno);
                 // The first officer becomes the external main one; once an external officer
                 // exists, later ones are internal and get no administrator data.
-                nuovoResponsabile.TipoResponsabile = responsabileInterno == null ? TipoResponsabilePrivacy_Enum.Esterno : TipoResponsabilePrivacy_Enum.Interno;
+                nuovoResponsabile.TipoResponsabile = responsabileEsterno == null ? TipoResponsabilePrivacy_Enum.Esterno : TipoResponsabilePrivacy_Enum.Interno;
                 if (nuovoResponsabile.TipoResponsabile == TipoResponsabilePrivacy_Enum.Esterno)
                 {
                     // The length decides which field is filled: 16 characters goes to
