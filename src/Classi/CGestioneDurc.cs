@@ -178,7 +178,7 @@ namespace TestScrapingLauncher.Classi
                         // Records whose last request date equals the default DateTime (never
                         // requested) are always kept by the date filter, so suppliers without any
                         // request still appear in a ranged search.
-                        listaDto = listaDto.Where(x => (x.DataUltimaRichiesta >= pDallaData && x.DataUltimaRichiesta <= pAllaData) || x.DataUltimaRichiesta == new DateTime(1, 1, 1)).ToList();
+                        listaDto = listaDto.Where(x => (x.DataUltimaRichiesta >= pDallaData && x.DataUltimaRichiesta <= pAllaData) || x.DataUltimaRichiesta == DateTime.MinValue).ToList();
                     }
                     if(pFiltroStati.Count > 0)
                     {
