@@ -216,7 +216,6 @@ namespace TestScrapingLauncher.Classi
 
             try
             {
-                //1. Leggo i PDF e preparo l'XML da esportare
                 var listaFornitori = pDatiFatture.Select(x => new { x.CodiceSoggettoFiscale, x.PartitaIvaFornitore, x.IdentificativoFornitore }).Distinct().ToList();
 
                 var identificativo_richiesta = "";
