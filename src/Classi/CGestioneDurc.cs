@@ -218,11 +218,9 @@ namespace TestScrapingLauncher.Classi
             {
                 var listaFornitori = pDatiFatture.Select(x => new { x.CodiceSoggettoFiscale, x.PartitaIvaFornitore, x.IdentificativoFornitore }).Distinct().ToList();
 
-                var identificativo_richiesta = "";
-
                 // The same configured address is passed as both recipient name and recipient
                 // address of each message.
-                identificativo_richiesta = AppCaronte.Session.settings.pec_richieste_durc;
+                var pecRichiesteDurc = AppCaronte.Session.settings.pec_richieste_durc;
 
                 var gestorePEC = new CGestorePEC();
 
@@ -240,7 +238,7 @@ Siamo a richiedere, per conto del condomino indicato, il DURC ( Documento Unico 
                     corpoMessaggio = corpoMessaggio.Replace("<!!!codice_licenza!!!>", pProfilo.codice_licenza);
 
                     var esitoInvio = await gestorePEC.inviaMessaggio(pProfilo.nome_mittente_smtp, pProfilo.email_mittente_smtp, 
-                                            identificativo_richiesta, identificativo_richiesta, pProfilo.server_smtp,
+                                            pecRichiesteDurc, pecRichiesteDurc, pProfilo.server_smtp,
                                             pProfilo.porta_smtp.ToString(), pProfilo.usa_tls_smtp, pProfilo.utente_smtp,
                                             pProfilo.password_smtp, AppCaronte.Session.settings.subject_richieste_durc, corpoMessaggio);
 
@@ -248,7 +246,7 @@ Siamo a richiedere, per conto del condomino indicato, il DURC ( Documento Unico 
                     // supplier; the last request date below is updated only when the send succeeded.
                     if(esitoInvio.esito != EsitoOperazioneEnum.OK)
                     {
-                        esito.AggiungiEsitoSoggetto(item.CodiceSoggettoFiscale, EsitoOperazioneEnum.ErroreGestito, TipoErroreEnum.Nessuno, $"Errore durante l'invio della richiesta Durc via PEC da {pProfilo.nome_mittente_smtp} a {identificativo_richiesta} per il fornitore {item.CodiceSoggettoFiscale} {item.IdentificativoFornitore}");
+                        esito.AggiungiEsitoSoggetto(item.CodiceSoggettoFiscale, EsitoOperazioneEnum.ErroreGestito, TipoErroreEnum.Nessuno, $"Errore durante l'invio della richiesta Durc via PEC da {pProfilo.nome_mittente_smtp} a {pecRichiesteDurc} per il fornitore {item.CodiceSoggettoFiscale} {item.IdentificativoFornitore}");
                         continue;
                     }
                     //Salvo la data di effettuazione della richiesta DURC
