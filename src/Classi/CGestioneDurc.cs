@@ -252,7 +252,6 @@ Siamo a richiedere, per conto del condomino indicato, il DURC ( Documento Unico 
                     //Salvo la data di effettuazione della richiesta DURC
                     using (var db = CLiteDB.getLiteDBConnection())
                     {
-                        var mapper = CAutomapperConfig.getAutomapperConf().CreateMapper();
                         var collection = db.GetCollection<CDurcFornitoriDTO>("durcCollection");
                         // Only suppliers already stored are updated; a supplier never imported
                         // through the API gets no record here.
