@@ -516,7 +516,6 @@ Siamo a richiedere, per conto del condomino indicato, il DURC ( Documento Unico 
         {
             CEsitoOperazione esito = new CEsitoOperazione(EsitoOperazioneEnum.OK, TipoErroreEnum.Nessuno, "Richiesta info fornitori completata con successo");
             List<CInfoFornitore> listaFornitori = new List<CInfoFornitore>();
-            List<CDurcFornitori> listaDurc = new List<CDurcFornitori>();
 
             try
             {
@@ -531,9 +530,9 @@ Siamo a richiedere, per conto del condomino indicato, il DURC ( Documento Unico 
                         listaDto = listaDto.Where(x => pListaCodiciFiscali.Contains(x.CodiceFiscalePiva)).ToList();
                     }
 
-                    var listaDurcDistinct = mapper.Map<List<CDurcFornitori>>(listaDto);
+                    var listaDurc = mapper.Map<List<CDurcFornitori>>(listaDto);
 
-                    listaFornitori = listaDurcDistinct.Select(x => new CInfoFornitore(x.CodiceFiscalePiva, x.Descrizione)).Distinct().ToList();
+                    listaFornitori = listaDurc.Select(x => new CInfoFornitore(x.CodiceFiscalePiva, x.Descrizione)).Distinct().ToList();
                 }
 
             }
