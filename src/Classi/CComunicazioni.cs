@@ -321,12 +321,12 @@ namespace TestScrapingLauncher.Classi
             try
             {
                 bool almenoUnSoggettoPronto = false;
-                string cartellaCredenziali = Path.Combine(CUtility.GetPercorsoCartellaUtenteWindows(), "InvioDatiPrivacy");
-                if (!System.IO.Directory.Exists(cartellaCredenziali))
+                string cartellaInvioDatiPrivacy = Path.Combine(CUtility.GetPercorsoCartellaUtenteWindows(), "InvioDatiPrivacy");
+                if (!System.IO.Directory.Exists(cartellaInvioDatiPrivacy))
                 {
-                    System.IO.Directory.CreateDirectory(cartellaCredenziali);
+                    System.IO.Directory.CreateDirectory(cartellaInvioDatiPrivacy);
                 }
-                nomeFileInvio = Path.Combine(cartellaCredenziali, "InvioDati.dat");
+                nomeFileInvio = Path.Combine(cartellaInvioDatiPrivacy, "InvioDati.dat");
 
                 // The StreamWriter overwrites any earlier InvioDati.dat, so each call starts the
                 // file from scratch. The file is closed before the upload reads it.
