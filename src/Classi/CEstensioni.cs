@@ -39,11 +39,11 @@ namespace TestScrapingLauncher.Classi
         {
             // This assumes the image and text panel is the second child of the button element; if
             // it is not, only the button alignment changes.
-            ImageAndTextLayoutPanel pannelloCheckbox = (pElemento.ButtonElement).Children[1] as ImageAndTextLayoutPanel;
+            ImageAndTextLayoutPanel pannelloImmagineTesto = pElemento.ButtonElement.Children[1] as ImageAndTextLayoutPanel;
             pElemento.ImageAlignment = pAllineamento;
-            if (pannelloCheckbox != null)
+            if (pannelloImmagineTesto != null)
             {
-                pannelloCheckbox.Alignment = pAllineamento;
+                pannelloImmagineTesto.Alignment = pAllineamento;
             }
         }
 
