@@ -141,9 +141,7 @@ namespace TestScrapingLauncher.Classi
             {
 
                 // Verifica se cè un debugger allegato
-                bool debuggerAttached = System.Diagnostics.Debugger.IsAttached;
-
-                return debuggerAttached;
+                return System.Diagnostics.Debugger.IsAttached;
             }
         }
 
