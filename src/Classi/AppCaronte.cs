@@ -199,7 +199,7 @@ namespace TestScrapingLauncher.Classi
         /// </summary>
         private int GetAltezzaProporzionale(Size pSizeOriginale, int pLarghezzaDesiderata)
         {
-            return (int)((double)pLarghezzaDesiderata / (double)pSizeOriginale.Width * pSizeOriginale.Height);
+            return (int)((double)pLarghezzaDesiderata / pSizeOriginale.Width * pSizeOriginale.Height);
         }
 
         public void CaricaPictureBox(RadPictureBox pPictureBox, string pFileImmagine)
