@@ -509,8 +509,8 @@ Siamo a richiedere, per conto del condomino indicato, il DURC ( Documento Unico 
         }
 
         /// <summary>
-        /// An empty list returns every stored supplier. Distinct relies on CInfoFornitore equality,
-        /// which is not defined here; with reference equality no duplicates are removed.
+        /// An empty list returns every stored supplier. Distinct keeps one supplier per fiscal code
+        /// (CInfoFornitore equality).
         /// </summary>
         public (CEsitoOperazione, List<CInfoFornitore>) getInfoFornitori(List<string> pListaCodiciFiscali)
         {
