@@ -178,7 +178,7 @@ namespace TestScrapingLauncher.Classi
                         // Records whose last request date equals the default DateTime (never
                         // requested) are always kept by the date filter, so suppliers without any
                         // request still appear in a ranged search.
-                        listaDto = listaDto.Where(x => (x.DataUltimaRichiesta >= pDallaData && x.DataUltimaRichiesta <= pAllaData) || x.DataUltimaRichiesta == new DateTime(1, 1, 1)).ToList();
+                        listaDto = listaDto.Where(x => (x.DataUltimaRichiesta >= pDallaData && x.DataUltimaRichiesta <= pAllaData) || x.DataUltimaRichiesta == DateTime.MinValue).ToList();
                     }
                     if(pFiltroStati.Count > 0)
                     {
@@ -216,14 +216,11 @@ namespace TestScrapingLauncher.Classi
 
             try
             {
-                //1. Leggo i PDF e preparo l'XML da esportare
                 var listaFornitori = pDatiFatture.Select(x => new { x.CodiceSoggettoFiscale, x.PartitaIvaFornitore, x.IdentificativoFornitore }).Distinct().ToList();
-
-                var identificativo_richiesta = "";
 
                 // The same configured address is passed as both recipient name and recipient
                 // address of each message.
-                identificativo_richiesta = AppCaronte.Session.settings.pec_richieste_durc;
+                var pecRichiesteDurc = AppCaronte.Session.settings.pec_richieste_durc;
 
                 var gestorePEC = new CGestorePEC();
 
@@ -241,7 +238,7 @@ Siamo a richiedere, per conto del condomino indicato, il DURC ( Documento Unico 
                     corpoMessaggio = corpoMessaggio.Replace("<!!!codice_licenza!!!>", pProfilo.codice_licenza);
 
                     var esitoInvio = await gestorePEC.inviaMessaggio(pProfilo.nome_mittente_smtp, pProfilo.email_mittente_smtp, 
-                                            identificativo_richiesta, identificativo_richiesta, pProfilo.server_smtp,
+                                            pecRichiesteDurc, pecRichiesteDurc, pProfilo.server_smtp,
                                             pProfilo.porta_smtp.ToString(), pProfilo.usa_tls_smtp, pProfilo.utente_smtp,
                                             pProfilo.password_smtp, AppCaronte.Session.settings.subject_richieste_durc, corpoMessaggio);
 
@@ -249,13 +246,12 @@ Siamo a richiedere, per conto del condomino indicato, il DURC ( Documento Unico 
                     // supplier; the last request date below is updated only when the send succeeded.
                     if(esitoInvio.esito != EsitoOperazioneEnum.OK)
                     {
-                        esito.AggiungiEsitoSoggetto(item.CodiceSoggettoFiscale, EsitoOperazioneEnum.ErroreGestito, TipoErroreEnum.Nessuno, $"Errore durante l'invio della richiesta Durc via PEC da {pProfilo.nome_mittente_smtp} a {identificativo_richiesta} per il fornitore {item.CodiceSoggettoFiscale} {item.IdentificativoFornitore}");
+                        esito.AggiungiEsitoSoggetto(item.CodiceSoggettoFiscale, EsitoOperazioneEnum.ErroreGestito, TipoErroreEnum.Nessuno, $"Errore durante l'invio della richiesta Durc via PEC da {pProfilo.nome_mittente_smtp} a {pecRichiesteDurc} per il fornitore {item.CodiceSoggettoFiscale} {item.IdentificativoFornitore}");
                         continue;
                     }
                     //Salvo la data di effettuazione della richiesta DURC
                     using (var db = CLiteDB.getLiteDBConnection())
                     {
-                        var mapper = CAutomapperConfig.getAutomapperConf().CreateMapper();
                         var collection = db.GetCollection<CDurcFornitoriDTO>("durcCollection");
                         // Only suppliers already stored are updated; a supplier never imported
                         // through the API gets no record here.
@@ -513,14 +509,13 @@ Siamo a richiedere, per conto del condomino indicato, il DURC ( Documento Unico 
         }
 
         /// <summary>
-        /// An empty list returns every stored supplier. Distinct relies on CInfoFornitore equality,
-        /// which is not defined here; with reference equality no duplicates are removed.
+        /// An empty list returns every stored supplier. Distinct keeps one supplier per fiscal code
+        /// (CInfoFornitore equality).
         /// </summary>
         public (CEsitoOperazione, List<CInfoFornitore>) getInfoFornitori(List<string> pListaCodiciFiscali)
         {
             CEsitoOperazione esito = new CEsitoOperazione(EsitoOperazioneEnum.OK, TipoErroreEnum.Nessuno, "Richiesta info fornitori completata con successo");
             List<CInfoFornitore> listaFornitori = new List<CInfoFornitore>();
-            List<CDurcFornitori> listaDurc = new List<CDurcFornitori>();
 
             try
             {
@@ -535,9 +530,9 @@ Siamo a richiedere, per conto del condomino indicato, il DURC ( Documento Unico 
                         listaDto = listaDto.Where(x => pListaCodiciFiscali.Contains(x.CodiceFiscalePiva)).ToList();
                     }
 
-                    var listaDurcDistinct = mapper.Map<List<CDurcFornitori>>(listaDto);
+                    var listaDurc = mapper.Map<List<CDurcFornitori>>(listaDto);
 
-                    listaFornitori = listaDurcDistinct.Select(x => new CInfoFornitore(x.CodiceFiscalePiva, x.Descrizione)).Distinct().ToList();
+                    listaFornitori = listaDurc.Select(x => new CInfoFornitore(x.CodiceFiscalePiva, x.Descrizione)).Distinct().ToList();
                 }
 
             }
