@@ -27,10 +27,10 @@ namespace TestScrapingLauncher.Classi
 		{
 			// Subscribed in the constructor so the sub-operation is known before subjects are
 			// chosen.
-			this.BeforeChoosingSubjects += CLancioOperazioneConcreta_BeforeChoosingSubjects;
+			this.BeforeChoosingSubjects += CLPrivacy_BeforeChoosingSubjects;
 		}
 
-		private async Task CLancioOperazioneConcreta_BeforeChoosingSubjects(object sender, BeforeChoosingSubjectsEventArgs e)
+		private async Task CLPrivacy_BeforeChoosingSubjects(object sender, BeforeChoosingSubjectsEventArgs e)
 		{
 			UcSceltaSottoOperazionePrivacy customDialog = new UcSceltaSottoOperazionePrivacy(this.formRef, this.TipoOperazione, this);
 			await customDialog.MostraForm(this.TipoOperazione);
