@@ -50,9 +50,9 @@ namespace TestScrapingLauncher.Classi.Operazioni
 			// an empty name keeps its identifier.
 			foreach (var subEsito in contenutoRisposta.listaEsitiSoggetti)
 			{
-				var pp = listaSoggettiFiscaliDaElaborare.Where(c => c.cf_piva.ToLower() == subEsito.identificativoSoggetto.ToLower()).Select(c => c.nome).FirstOrDefault();
-				if (!string.IsNullOrEmpty(pp))
-					subEsito.identificativoSoggetto = subEsito.identificativoSoggetto + " - " + pp;
+				var nomeSoggetto = listaSoggettiFiscaliDaElaborare.Where(c => c.cf_piva.ToLower() == subEsito.identificativoSoggetto.ToLower()).Select(c => c.nome).FirstOrDefault();
+				if (!string.IsNullOrEmpty(nomeSoggetto))
+					subEsito.identificativoSoggetto = subEsito.identificativoSoggetto + " - " + nomeSoggetto;
 			}
 
 			UcListaEsiti uc_form = new UcListaEsiti(this.formRef, this.TipoOperazione, this.formRef);
