@@ -184,7 +184,7 @@ namespace TestScrapingLauncher.Classi
                     , mDatiSugeco, mRegistraPrimaNota, cancellationTokenSource.Token, pProfilo.codice_licenza, pProfilo.password_licenza, mParametriLancio.AbilitaControlloServiziNeiGestori
                     , mNomiFilesDaElaborare
                     , mParametriLancio.MostraBrowser,
-                    soloVerifica, (IProgress<CProgressoElaborazione>)progress, pProfilo.tipologiaUtenza,
+                    soloVerifica, progress, pProfilo.tipologiaUtenza,
                     pCredenzialiCorrenti.listaSoggettiFiscali, parametriLancioAggiuntivi.SuddividiPerSDI, parametriLancioAggiuntivi.VerificaDurc,
                     parametriLancioAggiuntivi.SalvaPDF, parametriLancioAggiuntivi.FattureEmesse, parametriLancioAggiuntivi.Convertip7mInXml
                     ).ConfigureAwait(false);
