@@ -121,8 +121,8 @@ namespace TestScrapingLauncher.Classi {
         /// </summary>
         protected override async void InterpretaRisultatoGenerale(CEsitoOperazione contenutoRisposta, CConfigurazioneProfiloCaronte profilo) {
             base.InterpretaRisultatoGenerale(contenutoRisposta,profilo);
-            UcListaEsiti ex = new UcListaEsiti(formRef, TipoOperazione, formRef);
-            await ex.MostraEsiti(contenutoRisposta);
+            UcListaEsiti ucEsiti = new UcListaEsiti(formRef, TipoOperazione, formRef);
+            await ucEsiti.MostraEsiti(contenutoRisposta);
         }
 
         /// <summary>

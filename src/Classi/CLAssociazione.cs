@@ -156,8 +156,8 @@ namespace TestScrapingLauncher.Classi {
         /// </summary>
         protected override async void InterpretaRisultatoGenerale(CEsitoOperazione contenutoRisposta, CConfigurazioneProfiloCaronte profilo) {
             base.InterpretaRisultatoGenerale(contenutoRisposta, profilo);
-            UcListaEsiti ex = new UcListaEsiti(formRef, TipoOperazione, formRef);
-            await ex.MostraEsiti(contenutoRisposta);
+            UcListaEsiti ucEsiti = new UcListaEsiti(formRef, TipoOperazione, formRef);
+            await ucEsiti.MostraEsiti(contenutoRisposta);
         }
 
         protected override void IstanziaParametriDefault() {
