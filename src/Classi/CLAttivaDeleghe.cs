@@ -76,7 +76,7 @@ namespace TestScrapingLauncher.Classi
 
                     CEsitoOperazione esito = new CEsitoOperazione();
 
-                    CGestoreFatture CGstFatture = new CGestoreFatture(formRef.FinestraBrowser);
+                    CGestoreFatture gestoreFatture = new CGestoreFatture(formRef.FinestraBrowser);
 
 
                     // An empty subject list ends the whole operation immediately with an error,
@@ -91,7 +91,7 @@ namespace TestScrapingLauncher.Classi
                     // The credentials come from pCredenzialiCorrenti, not from the loop profile,
                     // and each profile's result overwrites the previous one, so only the last
                     // result is returned.
-                    result = await CGstFatture.InviaRichiesteDelegheAsync(pCredenzialiCorrenti.pUserName, pCredenzialiCorrenti.pPassword, pCredenzialiCorrenti.pCodPin,
+                    result = await gestoreFatture.InviaRichiesteDelegheAsync(pCredenzialiCorrenti.pUserName, pCredenzialiCorrenti.pPassword, pCredenzialiCorrenti.pCodPin,
                         "",
                         pCredenzialiCorrenti.pCodiceSegreto, listaRichiesteDelega, cancellationTokenSource.Token,
                         settings.mostra_browser).ConfigureAwait(false);

@@ -251,7 +251,7 @@ namespace TestScrapingLauncher.Classi
             CParametriLancioOperazioneCertificazioniAU parCertCU = this.ParametriLancio as CParametriLancioOperazioneCertificazioniAU;
 
 
-            CGestoreFileCertificazioniAU CGstFile_AU = new CGestoreFileCertificazioniAU(formRef.FinestraBrowser);
+            CGestoreFileCertificazioniAU gestoreFileAU = new CGestoreFileCertificazioniAU(formRef.FinestraBrowser);
 
             //Elimino da soggetti fiscali da elaborare quelli non abilitati alla funzione
             CEsitoOperazione esitoGestioneLicenza = ControlloPossibilitàLancioSoggettoFiscale(pProfilo, pCredenzialiCorrenti.listaSoggettiFiscali);
@@ -283,7 +283,7 @@ namespace TestScrapingLauncher.Classi
 
 
             // As in the synchronous variant, the data year sent is the chosen year minus one.
-            result = await CGstFile_AU.OttieniFile(pCredenzialiCorrenti.pUserName, pCredenzialiCorrenti.pPassword
+            result = await gestoreFileAU.OttieniFile(pCredenzialiCorrenti.pUserName, pCredenzialiCorrenti.pPassword
                 , pCredenzialiCorrenti.pCodPin, pCredenzialiCorrenti.pCodiceSegreto
                 , this.parametriLancioAggiuntivi.Anno - 1, pCredenzialiCorrenti.listaSoggettiFiscali
                 , parCertCU.pFormatoRisultato
