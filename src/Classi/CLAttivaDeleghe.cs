@@ -74,8 +74,6 @@ namespace TestScrapingLauncher.Classi
                 {
                     DateTime timer = DateTime.Now;
 
-                    CEsitoOperazione esito = new CEsitoOperazione();
-
                     CGestoreFatture gestoreFatture = new CGestoreFatture(formRef.FinestraBrowser);
 
 
