@@ -38,13 +38,13 @@ namespace TestScrapingLauncher.Classi
 				{
 
 					// The checker drives the form's browser window.
-					CGestoreDatiCatastali gcf = new CGestoreDatiCatastali(this.formRef.FinestraBrowser);
+					CGestoreDatiCatastali gestoreDatiCatastali = new CGestoreDatiCatastali(this.formRef.FinestraBrowser);
 					List<CDatiCatastali_Richiesta> listaDatiCatastali = preparaDatiTest();
 
 					// This uses the existing token source; no new one is created here. After
 					// ConfigureAwait(false) the method may resume off the UI thread, so nothing
 					// after this line may touch controls.
-					risultato = await gcf.EffettuaVerifica(pCredenzialiCorrenti.pUserName, pCredenzialiCorrenti.pPassword, pCredenzialiCorrenti.pCodPin, pCredenzialiCorrenti.pCodiceSegreto, listaDatiCatastali, cancellationTokenSource.Token, pProfilo.codice_licenza, pProfilo.password_licenza, ParametriLancio.AbilitaControlloServiziNeiGestori, ParametriLancio.MostraBrowser, progress).ConfigureAwait(false);
+					risultato = await gestoreDatiCatastali.EffettuaVerifica(pCredenzialiCorrenti.pUserName, pCredenzialiCorrenti.pPassword, pCredenzialiCorrenti.pCodPin, pCredenzialiCorrenti.pCodiceSegreto, listaDatiCatastali, cancellationTokenSource.Token, pProfilo.codice_licenza, pProfilo.password_licenza, ParametriLancio.AbilitaControlloServiziNeiGestori, ParametriLancio.MostraBrowser, progress).ConfigureAwait(false);
 				}
 			}
 
