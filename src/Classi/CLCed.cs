@@ -55,8 +55,7 @@ namespace TestScrapingLauncher.Classi
         protected override async Task<CRispostaParametriLancio> OttieniParametriAggiuntivi()
         {
             UcParametriLancioTicket userControl = new UcParametriLancioTicket(formRef, TipoOperazione, formRef);
-            CRispostaParametriLancio res = await userControl.MostraForm(TipoOperazione, true, false, true, "Richiesta preventivo pratica", "Indicare qui il tipo di pratica. ES: pratica fiscale per inserimento nuovo condominio\nOppure: pratica fiscale per variazione anagrafica dell'amministratore di condominio");
-            return res;
+            return await userControl.MostraForm(TipoOperazione, true, false, true, "Richiesta preventivo pratica", "Indicare qui il tipo di pratica. ES: pratica fiscale per inserimento nuovo condominio\nOppure: pratica fiscale per variazione anagrafica dell'amministratore di condominio");
         }
         protected override void IstanziaParametriDefault()
         {

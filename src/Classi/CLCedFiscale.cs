@@ -53,8 +53,7 @@ namespace TestScrapingLauncher.Classi
             UcParametriLancioTicket userControl = new UcParametriLancioTicket(formRef, TipoOperazione, formRef);
             // Unlike the generic quote ticket, the fourth form flag here is false and the default
             // text refers to the attached fiscal procedure.
-            CRispostaParametriLancio res = await userControl.MostraForm(TipoOperazione, true, false, false, "Richiesta preventivo pratica fiscale", "Si richiede preventivo relativo alla pratica fiscale in allegato");
-            return res;
+            return await userControl.MostraForm(TipoOperazione, true, false, false, "Richiesta preventivo pratica fiscale", "Si richiede preventivo relativo alla pratica fiscale in allegato");
         }
 
         protected override void IstanziaParametriDefault()
