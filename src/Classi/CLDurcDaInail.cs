@@ -255,8 +255,8 @@ namespace TestScrapingLauncher.Classi
                     }else
                     {
                         risultatoCsv = Rimuovi(risultatoCsv, durc.cf);
-                        string linkFileDurc = Path.Combine(cartellaDurcCsv, Path.GetFileName(durc.linkFileDurc));
-                        File.Copy(durc.linkFileDurc, linkFileDurc);
+                        string copiaFileDurc = Path.Combine(cartellaDurcCsv, Path.GetFileName(durc.linkFileDurc));
+                        File.Copy(durc.linkFileDurc, copiaFileDurc);
                     }
                 }
                 // The rewritten CSV keeps the name of the file the user chose.
