@@ -831,9 +831,7 @@ namespace GecoWebScraping.Classi
 
         protected virtual string GetErroriVerificaCartelle(string folderName)
         {
-            string error = string.Empty;
-
-            return error;
+            return string.Empty;
         }
         protected void CreaCartellaSeNonEsiste(string pFolderName)
         {
