@@ -38,8 +38,7 @@ namespace TestScrapingLauncher
             AcceptButton = cmdOK;
             cmdOK.Click += CmdOK_Click;
             cmdAnnulla.Click += CmdAnnulla_Click;
-            // Handler name comes from another dialog; it is the close guard for this form.
-            FormClosing += FrmIntervalloDate_FormClosing;
+            FormClosing += FrmChiediDurc_FormClosing;
             BackColor = CIstanzaScraping.colorePrincipaleInterfacciaUI;
             Shown += FrmChiediDurc_Shown;
 
@@ -86,7 +85,7 @@ namespace TestScrapingLauncher
         /// Abort is the marker for failed validation: cancelling the close keeps the dialog open so
         /// the user can correct the fields.
         /// </summary>
-        private void FrmIntervalloDate_FormClosing(object sender, FormClosingEventArgs e)
+        private void FrmChiediDurc_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (DialogResult == DialogResult.Abort)
             { e.Cancel = true; }

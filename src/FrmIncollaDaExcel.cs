@@ -36,7 +36,7 @@ namespace TestScrapingLauncher
             cmdOK.Click += CmdOK_Click;
             cmdAnnulla.Click += CmdAnnulla_Click;
             errorProvider = new ErrorProvider();
-            FormClosing += FrmIntervalloDate_FormClosing;
+            FormClosing += FrmIncollaDaExcel_FormClosing;
             BackColor = CIstanzaScraping.colorePrincipaleInterfacciaUI;
         }
 
@@ -44,7 +44,7 @@ namespace TestScrapingLauncher
         /// Abort marks failed validation: cancelling the close keeps the pasted text for
         /// correction.
         /// </summary>
-        private void FrmIntervalloDate_FormClosing(object sender, FormClosingEventArgs e)
+        private void FrmIncollaDaExcel_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (DialogResult == DialogResult.Abort)
             { e.Cancel = true; }

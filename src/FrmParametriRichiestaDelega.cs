@@ -19,7 +19,7 @@ namespace TestScrapingLauncher
             cmdOK.Click += CmdOK_Click;
             cmdAnnulla.Click += CmdAnnulla_Click;
             errorProvider = new ErrorProvider();
-            this.FormClosing += FrmIntervalloDate_FormClosing;
+            this.FormClosing += FrmParametriRichiestaDelega_FormClosing;
             this.BackColor = CIstanzaScraping.colorePrincipaleInterfacciaUI;
         }
 
@@ -27,7 +27,7 @@ namespace TestScrapingLauncher
         /// A DialogResult of Abort marks failed validation, so the close that the OK button
         /// triggers is cancelled and the dialog stays open for correction.
         /// </summary>
-        void FrmIntervalloDate_FormClosing(object sender, FormClosingEventArgs e)
+        void FrmParametriRichiestaDelega_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (this.DialogResult == DialogResult.Abort)
             {
