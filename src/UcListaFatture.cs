@@ -304,20 +304,20 @@ namespace TestScrapingLauncher
             int ordine = 0;
             // If InfoDurc has no column, PercorsoFilePdfScaricato takes index 0 and every later
             // column moves up one place.
-            mc("InfoDurc", ref ordine);
-            mc("PercorsoFilePdfScaricato", ref ordine);
-            mc("TipoDocumento", ref ordine);
-            mc("NumeroFattura", ref ordine);
-            mc("DataEmissione", ref ordine);
-            mc("NomeFornitore", ref ordine);
-            mc("IdentificativoFornitore", ref ordine);
-            mc("NomeCliente", ref ordine);
-            mc("Imponibile", ref ordine);
-            mc("Imposta", ref ordine);
+            SpostaColonna("InfoDurc", ref ordine);
+            SpostaColonna("PercorsoFilePdfScaricato", ref ordine);
+            SpostaColonna("TipoDocumento", ref ordine);
+            SpostaColonna("NumeroFattura", ref ordine);
+            SpostaColonna("DataEmissione", ref ordine);
+            SpostaColonna("NomeFornitore", ref ordine);
+            SpostaColonna("IdentificativoFornitore", ref ordine);
+            SpostaColonna("NomeCliente", ref ordine);
+            SpostaColonna("Imponibile", ref ordine);
+            SpostaColonna("Imposta", ref ordine);
 
-            mc("DataRicezione", ref ordine);
-            mc("SdiFile", ref ordine);
-            mc("PercorsoFileXmlScaricato", ref ordine);
+            SpostaColonna("DataRicezione", ref ordine);
+            SpostaColonna("SdiFile", ref ordine);
+            SpostaColonna("PercorsoFileXmlScaricato", ref ordine);
         }
 
         protected override void AfterShown()
@@ -790,7 +790,7 @@ namespace TestScrapingLauncher
         /// Moves the column bound to pNomeCampo to position pOrdine and advances pOrdine. A missing
         /// column leaves pOrdine unchanged.
         /// </summary>
-        private void mc(string pNomeCampo, ref int pOrdine)
+        private void SpostaColonna(string pNomeCampo, ref int pOrdine)
         {
             ListViewDetailColumn ordinabile = null;
             ordinabile = listViewDocumenti.Columns.Where(c => c.FieldName == pNomeCampo).FirstOrDefault();
