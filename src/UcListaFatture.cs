@@ -92,7 +92,7 @@ namespace TestScrapingLauncher
 
             this.BackColor = CIstanzaScraping.colorePrincipaleInterfacciaUI;
             chkMostraTutti.Checked= false;
-            chkMostraTutti.CheckStateChanged += ChkMostraAncheSenzaLic_CheckedChanged;
+            chkMostraTutti.CheckStateChanged += ChkMostraTutti_CheckStateChanged;
             txtRicerca.TextChanged += TxtRicerca_TextChanged;
 
         }
@@ -483,9 +483,9 @@ namespace TestScrapingLauncher
         }
 
         /// <summary>
-        /// Despite its name, this handler only rebinds the list while keeping the current checks.
+        /// Rebinds the list while keeping the current checks.
         /// </summary>
-        private void ChkMostraAncheSenzaLic_CheckedChanged(object sender, EventArgs e)
+        private void ChkMostraTutti_CheckStateChanged(object sender, EventArgs e)
         {
             EffettuaDataBinding(true);
         }
