@@ -516,15 +516,15 @@ namespace TestScrapingLauncher
 
             listViewDocumenti.ListViewElement.DataView.Filter = funzioneFiltroListView;
 
-            this.listViewDocumenti.ColumnCreating += ListViewSoggetti_ColumnCreating;
-            this.listViewDocumenti.CellFormatting += ListViewSoggetti_CellFormatting;
-            listViewDocumenti.ItemCheckedChanging += ListViewSoggetti_ItemCheckedChanging;
+            this.listViewDocumenti.ColumnCreating += ListViewDocumenti_ColumnCreating;
+            this.listViewDocumenti.CellFormatting += ListViewDocumenti_CellFormatting;
+            listViewDocumenti.ItemCheckedChanging += ListViewDocumenti_ItemCheckedChanging;
             this.listViewDocumenti.CellCreating += ListViewDocumenti_CellCreating;
             listViewDocumenti.EnableColumnSort = true;
             listViewDocumenti.EnableSorting = true;
             listViewDocumenti.EnableFiltering = true;
 
-            listViewDocumenti.ItemMouseDoubleClick += ListViewSoggetti_ItemMouseDoubleClick;
+            listViewDocumenti.ItemMouseDoubleClick += ListViewDocumenti_ItemMouseDoubleClick;
         }
 
         /// <summary>
@@ -547,7 +547,7 @@ namespace TestScrapingLauncher
             }
         }
 
-        private void ListViewSoggetti_ItemMouseDoubleClick(object sender, ListViewItemEventArgs e)
+        private void ListViewDocumenti_ItemMouseDoubleClick(object sender, ListViewItemEventArgs e)
         {
             // A double click both toggles the check and opens the XML file's location in Explorer.
             e.Item.CheckState = e.Item.CheckState == ToggleState.On ? ToggleState.Off : ToggleState.On;
@@ -558,11 +558,11 @@ namespace TestScrapingLauncher
             }
         }
 
-        private void ListViewSoggetti_ItemCheckedChanging(object sender, ListViewItemCancelEventArgs e)
+        private void ListViewDocumenti_ItemCheckedChanging(object sender, ListViewItemCancelEventArgs e)
         {
         }
 
-        private void ListViewSoggetti_ColumnCreating(object sender, ListViewColumnCreatingEventArgs e)
+        private void ListViewDocumenti_ColumnCreating(object sender, ListViewColumnCreatingEventArgs e)
         {
             // Only the columns listed here are visible. Any other field of CDatiFattura is hidden.
             if (e.Column.FieldName == "InfoDurc")
@@ -642,7 +642,7 @@ namespace TestScrapingLauncher
 
         }
 
-        private void ListViewSoggetti_CellFormatting(object sender, ListViewCellFormattingEventArgs e)
+        private void ListViewDocumenti_CellFormatting(object sender, ListViewCellFormattingEventArgs e)
         {
             DetailListViewDataCellElement data = e.CellElement as DetailListViewDataCellElement;
         }
