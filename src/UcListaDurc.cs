@@ -94,7 +94,7 @@ namespace TestScrapingLauncher
 		{
 			if (!e.Item.Checked) return;
 			// Se clicco su qualcosa di non Nullable, disattiva "tutti"
-			if (((RadListDataItem)e.Item).Tag as CStatoDurcFornitoreEnum? == null)
+			if (e.Item.Tag as CStatoDurcFornitoreEnum? == null)
 			{
 				// Disattiva tutti ttranne Tutti quando seleziono qualcosa di nullable
 				foreach (RadCheckedListDataItem item in cddFiltroStato.Items)
@@ -169,7 +169,7 @@ namespace TestScrapingLauncher
 				RadCheckedListDataItem elemento = x as RadCheckedListDataItem;
 				if (elemento != null && elemento.Checked == true)
 				{
-					CStatoDurcFornitoreEnum? stato = (CStatoDurcFornitoreEnum?)(elemento.Tag) as CStatoDurcFornitoreEnum?;
+					CStatoDurcFornitoreEnum? stato = elemento.Tag as CStatoDurcFornitoreEnum?;
 					if (stato != null)
 						stati.Add((int)stato);
 				}
@@ -185,7 +185,7 @@ namespace TestScrapingLauncher
 				RadCheckedListDataItem elemento = x as RadCheckedListDataItem;
 				if (elemento != null && elemento.Checked == true)
 				{
-					CStatoDurcFornitoreEnum? stato = (CStatoDurcFornitoreEnum?)(elemento.Tag) as CStatoDurcFornitoreEnum?;
+					CStatoDurcFornitoreEnum? stato = elemento.Tag as CStatoDurcFornitoreEnum?;
 					if (stato != null)
 						stati.Add((CStatoDurcFornitoreEnum)stato);
 				}
@@ -266,8 +266,6 @@ namespace TestScrapingLauncher
 			// matching ones are completed.
 			_listaDurc = listaDaGrid;		// Imposta su tutti per il DURC
 			FiltraListaDurcPerRicerca();
-
-			CGestioneDurc gestione = new CGestioneDurc();
 
 			// Ottieni le informazioni di tutti i fornitori
 			List<CInfoFornitore> distinctFornitori = this.getDistinctFornitori();
