@@ -436,14 +436,13 @@ namespace TestScrapingLauncher
 			List<string> listaDaScaricare = new List<string>();
 			foreach (GridViewRowInfo row in grdDurc.SelectedRows)
 			{
-				// The value comes from the CodiceFiscalePiva field, despite the name codice_durc.
-				string codice_durc = (string)row.Cells["colCodiceSoggetto"].Value;
+				string codiceSoggetto = (string)row.Cells["colCodiceSoggetto"].Value;
 
 				// Ottieni info completa per il suo codice durc...
 				CGestioneDurc gestioneDurc = new CGestioneDurc();
 				// Fetches the full list with no filter once for each selected row, then takes the
 				// first entry whose CodiceFiscalePiva and NomeFile match the selected row.
-				CDurcFornitori durcElement = (await gestioneDurc.getTuttiInfoDurcAPI(new CRichiestaListaDurcAPI { cod_cliente = _profilo.codice_licenza, password = _profilo.password_licenza })).Item2.FirstOrDefault(x => x.CodiceFiscalePiva == codice_durc && x.NomeFile == (string)row.Cells["colNomeFile"].Value);
+				CDurcFornitori durcElement = (await gestioneDurc.getTuttiInfoDurcAPI(new CRichiestaListaDurcAPI { cod_cliente = _profilo.codice_licenza, password = _profilo.password_licenza })).Item2.FirstOrDefault(x => x.CodiceFiscalePiva == codiceSoggetto && x.NomeFile == (string)row.Cells["colNomeFile"].Value);
 
 				// Rows that have no IdRichiesta are skipped without any message. A row that is
 				// missing or has no NomeFile shows a tray error instead.
@@ -453,7 +452,7 @@ namespace TestScrapingLauncher
 				}
 				if (durcElement == null || string.IsNullOrEmpty(durcElement.NomeFile) == true)
 				{
-					MessaggioTray.Visualizza("DOWNLOAD DURC " + codice_durc, "Richiesta di download andata in errore");
+					MessaggioTray.Visualizza("DOWNLOAD DURC " + codiceSoggetto, "Richiesta di download andata in errore");
 					continue;
 				}
 
