@@ -126,7 +126,6 @@ namespace TestScrapingLauncher
             if (pMostra)
             {
                 lblProgress.Text = pTesto;
-                lblProgress.Text = pTesto;
                 lblProgress.Top = spinner1.Bottom + 5;
                 lblProgress.Left = spinner1.Left + (spinner1.Width - lblProgress.Width) / 2;
                 lblProgress.TextAlign = ContentAlignment.MiddleCenter;

@@ -112,7 +112,7 @@ namespace TestScrapingLauncher
 
             operazione = pOperazione;
             
-            CRispostaParametriLancio risultato = new CRispostaParametriLancio(); ;
+            CRispostaParametriLancio risultato = new CRispostaParametriLancio();
 
        
             // formRef is expected to be set by the base constructor; the parameterless constructor

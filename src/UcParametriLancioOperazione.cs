@@ -105,7 +105,7 @@ namespace TestScrapingLauncher
 
             operazione = pOperazione;
 
-            CRispostaParametriLancio risultato = new CRispostaParametriLancio(); ;
+            CRispostaParametriLancio risultato = new CRispostaParametriLancio();
 
        
             //gestione dell'icona
