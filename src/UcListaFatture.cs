@@ -644,7 +644,6 @@ namespace TestScrapingLauncher
 
         private void ListViewDocumenti_CellFormatting(object sender, ListViewCellFormattingEventArgs e)
         {
-            DetailListViewDataCellElement data = e.CellElement as DetailListViewDataCellElement;
         }
 
         protected override bool Validazione(bool pSpostaInMultitab = true)

@@ -274,8 +274,7 @@ namespace TestScrapingLauncher
                 tcsFile.SetResult(null);
             }
 
-            var risultato = await tcsFile.Task;
-            return risultato;
+            return await tcsFile.Task;
 
         }
 
