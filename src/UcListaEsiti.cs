@@ -289,23 +289,23 @@ namespace TestScrapingLauncher
             if (e.Column.FieldName == "percorsoFile")
             {
                 // The first child of a command cell is expected to be its button element.
-                RadButtonElement btnModifica = (RadButtonElement)e.CellElement.Children[0];
+                RadButtonElement btnApriFile = (RadButtonElement)e.CellElement.Children[0];
                 e.CellElement.Padding = new Padding(5);
-                btnModifica.Text = "Apri file...";
-                btnModifica.Image = Resources.icons8_file_24;
+                btnApriFile.Text = "Apri file...";
+                btnApriFile.Image = Resources.icons8_file_24;
                 // The tooltip is set before the empty check, so a collapsed button still carries a
                 // tooltip with empty quotes.
-                btnModifica.ToolTipText = $"Contiene riferimento al file:\n\n'{oggetto.percorsoFile}'";
+                btnApriFile.ToolTipText = $"Contiene riferimento al file:\n\n'{oggetto.percorsoFile}'";
 
                 // With no path the button is collapsed; it is made visible again explicitly
                 // because the element may be reused from a row that had a file.
                 if (string.IsNullOrEmpty(oggetto.percorsoFile))
                 {
-                    btnModifica.Visibility = ElementVisibility.Collapsed;
+                    btnApriFile.Visibility = ElementVisibility.Collapsed;
                     return;
                 }
 
-                btnModifica.Visibility = ElementVisibility.Visible;
+                btnApriFile.Visibility = ElementVisibility.Visible;
 
                 return;
             }
