@@ -175,16 +175,16 @@ namespace TestScrapingLauncher
             // title instead of the registered description.
             if (operazione == OperazioniDisponibiliEnum.inviaRichiestaAttivazioneServizi)
             {
-                var enumData2 = formRef.GetIconaNomeOperazione(OperazioniDisponibiliEnum.attivazioneSoggettiFiscali);
-                picIconaOperazione.SvgImage = enumData2.IconaOperazione;
+                var iconaNome = formRef.GetIconaNomeOperazione(OperazioniDisponibiliEnum.attivazioneSoggettiFiscali);
+                picIconaOperazione.SvgImage = iconaNome.IconaOperazione;
                 lblTitoloOperazione.Text = "Richiesta attivazione servizi";
             }
             else
             {
-                var enumData = formRef.GetIconaNomeOperazione(operazione);
+                var iconaNome = formRef.GetIconaNomeOperazione(operazione);
 
-                RadSvgImage imgOperazione = enumData.IconaOperazione;
-                string nomeOperazione = enumData.NomeOperazione;
+                RadSvgImage imgOperazione = iconaNome.IconaOperazione;
+                string nomeOperazione = iconaNome.NomeOperazione;
                 picIconaOperazione.SvgImage = imgOperazione;
                 lblTitoloOperazione.Text = nomeOperazione;
             }
