@@ -136,7 +136,7 @@ namespace TestScrapingLauncher
             cmbTipoFatturazione.DisplayMember = "Value";
             cmbTipoFatturazione.ValueMember = "Key";
 
-            // When pTipoFileF24 is null the selection stays on whatever the binding picked,
+            // When pTipoFileFiscale is null the selection stays on whatever the binding picked,
             // usually the first item; pTipoFatturazione is not applied to any control.
             if (pTipoFileFiscale != null)
                 cmbServizio.SelectedValue = pTipoFileFiscale;
