@@ -92,7 +92,7 @@ namespace TestScrapingLauncher
 
             this.BackColor = CIstanzaScraping.colorePrincipaleInterfacciaUI;
             chkMostraTutti.Checked= false;
-            chkMostraTutti.CheckStateChanged += ChkMostraAncheSenzaLic_CheckedChanged;
+            chkMostraTutti.CheckStateChanged += ChkMostraTutti_CheckStateChanged;
             txtRicerca.TextChanged += TxtRicerca_TextChanged;
 
         }
@@ -304,20 +304,20 @@ namespace TestScrapingLauncher
             int ordine = 0;
             // If InfoDurc has no column, PercorsoFilePdfScaricato takes index 0 and every later
             // column moves up one place.
-            mc("InfoDurc", ref ordine);
-            mc("PercorsoFilePdfScaricato", ref ordine);
-            mc("TipoDocumento", ref ordine);
-            mc("NumeroFattura", ref ordine);
-            mc("DataEmissione", ref ordine);
-            mc("NomeFornitore", ref ordine);
-            mc("IdentificativoFornitore", ref ordine);
-            mc("NomeCliente", ref ordine);
-            mc("Imponibile", ref ordine);
-            mc("Imposta", ref ordine);
+            SpostaColonna("InfoDurc", ref ordine);
+            SpostaColonna("PercorsoFilePdfScaricato", ref ordine);
+            SpostaColonna("TipoDocumento", ref ordine);
+            SpostaColonna("NumeroFattura", ref ordine);
+            SpostaColonna("DataEmissione", ref ordine);
+            SpostaColonna("NomeFornitore", ref ordine);
+            SpostaColonna("IdentificativoFornitore", ref ordine);
+            SpostaColonna("NomeCliente", ref ordine);
+            SpostaColonna("Imponibile", ref ordine);
+            SpostaColonna("Imposta", ref ordine);
 
-            mc("DataRicezione", ref ordine);
-            mc("SdiFile", ref ordine);
-            mc("PercorsoFileXmlScaricato", ref ordine);
+            SpostaColonna("DataRicezione", ref ordine);
+            SpostaColonna("SdiFile", ref ordine);
+            SpostaColonna("PercorsoFileXmlScaricato", ref ordine);
         }
 
         protected override void AfterShown()
@@ -483,9 +483,9 @@ namespace TestScrapingLauncher
         }
 
         /// <summary>
-        /// Despite its name, this handler only rebinds the list while keeping the current checks.
+        /// Rebinds the list while keeping the current checks.
         /// </summary>
-        private void ChkMostraAncheSenzaLic_CheckedChanged(object sender, EventArgs e)
+        private void ChkMostraTutti_CheckStateChanged(object sender, EventArgs e)
         {
             EffettuaDataBinding(true);
         }
@@ -516,15 +516,15 @@ namespace TestScrapingLauncher
 
             listViewDocumenti.ListViewElement.DataView.Filter = funzioneFiltroListView;
 
-            this.listViewDocumenti.ColumnCreating += ListViewSoggetti_ColumnCreating;
-            this.listViewDocumenti.CellFormatting += ListViewSoggetti_CellFormatting;
-            listViewDocumenti.ItemCheckedChanging += ListViewSoggetti_ItemCheckedChanging;
+            this.listViewDocumenti.ColumnCreating += ListViewDocumenti_ColumnCreating;
+            this.listViewDocumenti.CellFormatting += ListViewDocumenti_CellFormatting;
+            listViewDocumenti.ItemCheckedChanging += ListViewDocumenti_ItemCheckedChanging;
             this.listViewDocumenti.CellCreating += ListViewDocumenti_CellCreating;
             listViewDocumenti.EnableColumnSort = true;
             listViewDocumenti.EnableSorting = true;
             listViewDocumenti.EnableFiltering = true;
 
-            listViewDocumenti.ItemMouseDoubleClick += ListViewSoggetti_ItemMouseDoubleClick;
+            listViewDocumenti.ItemMouseDoubleClick += ListViewDocumenti_ItemMouseDoubleClick;
         }
 
         /// <summary>
@@ -547,7 +547,7 @@ namespace TestScrapingLauncher
             }
         }
 
-        private void ListViewSoggetti_ItemMouseDoubleClick(object sender, ListViewItemEventArgs e)
+        private void ListViewDocumenti_ItemMouseDoubleClick(object sender, ListViewItemEventArgs e)
         {
             // A double click both toggles the check and opens the XML file's location in Explorer.
             e.Item.CheckState = e.Item.CheckState == ToggleState.On ? ToggleState.Off : ToggleState.On;
@@ -558,11 +558,11 @@ namespace TestScrapingLauncher
             }
         }
 
-        private void ListViewSoggetti_ItemCheckedChanging(object sender, ListViewItemCancelEventArgs e)
+        private void ListViewDocumenti_ItemCheckedChanging(object sender, ListViewItemCancelEventArgs e)
         {
         }
 
-        private void ListViewSoggetti_ColumnCreating(object sender, ListViewColumnCreatingEventArgs e)
+        private void ListViewDocumenti_ColumnCreating(object sender, ListViewColumnCreatingEventArgs e)
         {
             // Only the columns listed here are visible. Any other field of CDatiFattura is hidden.
             if (e.Column.FieldName == "InfoDurc")
@@ -642,9 +642,8 @@ namespace TestScrapingLauncher
 
         }
 
-        private void ListViewSoggetti_CellFormatting(object sender, ListViewCellFormattingEventArgs e)
+        private void ListViewDocumenti_CellFormatting(object sender, ListViewCellFormattingEventArgs e)
         {
-            DetailListViewDataCellElement data = e.CellElement as DetailListViewDataCellElement;
         }
 
         protected override bool Validazione(bool pSpostaInMultitab = true)
@@ -790,7 +789,7 @@ namespace TestScrapingLauncher
         /// Moves the column bound to pNomeCampo to position pOrdine and advances pOrdine. A missing
         /// column leaves pOrdine unchanged.
         /// </summary>
-        private void mc(string pNomeCampo, ref int pOrdine)
+        private void SpostaColonna(string pNomeCampo, ref int pOrdine)
         {
             ListViewDetailColumn ordinabile = null;
             ordinabile = listViewDocumenti.Columns.Where(c => c.FieldName == pNomeCampo).FirstOrDefault();

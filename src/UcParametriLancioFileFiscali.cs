@@ -112,7 +112,7 @@ namespace TestScrapingLauncher
 
             operazione = pOperazione;
             
-            CRispostaParametriLancio risultato = new CRispostaParametriLancio(); ;
+            CRispostaParametriLancio risultato = new CRispostaParametriLancio();
 
        
             // formRef is expected to be set by the base constructor; the parameterless constructor
@@ -136,7 +136,7 @@ namespace TestScrapingLauncher
             cmbTipoFatturazione.DisplayMember = "Value";
             cmbTipoFatturazione.ValueMember = "Key";
 
-            // When pTipoFileF24 is null the selection stays on whatever the binding picked,
+            // When pTipoFileFiscale is null the selection stays on whatever the binding picked,
             // usually the first item; pTipoFatturazione is not applied to any control.
             if (pTipoFileFiscale != null)
                 cmbServizio.SelectedValue = pTipoFileFiscale;
@@ -274,8 +274,7 @@ namespace TestScrapingLauncher
                 tcsFile.SetResult(null);
             }
 
-            var risultato = await tcsFile.Task;
-            return risultato;
+            return await tcsFile.Task;
 
         }
 
