@@ -90,9 +90,7 @@ namespace TestScrapingLauncher
             Operazione = pOperazione;
 
             // Regola l'icona e il titolo
-            (RadSvgImage? iOp, string NomeOp) mioOp = formRef.GetIconaNomeOperazione(Operazione);
-            var iconaOperazione = mioOp.iOp;
-            var nomeOperazione = mioOp.NomeOp;
+            var (iconaOperazione, nomeOperazione) = formRef.GetIconaNomeOperazione(Operazione);
             picIconaOperazione.SvgImage = iconaOperazione ?? picIconaOperazione.SvgImage;
 
             if (string.IsNullOrEmpty(pTitolo))

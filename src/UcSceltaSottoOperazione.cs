@@ -63,9 +63,7 @@ namespace TestScrapingLauncher
             operazione = pOperazione;
             CRispostaParametriLancio risultato = new CRispostaParametriLancio();
 
-            (RadSvgImage? iOp, string NomeOp) mioOp = formRef.GetIconaNomeOperazione(operazione);
-            var iconaOperazione = mioOp.iOp;
-            var nomeOperazione = mioOp.NomeOp;
+            var (iconaOperazione, nomeOperazione) = formRef.GetIconaNomeOperazione(operazione);
             picIconaOperazione.SvgImage = iconaOperazione;
             lblTitoloOperazione.Text = nomeOperazione;
 
