@@ -301,12 +301,12 @@ namespace TestScrapingLauncher
             this.cmbPostalizzatore.DisplayMember = "Descrizione";
             this.cmbPostalizzatore.ValueMember = "Url";
 
-			ConfiguraComboComuni(cmbComunePerFatturazione, (provincia, cap, codiceComune) =>
+			ConfiguraComboComuni(cmbComunePerFatturazione, (provincia, cap, nomeComune) =>
 			{
 				this.txtProvinciaFatturazione.Text = provincia;
 				this.txtCapFatturazione.Text = cap;
 			});
-            ConfiguraComboComuni(cmbComuneAmm, (provincia, cap, codiceComune) =>
+            ConfiguraComboComuni(cmbComuneAmm, (provincia, cap, nomeComune) =>
             {
                 this.txtProvinciaAmm.Text = provincia;
                 this.txtCapAmm.Text = cap;

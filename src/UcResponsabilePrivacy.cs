@@ -109,11 +109,11 @@ namespace TestScrapingLauncher
 
             // When a comune is picked, this callback overwrites the province, CAP and description
             // on the bound record, then the binding source refreshes the boxes to show them.
-            ConfiguraComboComuni(cmbComune, (provincia, cap, codiceComune) =>
+            ConfiguraComboComuni(cmbComune, (provincia, cap, nomeComune) =>
             {
                 responsabilePrivacy.Provincia = provincia;
                 responsabilePrivacy.CAP = cap;
-                responsabilePrivacy.DescrizioneComune = codiceComune;
+                responsabilePrivacy.DescrizioneComune = nomeComune;
                 this.bindingSource_form.ResetBindings(false);
             });
 

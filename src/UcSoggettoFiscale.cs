@@ -160,11 +160,11 @@ namespace TestScrapingLauncher
             // Picking a municipality writes province, postal code and municipality straight into
             // the taxpayer rather than into the text boxes, then the binding source refreshes
             // the boxes so they show what will be saved.
-            ConfiguraComboComuni(cmbComune, (provincia, cap, codiceComune) =>
+            ConfiguraComboComuni(cmbComune, (provincia, cap, nomeComune) =>
             {
                 this.soggettoFiscale.provincia = provincia;
                 this.soggettoFiscale.cap = cap;
-                this.soggettoFiscale.comune = codiceComune;
+                this.soggettoFiscale.comune = nomeComune;
                 this.bindingSource_form.ResetBindings(false);
             });
         }
