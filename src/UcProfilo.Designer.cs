@@ -235,7 +235,7 @@ namespace TestScrapingLauncher
             this.cmdNuovoProfilo.Name = "cmdNuovoProfilo";
             this.cmdNuovoProfilo.Size = new System.Drawing.Size(115, 24);
             this.cmdNuovoProfilo.Text = "Nuovo profilo";
-            this.cmdNuovoProfilo.Click += new System.EventHandler(this.cmdCreazioneNuovoProfilo_CLick);
+            this.cmdNuovoProfilo.Click += new System.EventHandler(this.cmdNuovoProfilo_Click);
             // 
             // cmdEliminaProfilo
             // 

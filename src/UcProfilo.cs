@@ -284,7 +284,7 @@ namespace TestScrapingLauncher
 
             errorProvider = new ErrorProvider();
 
-            this.Load += FrmProfilo_Load;
+            this.Load += UcProfilo_Load;
             this.chkUsaSPID.CheckedChanged += ChkUsaSPID_CheckedChanged;
             this.txtLogin.Leave += txtLogin_Leave;
             this.Resize += UcProfilo_Resize;
@@ -699,7 +699,7 @@ namespace TestScrapingLauncher
 			AbilitaDisabilitaInBaseAProfiloUtenza();
 		}
 
-		private void FrmProfilo_Load(object? sender, EventArgs e)
+		private void UcProfilo_Load(object? sender, EventArgs e)
 		{
 			// These delays replace the ones set in Inizializzazioni once the control loads.
 			toolTip.AutoPopDelay = 5000;
@@ -1686,7 +1686,7 @@ namespace TestScrapingLauncher
 			}
 		}
 
-		private void cmdCreazioneNuovoProfilo_CLick(object? sender, EventArgs e)
+		private void cmdNuovoProfilo_Click(object? sender, EventArgs e)
 		{
 			if (multiTab.SelectedPage != tabUtente)
 			{

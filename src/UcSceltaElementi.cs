@@ -95,11 +95,11 @@ namespace TestScrapingLauncher
             SelectedItems = new List<T>();
 
             // Event handlers
-            this.Load += FrmSceltaElementi_Load;
+            this.Load += UcSceltaElementi_Load;
             listViewElementi.ItemCheckedChanged += ListViewElementi_ItemCheckedChanged;
             cmdSelTutti.Click += CmdSelTutti_Click;
-            cmdSalva.Click += btnOK_Click;
-            cmdAnnulla.Click += btnCancel_Click;
+            cmdSalva.Click += cmdSalva_Click;
+            cmdAnnulla.Click += cmdAnnulla_Click;
 
 
         }
@@ -188,7 +188,7 @@ namespace TestScrapingLauncher
             }
         }
 
-        private void FrmSceltaElementi_Load(object sender, EventArgs e)
+        private void UcSceltaElementi_Load(object sender, EventArgs e)
         {
 
 
@@ -248,7 +248,7 @@ namespace TestScrapingLauncher
             }
         }
 
-        private void btnOK_Click(object sender, EventArgs e)
+        private void cmdSalva_Click(object sender, EventArgs e)
         { 
         
             // Without check boxes the highlighted row is the choice.
@@ -263,7 +263,7 @@ namespace TestScrapingLauncher
             }
         }
 
-        private void btnCancel_Click(object sender, EventArgs e)
+        private void cmdAnnulla_Click(object sender, EventArgs e)
         {
             // Notifica il processo + ordinato di chat 
             tcsResult?.SetResult(DialogResult.Cancel);
