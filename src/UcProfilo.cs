@@ -235,7 +235,7 @@ namespace TestScrapingLauncher
 		private bool MostraUtenteDurc { get; set; } = false;
 		private bool MostraPasswordDurc { get; set; } = false;
 		private bool MostraUtenteSmtp { get; set; } = false;
-		private bool MostraPassworSmtp { get; set; } = false;
+		private bool MostraPasswordSmtp { get; set; } = false;
         private bool MostraLoginVmeet { get; set; } = false;
         private bool MostraPasswordVmeet { get; set; } = false;
         private bool MostraLoginTPhone { get; set; } = false;
@@ -1898,8 +1898,8 @@ namespace TestScrapingLauncher
 		}
 		private void cmdShowPasswordSmtp_Click(object? sender, EventArgs e)
 		{
-			MostraPassworSmtp = !MostraPassworSmtp;
-			txtPasswordSmtp.PasswordChar = MostraPassworSmtp ? '\0' : '*';
+			MostraPasswordSmtp = !MostraPasswordSmtp;
+			txtPasswordSmtp.PasswordChar = MostraPasswordSmtp ? '\0' : '*';
 		}
 
 		/// <summary>
