@@ -1048,7 +1048,7 @@ namespace TestScrapingLauncher
                     txtEmailFatturazione.Text = profilo.email_fatturazione;
                     // The billing email can be edited only for the Gartevia brand. For every other
                     // brand it is shown but read-only.
-                    txtEmailFatturazione.Enabled = AppCaronte.Session.Brand == EnumBrandSoftware.Gartevia ? true : false;
+                    txtEmailFatturazione.Enabled = AppCaronte.Session.Brand == EnumBrandSoftware.Gartevia;
                     txtEmailFatturazione.ReadOnly = AppCaronte.Session.Brand != EnumBrandSoftware.Gartevia;
                     txtPecFatturazione.Text = profilo.pec_fatturazione;
                     txtTelefonoFatturazione.Text = profilo.telefono_fatturazione;
@@ -1460,7 +1460,7 @@ namespace TestScrapingLauncher
                 "Recupero dati soggetti fiscali da portale AdE...", this.formRef.getForm(), profiloUtenteCorrente, formRef.EstraiCondominiEAggiornaDati);
             // Outcomes numerically greater than OK are treated as failures. This depends on how
             // EsitoOperazioneEnum is ordered.
-            if ((int)risultato.esito > (int)EsitoOperazioneEnum.OK)
+            if (risultato.esito > EsitoOperazioneEnum.OK)
             {
                 CUtility.CaronteMessageBox("Si è verificato un errore durante l'estrazione dei soggetti fiscali presenti nel sito Agenzia delle Entrate.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

@@ -260,7 +260,7 @@ namespace TestScrapingLauncher
                 // is tested. A 10-character value gets the length message, not the format one.
                 if (txtPIVA.Text.Trim().Length == 11)
                 {
-                    if (!CUtility.PartitaIvaValida(txtPIVA.Text.ToString()))
+                    if (!CUtility.PartitaIvaValida(txtPIVA.Text))
                         validatore.SetError(txtPIVA, "La partita iva non è formalmente corretta.", EsitoOperazioneEnum.Errore);
                 }
                 else
@@ -302,7 +302,7 @@ namespace TestScrapingLauncher
             
             // Email format is checked only when something was typed. An empty email is handled by
             // the contact rule below.
-            if (!String.IsNullOrEmpty(txtEmail.Text.Trim()) && !CUtility.EmailValida(txtEmail.Text.ToString()))
+            if (!String.IsNullOrEmpty(txtEmail.Text.Trim()) && !CUtility.EmailValida(txtEmail.Text))
                 validatore.SetError(txtEmail, "L'indirizzo email non è valido.", EsitoOperazioneEnum.Errore);
 
             // At least one contact is required. The same message is put on all three fields so

@@ -287,7 +287,7 @@ namespace TestScrapingLauncher
                 if (profilo.demo == true)
                 {
                     elemento.NumberOfColors = 1;
-                    elemento.BackColor = System.Drawing.ColorTranslator.FromHtml("#" + "ebe771");
+                    elemento.BackColor = System.Drawing.ColorTranslator.FromHtml("#ebe771");
                 }
             }
 
