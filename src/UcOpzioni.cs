@@ -143,7 +143,6 @@ namespace TestScrapingLauncher
                 this.cmbDurcApiUrl.Items.Add(config.url_api_durc);
             }
 
-            CRichiestaWebService r = new CRichiestaWebService("");
             // The address in use is shown even when it is not one of the choices
             cmbDurcApiUrl.Text = Session.settings.url_api_durc;
             int idx = 0;

@@ -291,7 +291,7 @@ namespace TestScrapingLauncher
 
             tipologieUtenza.Add("AMM", "Amministratore di Condominio");
             tipologieUtenza.Add("CAF", "Caf / Commercialista");
-            tipologieUtenza.Add("AZDEL", "Amministratore delegato e libero professionista / fornitore"); ;
+            tipologieUtenza.Add("AZDEL", "Amministratore delegato e libero professionista / fornitore");
             cmbTipoUtente.DataSource = new System.Windows.Forms.BindingSource(tipologieUtenza, null);
             cmbTipoUtente.DisplayMember = "Value";
             cmbTipoUtente.ValueMember = "Key";
@@ -497,8 +497,7 @@ namespace TestScrapingLauncher
             if (profiloUtenteCorrente != null && profiloUtenteCorrente.modificato)
 			{
                 var profiloSelezionato = GetProfiloSelezionato();
-                var cap = "Gestione profili utente";
-				var dr = MessageBox.Show($"Sono presenti modifiche non salvate per il profilo utente '{profiloUtenteCorrente.nome}\n\r\n\rVuoi salvare le modifiche effettuate prima di cambiare profilo?", cap, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
+				var dr = MessageBox.Show($"Sono presenti modifiche non salvate per il profilo utente '{profiloUtenteCorrente.nome}\n\r\n\rVuoi salvare le modifiche effettuate prima di cambiare profilo?", "Gestione profili utente", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
 				if (dr == DialogResult.Cancel)
 				{
 					e.Cancel = true;
@@ -1480,14 +1479,12 @@ namespace TestScrapingLauncher
 		private void GenerazioneTemplateCSV()
 		{
             SaveFileDialog saveFileDialog = new SaveFileDialog();
-            string filter = "CSV file (*.csv)|*.csv| All Files (*.*)|*.*";
-            saveFileDialog.Filter = filter;
+            saveFileDialog.Filter = "CSV file (*.csv)|*.csv| All Files (*.*)|*.*";
             saveFileDialog.FileName = "ImportazioneSoggettiFiscali.csv";
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 // Creo il file csv
-                filter = saveFileDialog.FileName;
-                var sw = new StreamWriter(filter);
+                var sw = new StreamWriter(saveFileDialog.FileName);
                 sw.WriteLine("Nome;Codice Fiscale;Partita Iva;Codice Fiscale Legale Rappresentante;Presso;Indirizzo;Civico;CAP;Comune;Localita;Provincia;Nazione");
                 sw.Close();
 

@@ -468,7 +468,6 @@ namespace TestScrapingLauncher
             validatore.AggiungiControllo(txtCF);
             validatore.AggiungiControllo(this.txtCFRappr);
             validatore.AggiungiControllo(txtIBAN);
-            validatore.AggiungiControllo(txtIBAN);
 
             if (esegueControlliGestionale == true)
             {
