@@ -1118,10 +1118,6 @@ namespace TestScrapingLauncher
                     txtTelefonoAmm.Text = profilo.telefono_amm;
                     txtRagioneSocialeAmm.Text = profilo.ragsoc_amm;
                 }
-                catch (Exception)
-                {
-                    throw;
-                }
                 finally
                 {
                     // The flag is restored in finally so a failed load does not leave change
