@@ -13,7 +13,7 @@ using static Telerik.WinControls.UI.ToolStripStatusElement;
 namespace TestScrapingLauncher
 {
     public partial class UcSceltaElementi<T> : UcBase
-    where T : class, ISelezionabileInElenco // <-- VINCOLO
+    where T : class, ISelezionabileInElenco
     {
         /// <summary>
         /// Backing list bound to the list view; replaced on every MostraForm call and re-bound by
@@ -258,14 +258,14 @@ namespace TestScrapingLauncher
             if (Validazione() == true)
             {
 
-               // Notifica il processo + ordinato di chat 
+               // Notifica il processo
                 tcsResult?.SetResult(DialogResult.OK);
             }
         }
 
         private void cmdAnnulla_Click(object sender, EventArgs e)
         {
-            // Notifica il processo + ordinato di chat 
+            // Notifica il processo
             tcsResult?.SetResult(DialogResult.Cancel);
         }
 

@@ -220,7 +220,7 @@ namespace TestScrapingLauncher
         {
             if (this.Validazione(true) == false) return;
 
-            // Notifica il processo + ordinato di chat 
+            // Notifica il processo
             tcsResult?.SetResult(DialogResult.OK);
         }
 
@@ -228,7 +228,7 @@ namespace TestScrapingLauncher
         private void cmdAnnulla_Click(object sender, EventArgs e)
         {
 
-            // Notifica il processo + ordinato di chat 
+            // Notifica il processo
             tcsResult?.SetResult(DialogResult.Cancel);
         }
 

@@ -81,7 +81,7 @@ namespace TestScrapingLauncher
 
         private void CmdAnnulla_Click(object sender, EventArgs e)
         {
-            // Notifica il processo + ordinato di chat 
+            // Notifica il processo
             tcsResult?.SetResult(DialogResult.Cancel);
 
         }
@@ -90,7 +90,7 @@ namespace TestScrapingLauncher
         {
             if (Validazione() == true)
             {
-                // Notifica il processo + ordinato di chat 
+                // Notifica il processo
                 tcsResult?.SetResult(DialogResult.OK);
 
             }
