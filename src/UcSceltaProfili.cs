@@ -347,12 +347,12 @@ namespace TestScrapingLauncher
                 var cella = e.CellElement as Telerik.WinControls.UI.DetailListViewDataCellElement;
 
                 // Controlla la riga Column.FieldName
-                var profiloInCurso = (cella.Row.DataBoundItem as CConfigurazioneProfiloCaronte);           
+                var profiloInCorso = (cella.Row.DataBoundItem as CConfigurazioneProfiloCaronte);           
 
                 // The raw demo flag is replaced by a label for demo rows and left blank otherwise.
                 if (cella.Data.FieldName == "demo")
                 {
-                    cella.Text = (profiloInCurso.demo == true) ? "Versione di prova" : "";
+                    cella.Text = (profiloInCorso.demo == true) ? "Versione di prova" : "";
                 }
             }
             
