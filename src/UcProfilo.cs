@@ -235,7 +235,7 @@ namespace TestScrapingLauncher
 		private bool MostraUtenteDurc { get; set; } = false;
 		private bool MostraPasswordDurc { get; set; } = false;
 		private bool MostraUtenteSmtp { get; set; } = false;
-		private bool MostraPassworSmtp { get; set; } = false;
+		private bool MostraPasswordSmtp { get; set; } = false;
         private bool MostraLoginVmeet { get; set; } = false;
         private bool MostraPasswordVmeet { get; set; } = false;
         private bool MostraLoginTPhone { get; set; } = false;
@@ -284,14 +284,14 @@ namespace TestScrapingLauncher
 
             errorProvider = new ErrorProvider();
 
-            this.Load += FrmProfilo_Load;
+            this.Load += UcProfilo_Load;
             this.chkUsaSPID.CheckedChanged += ChkUsaSPID_CheckedChanged;
             this.txtLogin.Leave += txtLogin_Leave;
             this.Resize += UcProfilo_Resize;
 
             tipologieUtenza.Add("AMM", "Amministratore di Condominio");
             tipologieUtenza.Add("CAF", "Caf / Commercialista");
-            tipologieUtenza.Add("AZDEL", "Amministratore delegato e libero professionista / fornitore"); ;
+            tipologieUtenza.Add("AZDEL", "Amministratore delegato e libero professionista / fornitore");
             cmbTipoUtente.DataSource = new System.Windows.Forms.BindingSource(tipologieUtenza, null);
             cmbTipoUtente.DisplayMember = "Value";
             cmbTipoUtente.ValueMember = "Key";
@@ -301,12 +301,12 @@ namespace TestScrapingLauncher
             this.cmbPostalizzatore.DisplayMember = "Descrizione";
             this.cmbPostalizzatore.ValueMember = "Url";
 
-			ConfiguraComboComuni(cmbComunePerFatturazione, (provincia, cap, codiceComune) =>
+			ConfiguraComboComuni(cmbComunePerFatturazione, (provincia, cap, nomeComune) =>
 			{
 				this.txtProvinciaFatturazione.Text = provincia;
 				this.txtCapFatturazione.Text = cap;
 			});
-            ConfiguraComboComuni(cmbComuneAmm, (provincia, cap, codiceComune) =>
+            ConfiguraComboComuni(cmbComuneAmm, (provincia, cap, nomeComune) =>
             {
                 this.txtProvinciaAmm.Text = provincia;
                 this.txtCapAmm.Text = cap;
@@ -497,8 +497,7 @@ namespace TestScrapingLauncher
             if (profiloUtenteCorrente != null && profiloUtenteCorrente.modificato)
 			{
                 var profiloSelezionato = GetProfiloSelezionato();
-                var cap = "Gestione profili utente";
-				var dr = MessageBox.Show($"Sono presenti modifiche non salvate per il profilo utente '{profiloUtenteCorrente.nome}\n\r\n\rVuoi salvare le modifiche effettuate prima di cambiare profilo?", cap, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
+				var dr = MessageBox.Show($"Sono presenti modifiche non salvate per il profilo utente '{profiloUtenteCorrente.nome}\n\r\n\rVuoi salvare le modifiche effettuate prima di cambiare profilo?", "Gestione profili utente", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
 				if (dr == DialogResult.Cancel)
 				{
 					e.Cancel = true;
@@ -699,7 +698,7 @@ namespace TestScrapingLauncher
 			AbilitaDisabilitaInBaseAProfiloUtenza();
 		}
 
-		private void FrmProfilo_Load(object? sender, EventArgs e)
+		private void UcProfilo_Load(object? sender, EventArgs e)
 		{
 			// These delays replace the ones set in Inizializzazioni once the control loads.
 			toolTip.AutoPopDelay = 5000;
@@ -1048,7 +1047,7 @@ namespace TestScrapingLauncher
                     txtEmailFatturazione.Text = profilo.email_fatturazione;
                     // The billing email can be edited only for the Gartevia brand. For every other
                     // brand it is shown but read-only.
-                    txtEmailFatturazione.Enabled = AppCaronte.Session.Brand == EnumBrandSoftware.Gartevia ? true : false;
+                    txtEmailFatturazione.Enabled = AppCaronte.Session.Brand == EnumBrandSoftware.Gartevia;
                     txtEmailFatturazione.ReadOnly = AppCaronte.Session.Brand != EnumBrandSoftware.Gartevia;
                     txtPecFatturazione.Text = profilo.pec_fatturazione;
                     txtTelefonoFatturazione.Text = profilo.telefono_fatturazione;
@@ -1118,10 +1117,6 @@ namespace TestScrapingLauncher
                     txtEmailAmm.Text = profilo.email_amm;
                     txtTelefonoAmm.Text = profilo.telefono_amm;
                     txtRagioneSocialeAmm.Text = profilo.ragsoc_amm;
-                }
-                catch (Exception)
-                {
-                    throw;
                 }
                 finally
                 {
@@ -1460,7 +1455,7 @@ namespace TestScrapingLauncher
                 "Recupero dati soggetti fiscali da portale AdE...", this.formRef.getForm(), profiloUtenteCorrente, formRef.EstraiCondominiEAggiornaDati);
             // Outcomes numerically greater than OK are treated as failures. This depends on how
             // EsitoOperazioneEnum is ordered.
-            if ((int)risultato.esito > (int)EsitoOperazioneEnum.OK)
+            if (risultato.esito > EsitoOperazioneEnum.OK)
             {
                 CUtility.CaronteMessageBox("Si è verificato un errore durante l'estrazione dei soggetti fiscali presenti nel sito Agenzia delle Entrate.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -1480,14 +1475,12 @@ namespace TestScrapingLauncher
 		private void GenerazioneTemplateCSV()
 		{
             SaveFileDialog saveFileDialog = new SaveFileDialog();
-            string filter = "CSV file (*.csv)|*.csv| All Files (*.*)|*.*";
-            saveFileDialog.Filter = filter;
+            saveFileDialog.Filter = "CSV file (*.csv)|*.csv| All Files (*.*)|*.*";
             saveFileDialog.FileName = "ImportazioneSoggettiFiscali.csv";
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 // Creo il file csv
-                filter = saveFileDialog.FileName;
-                var sw = new StreamWriter(filter);
+                var sw = new StreamWriter(saveFileDialog.FileName);
                 sw.WriteLine("Nome;Codice Fiscale;Partita Iva;Codice Fiscale Legale Rappresentante;Presso;Indirizzo;Civico;CAP;Comune;Localita;Provincia;Nazione");
                 sw.Close();
 
@@ -1686,7 +1679,7 @@ namespace TestScrapingLauncher
 			}
 		}
 
-		private void cmdCreazioneNuovoProfilo_CLick(object? sender, EventArgs e)
+		private void cmdNuovoProfilo_Click(object? sender, EventArgs e)
 		{
 			if (multiTab.SelectedPage != tabUtente)
 			{
@@ -1898,8 +1891,8 @@ namespace TestScrapingLauncher
 		}
 		private void cmdShowPasswordSmtp_Click(object? sender, EventArgs e)
 		{
-			MostraPassworSmtp = !MostraPassworSmtp;
-			txtPasswordSmtp.PasswordChar = MostraPassworSmtp ? '\0' : '*';
+			MostraPasswordSmtp = !MostraPasswordSmtp;
+			txtPasswordSmtp.PasswordChar = MostraPasswordSmtp ? '\0' : '*';
 		}
 
 		/// <summary>

@@ -90,9 +90,7 @@ namespace TestScrapingLauncher
             Operazione = pOperazione;
 
             // Regola l'icona e il titolo
-            (RadSvgImage? iOp, string NomeOp) mioOp = formRef.GetIconaNomeOperazione(Operazione);
-            var iconaOperazione = mioOp.iOp;
-            var nomeOperazione = mioOp.NomeOp;
+            var (iconaOperazione, nomeOperazione) = formRef.GetIconaNomeOperazione(Operazione);
             picIconaOperazione.SvgImage = iconaOperazione ?? picIconaOperazione.SvgImage;
 
             if (string.IsNullOrEmpty(pTitolo))
@@ -222,7 +220,7 @@ namespace TestScrapingLauncher
         {
             if (this.Validazione(true) == false) return;
 
-            // Notifica il processo + ordinato di chat 
+            // Notifica il processo
             tcsResult?.SetResult(DialogResult.OK);
         }
 
@@ -230,7 +228,7 @@ namespace TestScrapingLauncher
         private void cmdAnnulla_Click(object sender, EventArgs e)
         {
 
-            // Notifica il processo + ordinato di chat 
+            // Notifica il processo
             tcsResult?.SetResult(DialogResult.Cancel);
         }
 
@@ -289,7 +287,7 @@ namespace TestScrapingLauncher
                 if (profilo.demo == true)
                 {
                     elemento.NumberOfColors = 1;
-                    elemento.BackColor = System.Drawing.ColorTranslator.FromHtml("#" + "ebe771");
+                    elemento.BackColor = System.Drawing.ColorTranslator.FromHtml("#ebe771");
                 }
             }
 
@@ -349,12 +347,12 @@ namespace TestScrapingLauncher
                 var cella = e.CellElement as Telerik.WinControls.UI.DetailListViewDataCellElement;
 
                 // Controlla la riga Column.FieldName
-                var profiloInCurso = (cella.Row.DataBoundItem as CConfigurazioneProfiloCaronte);           
+                var profiloInCorso = (cella.Row.DataBoundItem as CConfigurazioneProfiloCaronte);           
 
                 // The raw demo flag is replaced by a label for demo rows and left blank otherwise.
                 if (cella.Data.FieldName == "demo")
                 {
-                    cella.Text = (profiloInCurso.demo == true) ? "Versione di prova" : "";
+                    cella.Text = (profiloInCorso.demo == true) ? "Versione di prova" : "";
                 }
             }
             

@@ -63,9 +63,7 @@ namespace TestScrapingLauncher
             operazione = pOperazione;
             CRispostaParametriLancio risultato = new CRispostaParametriLancio();
 
-            (RadSvgImage? iOp, string NomeOp) mioOp = formRef.GetIconaNomeOperazione(operazione);
-            var iconaOperazione = mioOp.iOp;
-            var nomeOperazione = mioOp.NomeOp;
+            var (iconaOperazione, nomeOperazione) = formRef.GetIconaNomeOperazione(operazione);
             picIconaOperazione.SvgImage = iconaOperazione;
             lblTitoloOperazione.Text = nomeOperazione;
 
@@ -83,7 +81,7 @@ namespace TestScrapingLauncher
 
         private void CmdAnnulla_Click(object sender, EventArgs e)
         {
-            // Notifica il processo + ordinato di chat 
+            // Notifica il processo
             tcsResult?.SetResult(DialogResult.Cancel);
 
         }
@@ -92,7 +90,7 @@ namespace TestScrapingLauncher
         {
             if (Validazione() == true)
             {
-                // Notifica il processo + ordinato di chat 
+                // Notifica il processo
                 tcsResult?.SetResult(DialogResult.OK);
 
             }
