@@ -1854,15 +1854,11 @@ namespace TestScrapingLauncher.Forms
         }
 
 
-        #region "Query text1"
-
         private void rimozioneSoggettiDuplicatiToolStripMenuItem_Click(object sender, EventArgs e)
         {
             CGestoreMigrations gestoreMigrations = new CGestoreMigrations(this);
             gestoreMigrations.EliminaEventualiSoggettiDoppi();
         }
-
-        #endregion
 
 
         private void testToolStripMenuItem_Click(object sender, EventArgs e)
