@@ -22,7 +22,7 @@ namespace TestScrapingLauncher.Tests
     public class LayoutTests
     {
         // Gestori che FrmIniziale collega da sé in Inizializzazioni e IstanziaBrowser, non nel designer
-        private static readonly string[] GestitiDaInizializzazioni = { "TxtLog_LinkClicked", "FrmLaunchCliente_FormClosing", "FrmLaunchCliente_Load", "FrmLaunchCliente_Shown", "panel_Expanded", "FinestraBrowser_FormClosing" };
+        private static readonly string[] GestitiDaInizializzazioni = { "TxtLog_LinkClicked", "FrmIniziale_FormClosing", "FrmIniziale_Load", "FrmIniziale_Shown", "panel_Expanded", "FinestraBrowser_FormClosing" };
 
         private const BindingFlags Tutti = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 

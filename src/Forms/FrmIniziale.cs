@@ -86,9 +86,9 @@ namespace TestScrapingLauncher.Forms
                 return false;
             }
             CComuniStatiche.AggiornaTitoloVersioneCaronte(this);
-            this.FormClosing += FrmLaunchCliente_FormClosing;
-            this.Load += FrmLaunchCliente_Load;
-            this.Shown += FrmLaunchCliente_Shown;
+            this.FormClosing += FrmIniziale_FormClosing;
+            this.Load += FrmIniziale_Load;
+            this.Shown += FrmIniziale_Shown;
             AbilitaDisabilitaComandoInterrompi(false);
             txtLog.DetectUrls = true;
             txtLog.LinkClicked += TxtLog_LinkClicked;
@@ -430,7 +430,7 @@ namespace TestScrapingLauncher.Forms
             return esito;
         }
 
-        private async void FrmLaunchCliente_Shown(object sender, EventArgs e)
+        private async void FrmIniziale_Shown(object sender, EventArgs e)
         {
             try
             {
@@ -648,13 +648,13 @@ namespace TestScrapingLauncher.Forms
         }
 
 
-        private void FrmLaunchCliente_FormClosing(Object sender, FormClosingEventArgs e)
+        private void FrmIniziale_FormClosing(Object sender, FormClosingEventArgs e)
         {
             CComuniStatiche.TerminaApplicazioneEThreads(this.cancellationTokenSource);
             e.Cancel = false;
         }
 
-        private void FrmLaunchCliente_Load(object sender, EventArgs e)
+        private void FrmIniziale_Load(object sender, EventArgs e)
         {
             CComuniStatiche.ControllaNuovaVersioneDisponibile();
 
