@@ -659,7 +659,7 @@ namespace TestScrapingLauncher.Forms
             this.cmdAreaRiservata.Size = new System.Drawing.Size(84, 62);
             this.cmdAreaRiservata.Text = "Area riservata";
             this.cmdAreaRiservata.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.cmdAreaRiservata.Click += new System.EventHandler(this.cmdSegnalaErrore_Click);
+            this.cmdAreaRiservata.Click += new System.EventHandler(this.cmdAreaRiservata_Click);
             // 
             // cmdEseguiAssistenzaRemota
             // 
@@ -696,7 +696,7 @@ namespace TestScrapingLauncher.Forms
             // 
             this.picLogo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.picLogo.Name = "picLogo";
-            this.picLogo.Click += new System.EventHandler(this.radPictureBox1_Click);
+            this.picLogo.Click += new System.EventHandler(this.picLogo_Click);
             // 
             // menuContestualeDebug
             // 

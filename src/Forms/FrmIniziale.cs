@@ -1292,7 +1292,7 @@ namespace TestScrapingLauncher.Forms
             }
         }
 
-        private async void radPictureBox1_Click(object sender, EventArgs e)
+        private async void picLogo_Click(object sender, EventArgs e)
         {
             await Task.CompletedTask;
             CComuniStatiche.ApriUrlNotizia(AppCaronte.Session.tema.url_notizie, this, this);
@@ -1683,7 +1683,7 @@ namespace TestScrapingLauncher.Forms
         }
 
 
-        private async void cmdSegnalaErrore_Click(object sender, EventArgs e)
+        private async void cmdAreaRiservata_Click(object sender, EventArgs e)
         {
             TMaxRadButton btn = sender as TMaxRadButton;
             if (btn == null) return;
