@@ -464,7 +464,7 @@ namespace TestScrapingLauncher
 			}
 
 			// The message is reported even if every row was skipped.
-			ComunicaAscicaAvanzamentoOperazione("Richiesta inserita in elaborazione", EsitoOperazioneEnum.noErr);
+			ComunicaAvanzamentoOperazione("Richiesta inserita in elaborazione", EsitoOperazioneEnum.noErr);
 		}
 
 		/// <summary>

@@ -119,7 +119,7 @@ namespace TestScrapingLauncher.Controlli
         /// <summary>
         /// Reports the progress of an operation started from the control in the main window's log.
         /// </summary>
-        protected void ComunicaAscicaAvanzamentoOperazione(string pMessaggio, EsitoOperazioneEnum pEsito)
+        protected void ComunicaAvanzamentoOperazione(string pMessaggio, EsitoOperazioneEnum pEsito)
         {
             Color colore = Color.Green;
             if (pEsito == EsitoOperazioneEnum.errore) colore = Color.Red;
