@@ -244,11 +244,11 @@ namespace TestScrapingLauncher.Forms
                         // choice page is skipped.
                         if (this.profilo.tipologiaUtenzaEnum == TipologiaUtenza_Enum.NonSpecificato)
                         {
-                            wizProfilo.SelectedPage = (WizardPage)wizardPageSceltaTipoProfilo;
+                            wizProfilo.SelectedPage = wizardPageSceltaTipoProfilo;
                         }
                         else
                         {
-                            wizProfilo.SelectedPage = (WizardPage)wizardPageDomandaVuoiInserireCredenzialiAde;
+                            wizProfilo.SelectedPage = wizardPageDomandaVuoiInserireCredenzialiAde;
 
                         }
                     }
@@ -315,7 +315,7 @@ namespace TestScrapingLauncher.Forms
 
             if (wizProfilo.SelectedPage == wizardPageDomandaPossiediCodici || wizProfilo.SelectedPage == wizardPageSceltaCliGartevia)
             {
-                wizProfilo.SelectedPage = (WizardPage)wizardPageWelcomePage;
+                wizProfilo.SelectedPage = wizardPageWelcomePage;
                 return;
             }
 
