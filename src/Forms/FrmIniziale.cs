@@ -506,7 +506,7 @@ namespace TestScrapingLauncher.Forms
                 // An initialisation failure returns a new error esito. Exceptions are logged in
                 // debug mode and return an error esito.
                 if (!(await this.FinestraBrowser.InizializzaWebBrowser()).IsOk) return new CEsitoOperazione(EsitoOperazioneEnum.errore, TipoErroreEnum.nessuno);
-                await this.FinestraBrowser.NavigaEAttendiPagina("https://portale.agenziaentrate.gov.it/PortaleWeb/home".ToString(), 30);
+                await this.FinestraBrowser.NavigaEAttendiPagina("https://portale.agenziaentrate.gov.it/PortaleWeb/home", 30);
             }
             catch (Exception ex)
             {
@@ -921,7 +921,7 @@ namespace TestScrapingLauncher.Forms
             // marked as sent for every brand.
             if (AppCaronte.Session.Brand == EnumBrandSoftware.TMaxLab)
             {
-                var esitoInformazione = await MostraNotificaPreventivi(profilo);
+                await MostraNotificaPreventivi(profilo);
             }
 
             // Rende il profilo non più nuovo
