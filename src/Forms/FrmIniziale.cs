@@ -86,9 +86,9 @@ namespace TestScrapingLauncher.Forms
                 return false;
             }
             CComuniStatiche.AggiornaTitoloVersioneCaronte(this);
-            this.FormClosing += FrmLaunchCliente_FormClosing;
-            this.Load += FrmLaunchCliente_Load;
-            this.Shown += FrmLaunchCliente_Shown;
+            this.FormClosing += FrmIniziale_FormClosing;
+            this.Load += FrmIniziale_Load;
+            this.Shown += FrmIniziale_Shown;
             AbilitaDisabilitaComandoInterrompi(false);
             txtLog.DetectUrls = true;
             txtLog.LinkClicked += TxtLog_LinkClicked;
@@ -430,7 +430,7 @@ namespace TestScrapingLauncher.Forms
             return esito;
         }
 
-        private async void FrmLaunchCliente_Shown(object sender, EventArgs e)
+        private async void FrmIniziale_Shown(object sender, EventArgs e)
         {
             try
             {
@@ -506,7 +506,7 @@ namespace TestScrapingLauncher.Forms
                 // An initialisation failure returns a new error esito. Exceptions are logged in
                 // debug mode and return an error esito.
                 if (!(await this.FinestraBrowser.InizializzaWebBrowser()).IsOk) return new CEsitoOperazione(EsitoOperazioneEnum.errore, TipoErroreEnum.nessuno);
-                await this.FinestraBrowser.NavigaEAttendiPagina("https://portale.agenziaentrate.gov.it/PortaleWeb/home".ToString(), 30);
+                await this.FinestraBrowser.NavigaEAttendiPagina("https://portale.agenziaentrate.gov.it/PortaleWeb/home", 30);
             }
             catch (Exception ex)
             {
@@ -648,13 +648,13 @@ namespace TestScrapingLauncher.Forms
         }
 
 
-        private void FrmLaunchCliente_FormClosing(Object sender, FormClosingEventArgs e)
+        private void FrmIniziale_FormClosing(Object sender, FormClosingEventArgs e)
         {
             CComuniStatiche.TerminaApplicazioneEThreads(this.cancellationTokenSource);
             e.Cancel = false;
         }
 
-        private void FrmLaunchCliente_Load(object sender, EventArgs e)
+        private void FrmIniziale_Load(object sender, EventArgs e)
         {
             CComuniStatiche.ControllaNuovaVersioneDisponibile();
 
@@ -921,7 +921,7 @@ namespace TestScrapingLauncher.Forms
             // marked as sent for every brand.
             if (AppCaronte.Session.Brand == EnumBrandSoftware.TMaxLab)
             {
-                var esitoInformazione = await MostraNotificaPreventivi(profilo);
+                await MostraNotificaPreventivi(profilo);
             }
 
             // Rende il profilo non più nuovo
@@ -1292,7 +1292,7 @@ namespace TestScrapingLauncher.Forms
             }
         }
 
-        private async void radPictureBox1_Click(object sender, EventArgs e)
+        private async void picLogo_Click(object sender, EventArgs e)
         {
             await Task.CompletedTask;
             CComuniStatiche.ApriUrlNotizia(AppCaronte.Session.tema.url_notizie, this, this);
@@ -1683,7 +1683,7 @@ namespace TestScrapingLauncher.Forms
         }
 
 
-        private async void cmdSegnalaErrore_Click(object sender, EventArgs e)
+        private async void cmdAreaRiservata_Click(object sender, EventArgs e)
         {
             TMaxRadButton btn = sender as TMaxRadButton;
             if (btn == null) return;
@@ -1854,15 +1854,11 @@ namespace TestScrapingLauncher.Forms
         }
 
 
-        #region "Query text1"
-
         private void rimozioneSoggettiDuplicatiToolStripMenuItem_Click(object sender, EventArgs e)
         {
             CGestoreMigrations gestoreMigrations = new CGestoreMigrations(this);
             gestoreMigrations.EliminaEventualiSoggettiDoppi();
         }
-
-        #endregion
 
 
         private void testToolStripMenuItem_Click(object sender, EventArgs e)
