@@ -74,7 +74,7 @@ namespace Telerik.Windows.Documents.Fixed.Model.InteractiveForms
         /// <summary>
         /// The field's widgets: its kids, or the field itself when it has none.
         /// </summary>
-        internal IEnumerable<PdfDictionary> Widget()
+        internal IEnumerable<PdfDictionary> Widgets()
         {
             var figli = Campo.Elements.GetArray("/Kids");
             if (figli == null) return new[] { Campo };
@@ -93,7 +93,7 @@ namespace Telerik.Windows.Documents.Fixed.Model.InteractiveForms
         internal void ImpostaStato(string pAcceso)
         {
             Campo.Elements.SetName("/V", "/" + (pAcceso ?? "Off"));
-            foreach (var widget in Widget())
+            foreach (var widget in Widgets())
             {
                 widget.Elements.SetName("/AS", pAcceso != null && Aspetti(widget).Contains(pAcceso) ? "/" + pAcceso : "/Off");
             }
@@ -124,7 +124,7 @@ namespace Telerik.Windows.Documents.Fixed.Model.InteractiveForms
         public override FormFieldType FieldType => FormFieldType.CheckBox;
         public bool IsChecked { get; set; }
 
-        internal override void Scrivi() => ImpostaStato(IsChecked ? Widget().SelectMany(Aspetti).DefaultIfEmpty("Yes").First() : null);
+        internal override void Scrivi() => ImpostaStato(IsChecked ? Widgets().SelectMany(Aspetti).DefaultIfEmpty("Yes").First() : null);
     }
 
     public class RadioOption
@@ -141,7 +141,7 @@ namespace Telerik.Windows.Documents.Fixed.Model.InteractiveForms
     {
         internal RadioButtonField(PdfDictionary pCampo, string pNome) : base(pCampo, pNome)
         {
-            Options.AddRange(Widget().SelectMany(Aspetti).Distinct().Select(v => new RadioOption(v)));
+            Options.AddRange(Widgets().SelectMany(Aspetti).Distinct().Select(v => new RadioOption(v)));
             string valore = pCampo.Elements.GetName("/V").TrimStart('/');
             Value = Options.FirstOrDefault(o => o.Value == valore);
         }
