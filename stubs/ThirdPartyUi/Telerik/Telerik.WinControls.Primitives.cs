@@ -17,7 +17,7 @@ namespace Telerik.WinControls.Primitives
         public bool PaintUsingParentShape { get; set; } = true;
 
         /// <summary>
-        /// Draws the border inside pBounds when it is visible and has a colour.
+        /// Draws the border inside r when it is visible and has a colour.
         /// </summary>
         internal void Disegna(Graphics g, Rectangle r)
         {
